@@ -1,0 +1,14 @@
+namespace lorvirex.AcademyOne.Models.Core.Enums
+{
+
+    public enum KlausurTyp
+    {
+        /// <summary>
+        /// Starts at 1; 0 stands for no type.
+        /// </summary>
+        Klausur = 1,
+        Wiederholungsklausur = 2,
+        MuendlichePruefung = 3
+    }
+
+}

@@ -1,0 +1,15 @@
+namespace lorvirex.AcademyOne.Models.Core.Enums
+{
+    public enum ModulTyp
+    {
+        /// <summary>
+        /// Explicit values from 1.
+        /// </summary>
+        Standardmodul = 1,
+        Aufbaumodul = 2,
+        Ergaenzungsmodul = 3,
+        Pflichtmodul = 4,
+        Alumnimodul = 5
+    }
+
+}

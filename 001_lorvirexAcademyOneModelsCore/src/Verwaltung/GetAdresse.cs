@@ -1,0 +1,31 @@
+using System;
+
+namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
+
+/// <summary>
+/// Result shape for an address lookup. StudId and KursKey are nullable, so rows may come without a
+/// student or course. Haupt marks the main address.
+/// </summary>
+public class GetAdresse
+{
+    public int? StudId { get; set; }
+    public string? KursKey { get; set; }
+    public int Pid { get; set; }
+    public int Aid { get; set; }
+    public int? Rolle { get; set; }
+    public string? Titel { get; set; }
+    public string? Anrede { get; set; }
+    public string? ZHd { get; set; }
+    public string? Vorname { get; set; }
+    public string? Nachname { get; set; }
+    public DateTime? GebDat { get; set; }
+    public string? Postfach { get; set; }
+    public string? Strasse { get; set; }
+    public string? Plz { get; set; }
+    public string? Ort { get; set; }
+    public string? Land { get; set; }
+    public string? Firma1 { get; set; }
+    public string? Firma2 { get; set; }
+    public string? Zusatz { get; set; }
+    public bool? Haupt { get; set; }
+}

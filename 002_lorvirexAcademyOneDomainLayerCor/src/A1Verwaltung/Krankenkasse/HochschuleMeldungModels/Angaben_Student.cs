@@ -1,0 +1,37 @@
+using System.Xml.Serialization;
+
+namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.HochschuleMeldungModels
+{
+    /// <summary>
+    /// Personal data block for HochschuleMeldungModels. It mirrors the Header variant but binds to
+    /// types in this namespace.
+    /// </summary>
+    [XmlRoot(ElementName = "Angaben_Student", Namespace = "http://www.gkv-datenaustausch.de/XMLSchema/Meldung_Hochschulen/01")]
+    public class Angaben_Student
+    {
+        /// <summary>
+        /// Elements are written in property order. Null members are omitted, so optional name parts
+        /// may stay null.
+        /// </summary>
+        [XmlElement(ElementName = "Familienname", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public Familienname Familienname { get; set; }
+        [XmlElement(ElementName = "Vorname", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public Vorname Vorname { get; set; }
+        [XmlElement(ElementName = "Vorsatzwort", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public Vorsatzwort Vorsatzwort { get; set; }
+        [XmlElement(ElementName = "Namenszusatz", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public Namenszusatz Namenszusatz { get; set; }
+        [XmlElement(ElementName = "Geschlecht", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public Geschlecht Geschlecht { get; set; }
+        [XmlElement(ElementName = "Geburtsdatum", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public Geburtsdatum Geburtsdatum { get; set; }
+        [XmlElement(ElementName = "KVNR", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public KVNR KVNR { get; set; }
+        /// <summary>
+        /// Refers to HochschuleMeldungModels.Anschrift, not the Header class of the same name.
+        /// </summary>
+        [XmlElement(ElementName = "Anschrift", Namespace = "http://www.gkv-datenaustausch.de/Grundsaetze_Technik/XML/Basistypen")]
+        public Anschrift Anschrift { get; set; }
+    }
+
+}

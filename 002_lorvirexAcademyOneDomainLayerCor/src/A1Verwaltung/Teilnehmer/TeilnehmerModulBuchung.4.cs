@@ -1,0 +1,205 @@
+#region Using Directives
+
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using AcademyOne.DomainLayer.Core;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
+using lorvirex.AcademyOne.Interessent.Model;
+using lorvirex.AcademyOne.Models.Core;
+using lorvirex.AcademyOne.Models.Core.Enums;
+using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using Microsoft.EntityFrameworkCore;
+
+#endregion Using Directives
+
+namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
+{
+    public partial class TeilnehmerModulBuchung
+    {
+        public async Task<TeilnehmerSynchronizationResult> RemoveTeilnehmerModul(int studid, string kursKey, TeilnehmerModulBaseViewModel teilnehmerModul)
+        {
+            using var a1VerwaltungContext = a1VerwaltungContextFactory.CreateDbContext();
+            var result = new TeilnehmerSynchronizationResult();
+            result.Studid = studid;
+            result.KursKey = kursKey;
+            try
+            {
+                var tnModul = await a1VerwaltungContext.TeilnehmerModules.AsSplitQuery().Include(s => s.StudiumLZModules).Include(s => s.StudiumSems).SingleOrDefaultAsync(s => s.TeilnehmerModulID == teilnehmerModul.TeilnehmerModulId);
+                if (tnModul == null)
+                    result.Exception = new Exception("Das Teilnehmermodul konnte nicht gefunden werden");
+                else
+                {
+                    // The version text is built inside the projection; with no version linked it
+                    // is empty and is then left out of the log text, e.g. "Name | Code | Version:
+                    // 2.0" or just "Name".
+                    var modul = a1VerwaltungContext.Moduls.Where(s => s.IDModul == tnModul.ModulID).Select(x => new { x.ModulName, x.ModulCode, Version = x.ModulVersionVersionModul != null ? "Version: " + x.ModulVersionVersionModul.Version.ToString("0.0") : string.Empty }).SingleOrDefault();
+                    // Removal is refused on the first matching reason, in order: passed or graded,
+                    // then submitted or received, then a booked learning goal, then a booked
+                    // event. Only one reason is reported.
+                    if (modul == null)
+                        result.Exception = new Exception("Das Modul konnte nicht gefunden werden");
+                    else if (tnModul.StudiumLZModules != null && tnModul.StudiumLZModules.Any(a => a.Bestanden || a.Bewertung.HasValue))
+                        result.Exception = new Exception("Es wurde mindestens ein Lernziel bestanden.");
+                    else if (tnModul.StudiumLZModules != null && tnModul.StudiumLZModules.Any(a => a.EinreichungDatum.HasValue || a.EingangDatum.HasValue))
+                        result.Exception = new Exception("Es wurde mindestens ein Lernziel bearbeitet.");
+                    else if (tnModul.StudiumLZModules != null && tnModul.StudiumLZModules.Any(a => a.StudentSeminarID.HasValue))
+                        result.Exception = new Exception("Es wurde mindestens ein Lernziel gebucht.");
+                    else if (tnModul.StudiumSems != null && tnModul.StudiumSems.Any(a => a.StudentSeminarID.HasValue))
+                        result.Exception = new Exception("Es wurde mindestens eine Veranstaltung gebucht.");
+                    else
+                        result.Exception = null;
+
+                    if (result.Exception == null)
+                    {
+                        // Success is set before the delete is saved; if saving throws, the catch
+                        // keeps Success true alongside the exception.
+                        result.Success = true;
+                        // The learning-goal rows and event rows are removed together with the
+                        // module in one SaveChangesAsync call, so the deletion and its log entry
+                        // are written together or not at all.
+                        a1VerwaltungContext.StudiumLZModules.RemoveRange(tnModul.StudiumLZModules);
+                        a1VerwaltungContext.StudiumSems.RemoveRange(tnModul.StudiumSems);
+                        a1VerwaltungContext.TeilnehmerModules.Remove(tnModul);
+                        await a1VerwaltungContext.SaveChangesAsync(new List<ValueTuple<int, string, DateTime, ProtokollArt, string, string, string>>()
+                        {
+                            new ValueTuple<int, string, DateTime, ProtokollArt, string, string, string>(studid, kursKey, DateTime.Now, ProtokollArt.WWWTeilnehmerwebAnpassungManuellesLoeschenVonModulen, "Online-Campus", modul.ModulName + (!string.IsNullOrWhiteSpace(modul.ModulCode) ? " | " + modul.ModulCode : string.Empty) + (!string.IsNullOrWhiteSpace(modul.Version) ? " | " + modul.Version : string.Empty), "GELÖSCHT")  //#15281 aktualisiert
+                        });
+                        // The result is replaced by the synchronizer's own result, so Success and
+                        // Exception now reflect the resynchronization, not the deletion alone; a
+                        // failure here happens after the deletion was already saved.
+                        result = await teilnehmerSynchronizer.SynchronizeTeilnehmerWithModulInhalten(studid, kursKey, "Online-Campus");
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any failure is returned in the result rather than thrown, so callers must check
+                // Exception.
+                result.Exception = ex;
+            }
+            return result;
+        }
+
+        public async Task<List<TemplateStudiengangModulViewModel>> getAvailableModules(bool isVerwaltung,int studid, string kursKey, string studiengangKey, int zieljahr)
+        {
+            using var a1VerwaltungContext = a1VerwaltungContextFactory.CreateDbContext();
+            var bestanden = await a1Service.HatModulMitMindestensEinemLernzielStatusBestandenOderBewertung(kursKey);
+            var zeitraum = await a1VerwaltungContext.Buchungszeitraums.Where(s => s.IsActive).ToListAsync();
+            var kurs = !isVerwaltung ? await a1Service.GetKursInformation(a1VerwaltungContext, kursKey) : new KursBaseViewModel();
+            var ectsGesamt = await a1Service.GetKursECTSGesamt(kursKey);
+            var erlaubteModule = await ValidateKursErrors(errors.CheckIfKursIsWhitelisted, a1VerwaltungContext, kurs, zeitraum, bestanden, ectsGesamt, true);
+            var einstellungen = await GetSettingsForStudiengangAsync(studid, kursKey, studiengangKey, zieljahr);
+            var erlaubteModuleFiltered = erlaubteModule;
+            //#19377
+            if (einstellungen.StudiengangKey == Constants.StudiengangKeys.MasterWirtschaftUndRechtSpezialisierung)
+                erlaubteModuleFiltered = erlaubteModule.Where(m => m.ModulCode != "Master Spezialisierung").ToList();
+
+            // Booking wishes are checked only when the settings are not yet submitted and the
+            // caller is not administration; otherwise the unfiltered list is used, without the
+            // specialisation filter above.
+            var availableModules = !einstellungen.SubmitButton && !isVerwaltung
+                ? ValidateBuchungswunsch(einstellungen, erlaubteModuleFiltered)
+                : erlaubteModule;
+
+            #region ECTS
+            var ects = kurs.KursECTS + ectsGesamt;
+            var gesamt = ects + einstellungen.TotalECTSForBuchung;
+            // Both sums are rounded to one decimal only for display, e.g. 59.96 becomes 60.0,
+            // while the threshold check below uses the unrounded sum.
+            ects = Math.Round(ects, 1);
+            gesamt = Math.Round(gesamt, 1);
+            // The notice appears from 60 credit points on, counting the course total before
+            // rounding; for the Master Lehramt program the course points from the settings are
+            // compared instead.
+            if (ects + einstellungen.TotalECTSForBuchung >= 60 || (einstellungen.KursECTS + einstellungen.TotalECTSForBuchung >= 60 && einstellungen.StudiengangName.Contains(Constants.StudiengangKeys.MasterLehramt)))
+            {
+                availableModules.Add(new TemplateStudiengangModulViewModel()
+                {
+                    ModulName = Constants.STATUS_O_K,
+                    Bemerkung = "ECTS<br />" + ConvertToECTSString(einstellungen.TotalECTSForBuchung) + " (aktuell)<br />" + ConvertToECTSString(ects) + " (Summe)"
+                });
+            }
+            // This summary row is always added last, after any notice row, so the list is never
+            // empty when returned.
+            availableModules.Add(new TemplateStudiengangModulViewModel()
+            {
+                ModulName = einstellungen.TotalECTS.ToString("N", new CultureInfo("de-DE")) + " (neue ECTS)<br />"
+                          + gesamt.ToString("N", new CultureInfo("de-DE")) + " (Gesamt)"
+            });
+            //#15157
+            if (einstellungen.StudiengangKey == Constants.StudiengangKeys.ParallelstudiumUBW)
+            {
+                availableModules.Add(new TemplateStudiengangModulViewModel()
+                {
+                    ModulName = "Hinweis",  //#14771 ok->Hinweis
+                    Bemerkung = "Bitte beachten Sie unser Anmeldeverfahren. Alle weiteren Informationen und Fristen finden Sie unter \"Lernplattform->My Studies->Im 2. Studiengang eingeschrieben\" und unter \"Lernplattform->trans-ferStudies->Bestätigung der Zulieferung\""
+                });
+            }
+            #endregion ECTS
+            return availableModules;
+        }
+
+        internal async Task<bool> ValidateModule(A1VerwaltungContext context, KursBaseViewModel kurs, List<Buchungszeitraum> ZeitraumList, List<TemplateStudiengangModul> templateModuls, bool hatBestanden, List<TemplateStudiengangModulViewModel> existingModules, StudiengangEinstellungViewModel einstellungen, double? ectsKurs)
+        {
+            // The result is always true; findings are reported only by adding rows to
+            // existingModules.
+            var valid = true;
+
+            #region Zeitraum
+            // Zeitraum 
+            if (ZeitraumList.Any())
+            {
+                var zeitraum = await CheckZeitraum(context, kurs, ZeitraumList);
+                var wrongZeitraum = await ValidateZeitraum(kurs, templateModuls, ZeitraumList, zeitraum, einstellungen, einstellungen.SkipModulErstmaligBuchbar, ectsKurs);
+                foreach (var item in wrongZeitraum)
+                {
+                    // Period findings are always added, so a module may appear more than once;
+                    // template findings below are added only when no row with that name exists
+                    // yet.
+                    existingModules.Add(new TemplateStudiengangModulViewModel() { Bemerkung = item.Value, ModulName = item.Key });
+                }
+            }
+            #endregion Zeitraum
+
+            #region Template
+            var modules = await ValidateTemplateModule(kurs, templateModuls, hatBestanden, einstellungen.SkipModulErstmaligBuchbar, ectsKurs, einstellungen.StudiengangKey, einstellungen.SkipKursMitBestimmtenStatus);
+            foreach (var item in modules)
+            {
+                var modul = existingModules.FirstOrDefault(m => m.ModulName == item.Key);
+                if (modul == null)
+                    existingModules.Add(new TemplateStudiengangModulViewModel() { Bemerkung = item.Value, ModulName = item.Key });
+            }
+            #endregion Template
+            return valid;
+        }
+
+        private async Task<TemplateStudiengangModulViewModel?> HandleBuchungswunsch(StudiengangEinstellungViewModel einstellung, List<TemplateStudiengangModulViewModel> modules)
+        {
+            if (string.IsNullOrWhiteSpace(einstellung.Buchungswunsch))
+                return null;
+
+            var module = modules.Find(m => m.ModulName == einstellung.Buchungswunsch);
+            if (module == null) return null;
+
+            // The empty string counts as an invalid status, so a module without status also
+            // triggers the exam check.
+            string[] invalidstatus = ["", Constants.STATUS_K_N_I, Constants.STATUS_IN_WARTEN, Constants.STATUS_IN_PRUEFUNG];
+            if (invalidstatus.Contains(module.Status))
+            {
+                var pruefungen = await GetPruefungenForTNModul(einstellung.StudID, einstellung.KursKey, module.ModulCode);
+                // The error is recorded only when no successful exam exists for the module; the
+                // module is still returned either way.
+                if (pruefungen.Where(p => p.pruefungErfolg == true).Count() == 0)
+                {
+                    einstellung.Errors.Add(Constants.PRUEFUNG_MAXIMAL_ZULAESSIG, module.ModulName);
+                }
+            }
+
+            return module;
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
+using lorvirex.AcademyOne.Models.Core.Changelog;
+using lorvirex.AcademyOne.Models.Core.Comparer;
+using lorvirex.AcademyOne.Models.Core.Repositories;
+using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using lorvirex.AcademyOne.Models.Core.Verwaltung.Batchjobs;
+using lorvirex.AcademyOne.Models.Core.Verwaltung.Preise;
+using lorvirex.AcademyOne.Models.Core.Verwaltung.StornoKdNR;
+using Microsoft.EntityFrameworkCore;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Threading.Tasks;
+using lorvirex.AcademyOne.Core.Utilities;
+using lorvirex.AcademyOne.Models.Core.Settings;
+using lorvirex.AcademyOne.Models.Core.Verwaltung.TemplateDocs;
+using lorvirex.AcademyOne.Core.Utilities.Compare;
+
+namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
+{
+    public partial class TeilnehmerService
+    {
+        /// <summary>
+        /// Merges payment reminders, logged changes, platform mails and receipts into one list,
+        /// newest first. Entries with the same date keep no set order among themselves.
+        /// </summary>
+        public async Task<List<TeilnehmerEvent>> GetEventsOfTeilnehmer(int studid)
+        {
+            var da = await this.teilnehmerRepository.GetZahlungserinnerungenVonTeilnehmer(studid);
+            var dataLogDa = await this.changelogRepository.GetFullDataLoggingTimeLineForTeilnehmer(studid);
+            var mails = (await this.changelogRepository.GetFortbildungsPlattformSentMails(studid)).Select(x => new TeilnehmerEvent()
+            {
+                EventDate = x.ERSTELLUNG,
+                EventText = "Fortbildungsplattform-Mail wurde versendet.",
+                EventUser = "Fortbildungsplattform"
+            });
+            var eventslist = new List<TeilnehmerEvent>();
+            eventslist.AddRange(da);
+            eventslist.AddRange(dataLogDa);
+            eventslist.AddRange(mails);
+            // Receipts come from a separate context with no tracking. The cast on ERSTELLUNG means
+            // a receipt with no creation date cannot be mapped to an event.
+            var document = await a1VerwaltungContextFactory.CreateDbContext()
+                .Dokuments.AsNoTracking()
+                .Where(x => x.Student.STUDID == studid)
+                .Select(x => new TeilnehmerEvent()
+                {
+                    EventDate = (DateTime) x.ERSTELLUNG,
+                    EventText = $"Beleg Nr.: {x.DocId}. Status: {x.DocumentState}.",
+                    EventUser = "Beleg "+ x.DocType
+                }).ToListAsync();
+            
+            eventslist.AddRange(document);
+
+            return eventslist.OrderByDescending(x => x.EventDate).ToList();
+
+
+        }
+
+        /// <summary>
+        /// SingleAsync needs exactly one booking row for this participant and course key. It throws
+        /// when there is none and also when there are several.
+        /// </summary>
+        private async Task<(bool befristetBuchbar, int? anmeldeFrist, bool usebetreuungszeitraum, DateTime? betrungszeitraumVon, DateTime? betreuungszeitraumBis, int? anzahlMonate)> GetAnmeldungBefristetDataOfStudent(int studid, string kursKey)
+        {
+            using var a1VerwaltungContext =  a1VerwaltungContextFactory.CreateDbContext();
+            a1VerwaltungContext.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
+            
+            // (befristetBuchbar, anmeldeFrist, useBetreung,betreuungszeitraumVon,betreuungszeitraumBis, dauerMonate)
+           var result= await a1VerwaltungContext.StudentKurs.Where(s=>s.STUDID == studid && s.KURSKEY == kursKey).Select(s => new
+            {
+                befristetBuchbar = s.KURSKEYNavigation.STUDGANGKEYNavigation.BefristetBuchbar ??false,
+                anmeldeFrist = s.KURSKEYNavigation.STUDGANGKEYNavigation.Anmeldefrist,
+                usebetreuungszeitraum = s.KURSKEYNavigation.STUDGANGKEYNavigation.UseBetreuungszeitraum,
+                betrungszeitraumVon = s.BetreuungBeginn,
+                betreuungszeitraumBis = s.BetreuungEnde,
+                anzahlMonate = (s.KURSKEYNavigation.STUDGANGKEYNavigation.BefristetBuchbar?? false) ?
+                    verwaltungRepository.Settings.MaxFristMonateAnmeldungBefristetesSeminar : verwaltungRepository.Settings.MaxFristMonateAnmeldungSeminar
+            }).SingleAsync();
+            
+            return (result.befristetBuchbar, result.anmeldeFrist, result.usebetreuungszeitraum, result.betrungszeitraumVon, result.betreuungszeitraumBis, result.anzahlMonate);
+        }
+
+        public async Task<TeilnehmerBetreuungszeitBuchenViewModel> GetBetreuungszeitenViewModel(int studid, string kurskey)
+        {
+            var defaultDauerBetreuungsZeitraumMonate = verwaltungRepository.Settings.BetreuungszeitraumStandardDauerMonate;
+            var defaultBetreuungskostenZeitraum = (decimal) verwaltungRepository.Settings.BetreuungszeitraumStandardKosten;
+
+           // FirstOrDefaultAsync yields null when the participant has no booking for this course,
+           // and the Add on the options list below then throws. In the projection,
+           // BetreuungBeginn.Value and BetreuungEnde.Value need both support dates to be set.
+           var result = await a1VerwaltungContextFactory.CreateDbContext().StudentKurs.Where(s=> s.STUDID == studid && s.KURSKEY ==kurskey ).Select(s => new TeilnehmerBetreuungszeitBuchenViewModel
+                {
+                    STUDID = s.STUDID,
+                    KURSKEY = s.KURSKEY,
+                    BetreuungszeitStart = s.BetreuungBeginn.Value,
+                    BetreuungszeitEnde = s.BetreuungEnde.Value,
+                    IsAlumni = s.StatusID =="o" || s.StatusID =="m",
+                    VerlaengerungsOptionen = new List<KeyValuePair<int, decimal>>()
+                }).FirstOrDefaultAsync();
+            // The standard option always comes first: its key is the number of months and its
+            // value is the price.
+            result.VerlaengerungsOptionen.Add(new KeyValuePair<int, decimal>(defaultDauerBetreuungsZeitraumMonate, defaultBetreuungskostenZeitraum));
+            // Platform id 2 gets a second extension option: 6 months at 139. The values are fixed
+            // here and not read from settings.
+            if (verwaltungRepository.Settings.ChangelogPlattformId == 2)
+            {
+                result.VerlaengerungsOptionen.Add(new KeyValuePair<int, decimal>(6, 139));
+            }
+            return result;
+        }
+
+        public async Task<List<KursBaseViewModel>> GetKurseAsList(int studid,  bool aktive)
+        {
+            var context = await a1VerwaltungContextFactory.CreateDbContextAsync();
+                    
+            var query = context.StudentKurs.AsQueryable()
+                .Where(x => x.STUDID == studid);
+                    
+
+            // An active course has no end date or ends today or later. A past course ended before
+            // today. Both compare against the server's local date, and a course without an end
+            // date never counts as past.
+            if (aktive)
+                query = query
+                    .Where(x => x.Ende == null || x.Ende >= DateTime.Now.Date);
+            else
+                query = query
+                    .Where(x => x.Ende < DateTime.Now.Date);
+
+            // Bis is the course's own end date, while the filter above uses the booking's Ende.
+            // The two can differ.
+            return await query
+                    .OrderBy(x => x.Anmeldedatum)
+                    .Select(x => new KursBaseViewModel
+                        {
+                            Kurs = x.KURSKEYNavigation.KURSKEY,
+                            Bezeichnung = x.KURSKEYNavigation.STUDGANGKEYNavigation.Bezeichnung,
+                            Vom = x.Anmeldedatum,
+                            Bis = x.KURSKEYNavigation.Ende,
+                            Ueberschreibung = !String.IsNullOrEmpty(x.Ueberschreibung),
+                            UeberschreibungText = x.Ueberschreibung,
+                            UeberschreibungIntern = x.UeberschreibungIntern,
+                            Status = x.StatusItem.STATUSDESC,
+                            BuchungFrist = x.KURSKEYNavigation.Buchungsfrist,
+                           
+                            
+                        }
+                    )
+                    .ToListAsync();
+        }
+    }
+}

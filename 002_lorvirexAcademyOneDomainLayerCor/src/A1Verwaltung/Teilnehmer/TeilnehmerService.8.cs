@@ -1,0 +1,189 @@
+using Ical.Net;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Changelog;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Objects;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Studiengang;
+using lorvirex.AcademyOne.DomainLayer.Core.Forum;
+using lorvirex.AcademyOne.DomainLayer.Core.HelpDesk;
+using lorvirex.AcademyOne.DomainLayer.Core.Mail;
+using lorvirex.AcademyOne.DomainLayer.Core.Pweb;
+using lorvirex.AcademyOne.DomainLayer.Core.Utilities;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.NSurvey;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
+using lorvirex.AcademyOne.Forum.Model;
+using lorvirex.AcademyOne.HelpDesk.Model;
+using lorvirex.AcademyOne.Interessent.Model;
+using lorvirex.AcademyOne.NSurvey.Model;
+using lorvirex.AcademyOne.NSurvey.Model.Modals;
+using lorvirex.AcademyOne.Objects.Model;
+using lorvirex.AcademyOne.Teilnehmer.Model;
+using lorvirex.AcademyOne.Veranstaltungen.Model;
+using lorvirex.AcademyOne.Veranstaltungen.Model.Models;
+using lorvirex.AcademyOne.Veranstaltungen.Model.Models.Lehreinheiten;
+using Microsoft.EntityFrameworkCore;
+using System;
+using MyAccount = lorvirex.AcademyOne.Teilnehmer.Model.Account;
+using Veranstaltungs = lorvirex.AcademyOne.Veranstaltungen.Model.Models.Lehreinheiten.Veranstaltung;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
+{
+    public partial class TeilnehmerService
+    {
+        public async Task<bool> AutoRegisterStudent(int studgangid)
+        {
+            bool retVal = true;
+
+
+
+            return retVal;
+        }
+
+
+        /// <summary>
+        /// Lists one student's practice quiz attempts for a course, with one entry per voter row.
+        /// The flag chooses which exam id column studgangPruefungId is compared with. An empty list
+        /// means no attempts matched. The order is whatever the database returns, because no sort
+        /// is applied.
+        /// </summary>
+        public async Task<List<TeilnehmerUebungsQuizErgebnisseViewModel>> TeilnehmerUebungsQuizErgebnisse(int studid, string kurskey, int? studgangPruefungId, bool isModulpruefung)
+        {
+
+            // The context comes from the factory, and the using block below disposes it, so each
+            // call gets its own short-lived connection.
+            var contextfactory = nSurveyContextFactory.CreateDbContext();
+
+
+            //OAPUEB: TemplateStudiengangPruefungId
+            //OAVERLAUF, OANAP: Modulpruefung
+            using (A1NSurveyContext _dbNS = contextfactory)
+            {
+
+                // These results are only read and mapped, never saved, so change tracking is
+                // turned off to skip snapshot overhead.
+                _dbNS.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
+
+                List<TeilnehmerUebungsQuizErgebnisseViewModel> legiUebungsQuizViewModelList = new List<TeilnehmerUebungsQuizErgebnisseViewModel>();
+                if (isModulpruefung)
+                {
+                    // Module exams are matched on ModulPruefungId. If studgangPruefungId is null,
+                    // EF Core compares it as IS NULL, so only attempts with no module exam id are
+                    // returned.
+                    var legiUebungsQuizList = await _dbNS.vts_tbVoter
+                                                    .Where(s => s.STUDID == studid && s.KURSKEY == kurskey && s.ModulPruefungId == studgangPruefungId)
+                                                    .Select(s => new
+                                                    {
+                                                        s.VoteDate,
+                                                        s.Punkte
+                                                    })
+                                                    .ToListAsync();
+
+                    if (legiUebungsQuizList != null)
+                    {
+                        foreach (var legiUebungsQuiz in legiUebungsQuizList)
+                        {
+                            TeilnehmerUebungsQuizErgebnisseViewModel legiUebungsQuizErgebnisse = new TeilnehmerUebungsQuizErgebnisseViewModel();
+                            // A stored row with no VoteDate makes this line throw
+                            // InvalidOperationException, which ends the whole call rather than
+                            // skipping that attempt.
+                            legiUebungsQuizErgebnisse.QuizDateTime = legiUebungsQuiz.VoteDate!.Value;
+                            legiUebungsQuizErgebnisse.QuizPunkte = legiUebungsQuiz.Punkte;
+                            legiUebungsQuizViewModelList.Add(legiUebungsQuizErgebnisse);
+                        }
+                    }
+                }
+                else
+                {
+                    // Course exams are matched on TemplateStudiengangPruefungId. A null
+                    // studgangPruefungId matches only rows where that column is null.
+                    var legiUebungsQuizList = await _dbNS.vts_tbVoter
+                                                .Where(s => s.STUDID == studid && s.KURSKEY == kurskey && s.TemplateStudiengangPruefungId == studgangPruefungId)
+                                                .Select(s => new
+                                                {
+                                                    s.VoteDate,
+                                                    s.Punkte
+                                                })
+                                                .ToListAsync();
+                    if (legiUebungsQuizList != null)
+                    {
+                        foreach (var legiUebungsQuiz in legiUebungsQuizList)
+                        {
+                            TeilnehmerUebungsQuizErgebnisseViewModel legiUebungsQuizErgebnisse = new TeilnehmerUebungsQuizErgebnisseViewModel();
+                            // A stored row with no VoteDate makes this line throw
+                            // InvalidOperationException, which ends the whole call rather than
+                            // skipping that attempt.
+                            legiUebungsQuizErgebnisse.QuizDateTime = legiUebungsQuiz.VoteDate!.Value;
+                            legiUebungsQuizErgebnisse.QuizPunkte = legiUebungsQuiz.Punkte;
+                            legiUebungsQuizViewModelList.Add(legiUebungsQuizErgebnisse);
+                        }
+                    }
+                }
+
+
+                return legiUebungsQuizViewModelList;
+
+
+            }
+        }
+
+
+
+        /// <summary>
+        /// Returns every answered question for the student and course in the request. Answers are
+        /// not narrowed to a single quiz or exam, so answers from all attempts in the course are
+        /// merged. The order is whatever the database returns.
+        /// </summary>
+        public async Task<List<FragenViewModel>> TeilnehmerQuizFragen(TeilnehmerQuizFragenViewModel studidandkurskey)
+        {
+
+            var contextfactory = nSurveyContextFactory.CreateDbContext();
+            List<FragenViewModel> fragenViewModelList = new List<FragenViewModel>();
+
+
+            using (A1NSurveyContext _dbNS = contextfactory)
+            {
+
+                // These results are only read and mapped, never saved, so change tracking is
+                // turned off to skip snapshot overhead.
+                _dbNS.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
+
+
+                // Only the five shown columns are projected, so the query reads just those fields
+                // and not whole answer rows.
+                var alleFragen = await _dbNS.vts_tbVoterAnswers
+                                            .Where(s => s.STUDID == studidandkurskey.StudId && s.KURSKEY == studidandkurskey.KursKey)
+                                            .Select(s => new
+                                            {
+                                                FRAGE = s.Frage,
+                                                ANTWORT = s.Antwort,
+                                                COMMENT = s.Comment,
+                                                POINTS = s.Points,
+                                                RICHTIG_YN = s.IsTrue
+                                            })
+                                            .ToListAsync();
+
+
+                // Each projected row is copied into its own view model, keeping a one-to-one match
+                // with the answer rows.
+                foreach (var fragen in alleFragen)
+                {
+                    FragenViewModel fragenVM = new FragenViewModel();
+                    fragenVM.FRAGE = fragen.FRAGE;
+                    fragenVM.ANTWORT = fragen.ANTWORT;
+                    fragenVM.COMMENT = fragen.COMMENT;
+                    fragenVM.POINTS = fragen.POINTS;
+                    fragenVM.RICHTIG_YN = fragen.RICHTIG_YN;
+
+                    fragenViewModelList.Add(fragenVM);
+                }
+
+
+                return fragenViewModelList;
+
+
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using static lorvirex.AcademyOne.DomainLayer.Core.Models.A1_DBModel;
+
+namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Aktionen
+{
+    public class AktionTerminViewModel
+    {
+        public int IDAktion { get; set; }
+        public string PublishHeadline { get; set; }
+        public string PublishText { get; set; }
+        public bool IstGebucht {  get; set; } = false;
+        public List<TerminViewModel> Termine { get; set; }
+        /// <summary>
+        /// Throws when Termine is null or empty, and when the earliest entry has no TerminBeginn.
+        /// Null begins sort first, so one undated entry breaks this.
+        /// </summary>
+        public string GetErstenTermin
+        {
+            get
+            {
+                TerminViewModel t = Termine.OrderBy(s => s.TerminBeginn).First();
+                // The "<br/>" is HTML markup, so the result is meant for raw output in a view.
+                return t.TerminBeginn.Value.ToShortDateString() + "<br/>" + t.Zeit;
+            }
+        }
+        public string GetErstenTerminNoBreak
+        {
+            get
+            {
+                TerminViewModel t = Termine.OrderBy(s => s.TerminBeginn).First();
+                return t.TerminBeginn.Value.ToShortDateString() + " " + t.Zeit;
+            }
+        }
+    }
+}

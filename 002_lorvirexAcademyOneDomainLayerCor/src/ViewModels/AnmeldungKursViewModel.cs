@@ -1,0 +1,8 @@
+namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels
+{
+    public class AnmeldungKursViewModel
+    {
+        public int Id { get; set; }
+        public string? KursName { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Azubis;
+
+public class AzubiJobArtViewModel
+{
+    public int JobartId { get; set; }
+    public string? Jobart { get; set; }
+}

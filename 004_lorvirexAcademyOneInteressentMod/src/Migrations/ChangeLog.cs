@@ -1,0 +1,1348 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace lorvirex.AcademyOne.Interessent.Model.Migrations
+{
+    [DbContext(typeof(A1InteressentContext))]
+    [Migration("20210111124053_ChangeLog")]
+    public class ChangeLog : Migration
+    {
+        /// <summary>
+        /// Only the ChangeLog table is created here. All other tables appear solely in the snapshot
+        /// below and must already exist from earlier migrations.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "ChangeLog",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("SqlServer:Identity", "1, 1"),
+                    Datum = table.Column<DateTime>(type: "datetime2", nullable: false),
+                    Released = table.Column<bool>(type: "bit", nullable: false),
+                    Version = table.Column<string>(type: "nvarchar(300)", maxLength: 300, nullable: false),
+                    Typ = table.Column<string>(type: "nvarchar(300)", maxLength: 300, nullable: true),
+                    Beschreibung = table.Column<string>(type: "nvarchar(max)", nullable: false)
+                },
+                constraints: table =>
+                {
+                    // The primary key is non-clustered, so this key adds no clustered index and
+                    // the table's physical order does not follow Id.
+                    table.PrimaryKey("ChangeLog_PK", x => x.Id)
+                        .Annotation("SqlServer:Clustered", false);
+                });
+        }
+
+        /// <summary>
+        /// Down reverses only Up, so it drops ChangeLog along with all its rows and leaves every
+        /// other table as it is.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "ChangeLog");
+        }
+
+        /// <summary>
+        /// This is the full model snapshot as it stands after this migration, and EF diffs against
+        /// it when the next migration is scaffolded. Editing it changes no database but alters what
+        /// later migrations generate.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            // SQL Server identifiers may be up to 128 characters long, which bounds the names EF
+            // generates for keys, indexes and constraints.
+            modelBuilder
+                .UseIdentityColumns()
+                .HasAnnotation("Relational:MaxIdentifierLength", 128)
+                .HasAnnotation("ProductVersion", "5.0.1");
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Bereich", b =>
+                {
+                    b.Property<int>("id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("Anschreiben")
+                        .IsRequired()
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)")
+                        .HasComment("Standardanschreiben des Bereiches");
+
+                    b.Property<string>("Anschreiben2")
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)")
+                        .HasComment("Standardanschreiben des Bereiches");
+
+                    b.Property<string>("Anschreiben3")
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)")
+                        .HasComment("Standardanschreiben des Bereiches");
+
+                    b.Property<string>("Anschreiben4")
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)")
+                        .HasComment("Standardanschreiben des Bereiches");
+
+                    b.Property<string>("Anschreiben5")
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)")
+                        .HasComment("Standardanschreiben des Bereiches");
+
+                    b.Property<string>("Anschreiben6")
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)")
+                        .HasComment("Standardanschreiben des Bereiches");
+
+                    // The property is named Bereich1 because a member may not share its class's
+                    // name, but the column stays "Bereich".
+                    b.Property<string>("Bereich1")
+                        .HasMaxLength(50)
+                        .HasColumnType("nvarchar(50)")
+                        .HasColumnName("Bereich");
+
+                    b.Property<string>("Bilddateiname")
+                        .HasMaxLength(50)
+                        .HasColumnType("nvarchar(50)");
+
+                    // No relationship is configured for FakultaetsMappingId in this model, so the
+                    // database enforces no foreign key on it.
+                    b.Property<int?>("FakultaetsMappingId")
+                        .HasColumnType("int");
+
+                    // The store default 0 applies only when the insert leaves the column out, that
+                    // is when the value is null. An explicit null cannot be stored through EF on
+                    // insert.
+                    b.Property<int?>("InstitutID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<int?>("MaterialId")
+                        .HasColumnType("int");
+
+                    b.Property<bool?>("NichtPriorisiert")
+                        .HasColumnType("bit");
+
+                    // Ranking is a non-nullable int with a store default, so EF treats the CLR
+                    // default 0 as "not set" and omits it on insert. Inserting Ranking = 0
+                    // therefore stores 1, and only non-zero values are kept as given.
+                    b.Property<int>("Ranking")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((1))");
+
+                    // The CLR type is nullable but the column is NOT NULL. A null value makes EF
+                    // leave the column out of the INSERT so the database default of 1 applies,
+                    // while an explicit false is sent and stored as 0.
+                    b.Property<bool?>("aktiv")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((1))");
+
+                    // Like most keys here, this one is named explicitly and is non-clustered.
+                    // Renaming it in the model would make the next migration rename the
+                    // constraint.
+                    b.HasKey("id")
+                        .HasName("aaaaaBereich_PK")
+                        .IsClustered(false);
+
+                    // This index backs the optional Bereich_Material foreign key.
+                    b.HasIndex("MaterialId");
+
+                    b.ToTable("Bereich");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.ChangeLog", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("Beschreibung")
+                        .IsRequired()
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<DateTime>("Datum")
+                        .HasColumnType("datetime2");
+
+                    b.Property<bool>("Released")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Typ")
+                        .HasMaxLength(300)
+                        .HasColumnType("nvarchar(300)");
+
+                    b.Property<string>("Version")
+                        .IsRequired()
+                        .HasMaxLength(300)
+                        .HasColumnType("nvarchar(300)");
+
+                    b.HasKey("Id")
+                        .HasName("ChangeLog_PK")
+                        .IsClustered(false);
+
+                    b.ToTable("ChangeLog");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Herkunft", b =>
+                {
+                    b.Property<int>("HerkunftID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    // The property has a "1" suffix to avoid clashing with the class name, while
+                    // the column keeps the name "Herkunft". Values are limited to 15 characters.
+                    b.Property<string>("Herkunft1")
+                        .HasMaxLength(15)
+                        .HasColumnType("nvarchar(15)")
+                        .HasColumnName("Herkunft");
+
+                    b.Property<bool>("gesperrt")
+                        .HasColumnType("bit");
+
+                    b.HasKey("HerkunftID")
+                        .HasName("aaaaaHerkunft_PK")
+                        .IsClustered(false);
+
+                    b.ToTable("Herkunft");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.IndividuelleAnschreiben", b =>
+                {
+                    // DateiID is an identity column and also the key under EF's default name,
+                    // non-clustered flag not set, so it uses SQL Server's default clustered
+                    // primary key.
+                    b.Property<int>("DateiID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasComment("ID der Datei (AutoIncr.)")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("DateiPfad")
+                        .IsRequired()
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)")
+                        .HasComment("Pfad zur Datei inklusive Dateiname");
+
+                    // InstitutID is a required foreign key, and deleting an Institut cascades to
+                    // its rows here.
+                    b.Property<int>("InstitutID")
+                        .HasColumnType("int")
+                        .HasComment("Institut welches diese Datei benutzt");
+
+                    b.Property<string>("VorlageName")
+                        .IsRequired()
+                        .HasMaxLength(150)
+                        .HasColumnType("nvarchar(150)")
+                        .HasComment("Name des Vorlagedokumentes");
+
+                    b.HasKey("DateiID");
+
+                    b.HasIndex("InstitutID");
+
+                    b.ToTable("IndividuelleAnschreiben");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Institut", b =>
+                {
+                    b.Property<int>("INSTITUTID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    // AddDaysAnschreiben2 through 6 have no store default, so each insert must
+                    // supply an explicit value, with 0 stored as given.
+                    b.Property<int>("AddDaysAnschreiben2")
+                        .HasColumnType("int");
+
+                    b.Property<int>("AddDaysAnschreiben3")
+                        .HasColumnType("int");
+
+                    b.Property<int>("AddDaysAnschreiben4")
+                        .HasColumnType("int");
+
+                    b.Property<int>("AddDaysAnschreiben5")
+                        .HasColumnType("int");
+
+                    b.Property<int>("AddDaysAnschreiben6")
+                        .HasColumnType("int");
+
+                    // As with Ranking, 0 counts as unset on insert, so an explicit 0 becomes 10.
+                    // Any other value is stored unchanged.
+                    b.Property<int>("AddDaysCRMMailing")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((10))");
+
+                    b.Property<string>("Anschreiben")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)")
+                        .HasComment("Anschreiben für Interessenten");
+
+                    b.Property<string>("Anschreiben2")
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)");
+
+                    b.Property<string>("Anschreiben3")
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)");
+
+                    b.Property<string>("Anschreiben4")
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)");
+
+                    b.Property<string>("Anschreiben5")
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)");
+
+                    b.Property<string>("Anschreiben6")
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)");
+
+                    b.Property<string>("Institut1")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)")
+                        .HasColumnName("Institut");
+
+                    b.Property<bool?>("IsErinnerung1Etikett")
+                        .HasColumnType("bit");
+
+                    b.Property<bool?>("IsErinnerung2Etikett")
+                        .HasColumnType("bit");
+
+                    b.Property<bool?>("IsErinnerung3Etikett")
+                        .HasColumnType("bit");
+
+                    b.Property<bool?>("IsErinnerung4Etikett")
+                        .HasColumnType("bit");
+
+                    b.Property<bool?>("IsErinnerung5Etikett")
+                        .HasColumnType("bit");
+
+                    // LBAnschreiben allows 500 characters, while the first Anschreiben column
+                    // allows only 200.
+                    b.Property<string>("LBAnschreiben")
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)")
+                        .HasComment("Anschreiben für Studienbeschreibungen");
+
+                    b.Property<bool>("UseAnschreiben2")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("UseAnschreiben3")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("UseAnschreiben4")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("UseAnschreiben5")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("UseAnschreiben6")
+                        .HasColumnType("bit");
+
+                    b.HasKey("INSTITUTID")
+                        .HasName("aaaaaInstitut_PK")
+                        .IsClustered(false);
+
+                    b.ToTable("Institut");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressensTyp", b =>
+                {
+                    b.Property<int>("InteressensTypId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("Beschreibung")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Bezeichnung")
+                        .IsRequired()
+                        .HasMaxLength(300)
+                        .HasColumnType("nvarchar(300)");
+
+                    b.HasKey("InteressensTypId");
+
+                    b.ToTable("InteressensTyp");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressentNotizen", b =>
+                {
+                    b.Property<int>("NotizId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("Betreff")
+                        .IsRequired()
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)");
+
+                    // A DateTime left at its CLR default is treated as unset, so the database
+                    // fills in getdate() at insert time.
+                    b.Property<DateTime>("Datum")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("datetime")
+                        .HasDefaultValueSql("(getdate())");
+
+                    // INTID is nullable, so a note may exist without a prospect. When the prospect
+                    // is deleted, the cascade removes its notes.
+                    b.Property<int?>("INTID")
+                        .HasColumnType("int");
+
+                    // Note text is stored as raw bytes, so any encoding or format is decided by
+                    // the code that reads and writes it.
+                    b.Property<byte[]>("NotizText")
+                        .HasColumnType("varbinary(max)");
+
+                    // NotizTyp is a required foreign key to NotizTyp.idNotizTyp, so every note
+                    // must reference an existing type.
+                    b.Property<int>("NotizTyp")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("OutlookTaskCreated")
+                        .HasColumnType("bit");
+
+                    // Like Datum, an unset Uhrzeit is filled by getdate() at insert time.
+                    b.Property<DateTime>("Uhrzeit")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("datetime")
+                        .HasDefaultValueSql("(getdate())");
+
+                    b.Property<bool>("abgeschlossen")
+                        .HasColumnType("bit");
+
+                    // This key has no IsClustered call, so SQL Server's default clustered primary
+                    // key applies.
+                    b.HasKey("NotizId")
+                        .HasName("PK_Notizen");
+
+                    b.HasIndex("INTID");
+
+                    b.HasIndex("NotizTyp");
+
+                    b.ToTable("InteressentNotizen");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressentProtokoll", b =>
+                {
+                    b.Property<int>("ProtokollId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<DateTime>("EintragDatum")
+                        .HasColumnType("datetime2");
+
+                    // INTID is required here, unlike in InteressentNotizen, so every log entry
+                    // belongs to exactly one prospect.
+                    b.Property<int>("INTID")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Sachbearbeiter")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("WertNachher")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("WertVorher")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("ProtokollId")
+                        .HasName("PK_Protokoll")
+                        .IsClustered(false);
+
+                    b.HasIndex("INTID");
+
+                    b.ToTable("InteressentProtokoll");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressentSource", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("SourceName")
+                        .IsRequired()
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)");
+
+                    b.HasKey("Id")
+                        .HasName("PK_InteressentSource")
+                        .IsClustered(false);
+
+                    b.ToTable("InteressentSource");
+
+                    // The seed rows are owned by migrations. Changing or removing them in the
+                    // model produces UPDATE or DELETE statements in the next migration, and
+                    // identity inserts continue after the highest existing Id.
+                    b.HasData(
+                        new
+                        {
+                            Id = 1,
+                            SourceName = "Website A"
+                        },
+                        new
+                        {
+                            Id = 2,
+                            SourceName = "Website B"
+                        },
+                        new
+                        {
+                            Id = 3,
+                            SourceName = "Website C"
+                        });
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Kursart", b =>
+                {
+                    b.Property<int>("id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("Kursart1")
+                        .HasMaxLength(100)
+                        .HasColumnType("nvarchar(100)")
+                        .HasColumnName("Kursart");
+
+                    b.HasKey("id")
+                        .HasName("aaaaaKursart_PK")
+                        .IsClustered(false);
+
+                    b.ToTable("Kursart");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Material", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<bool>("Aktiv")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Kurzform")
+                        .IsRequired()
+                        .HasMaxLength(50)
+                        .HasColumnType("nvarchar(50)");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Material");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.NotizTyp", b =>
+                {
+                    b.Property<int>("idNotizTyp")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    // The column is named "NotizTyp" while the property carries the "1" suffix,
+                    // and a type name of up to 150 characters is required.
+                    b.Property<string>("NotizTyp1")
+                        .IsRequired()
+                        .HasMaxLength(150)
+                        .HasColumnType("nvarchar(150)")
+                        .HasColumnName("NotizTyp");
+
+                    b.HasKey("idNotizTyp");
+
+                    b.ToTable("NotizTyp");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Prioritaet", b =>
+                {
+                    b.Property<int>("idPrio")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("Bezeichnung")
+                        .IsRequired()
+                        .HasMaxLength(50)
+                        .HasColumnType("nvarchar(50)");
+
+                    // Verkaufschance is nullable with no default, so a priority may have no value
+                    // for it.
+                    b.Property<int?>("Verkaufschance")
+                        .HasColumnType("int");
+
+                    b.HasKey("idPrio");
+
+                    b.ToTable("Prioritaet");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Studiengang", b =>
+                {
+                    b.Property<int>("STUDGANGID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<string>("Anschreiben")
+                        .HasMaxLength(400)
+                        .HasColumnType("nvarchar(400)");
+
+                    b.Property<int?>("Bereich")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Fakultaet")
+                        .HasColumnType("int");
+
+                    // Only the database default 0 is configured here, with no ValueGeneratedOnAdd.
+                    // The column is also the foreign key to Institut, and deleting an Institut
+                    // cascades to its Studiengang rows.
+                    b.Property<int?>("Institut")
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<bool>("Kursbeschreibung")
+                        .HasColumnType("bit");
+
+                    b.Property<int?>("Material")
+                        .HasColumnType("int");
+
+                    b.Property<bool?>("NichtPriorisiert")
+                        .HasColumnType("bit");
+
+                    b.Property<int?>("Ranking")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    // STUDGANGID_OLD is a plain nullable int with default 0, and no relationship
+                    // in this model uses it.
+                    b.Property<int?>("STUDGANGID_OLD")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<string>("Studiengang1")
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)")
+                        .HasColumnName("Studiengang");
+
+                    b.Property<bool>("aktiv")
+                        .HasColumnType("bit");
+
+                    // Despite its name, "id" is the foreign key to Kursart and not the key of
+                    // Studiengang, which is STUDGANGID.
+                    b.Property<int?>("id")
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    // The same nullable-CLR, NOT NULL column pattern applies here: null on insert
+                    // takes the default 1, and false is stored as 0.
+                    b.Property<bool?>("online")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((1))");
+
+                    // Studiengang's key is STUDGANGID, and intDet rows reference it.
+                    b.HasKey("STUDGANGID")
+                        .HasName("aaaaaStudiengang_PK")
+                        .IsClustered(false);
+
+                    b.HasIndex("Bereich");
+
+                    b.HasIndex("Institut");
+
+                    b.HasIndex("Material");
+
+                    b.HasIndex("id");
+
+                    b.ToTable("Studiengang");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Werbeart", b =>
+                {
+                    b.Property<int>("WerbeID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<bool?>("AffiliateLead")
+                        .HasColumnType("bit");
+
+                    b.Property<int?>("Institut")
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    // Ranking here is smallint, so values must fit into -32768 to 32767, while
+                    // Bereich uses int.
+                    b.Property<short?>("Ranking")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("smallint")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<string>("Werbeart1")
+                        .HasMaxLength(50)
+                        .HasColumnType("nvarchar(50)")
+                        .HasColumnName("Werbeart");
+
+                    b.Property<bool>("WerbeartFreiText")
+                        .HasColumnType("bit")
+                        .HasComment("Wahr, wenn 3. Spalte der Werbeart angezeigt werden soll");
+
+                    b.Property<bool>("aktiv")
+                        .HasColumnType("bit");
+
+                    b.HasKey("WerbeID")
+                        .HasName("aaaaaWerbeart_PK")
+                        .IsClustered(false);
+
+                    b.HasIndex("Institut");
+
+                    b.ToTable("Werbeart");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Werbeartdetail", b =>
+                {
+                    b.Property<int>("WerbedetailID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<bool?>("AffiliateLead")
+                        .HasColumnType("bit");
+
+                    b.Property<short?>("Ranking")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("smallint")
+                        .HasDefaultValueSql("((0))");
+
+                    // WerbeID is the foreign key to Werbeart. A null value on insert takes the
+                    // default 0, and deleting a Werbeart cascades to its detail rows.
+                    b.Property<int?>("WerbeID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<string>("Werbeart")
+                        .HasMaxLength(80)
+                        .HasColumnType("nvarchar(80)");
+
+                    b.Property<bool>("WerbeartFreiText")
+                        .HasColumnType("bit")
+                        .HasComment("Wahr, wenn 3. Spalte der Werbeart angezeigt werden soll; Dieser Wert \"schlägt\" Wert in Werbeart");
+
+                    b.Property<bool>("aktuell")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("online")
+                        .HasColumnType("bit");
+
+                    b.HasKey("WerbedetailID")
+                        .HasName("aaaaaWerbeartdetail_PK")
+                        .IsClustered(false);
+
+                    b.HasIndex("WerbeID");
+
+                    b.ToTable("Werbeartdetail");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.intDet", b =>
+                {
+                    b.Property<int>("INTDetID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<bool?>("AltBrief")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((0))");
+
+                    // AltDatum is stored as text of up to 50 characters, not as a date type, so
+                    // any date format is set by the writing code.
+                    b.Property<string>("AltDatum")
+                        .HasMaxLength(50)
+                        .HasColumnType("nvarchar(50)");
+
+                    b.Property<DateTime?>("BroschDatum")
+                        .HasColumnType("datetime");
+
+                    b.Property<bool?>("Broschuere")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<int?>("INTID")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime?>("LBDatum")
+                        .HasColumnType("datetime");
+
+                    // LBflag holds at most two characters.
+                    b.Property<string>("LBflag")
+                        .HasMaxLength(2)
+                        .HasColumnType("nvarchar(2)");
+
+                    b.Property<bool?>("Lehrgangsbeschreibung")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<int?>("Rank")
+                        .HasColumnType("int");
+
+                    // This foreign key to Studiengang has no delete behaviour set in this model,
+                    // so deleting a Studiengang does not remove the intDet rows that reference it.
+                    b.Property<int?>("STUDGANGID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((0))");
+
+                    b.HasKey("INTDetID")
+                        .HasName("aaaaaintDet_PK")
+                        .IsClustered(false);
+
+                    b.HasIndex("INTID");
+
+                    b.HasIndex("STUDGANGID");
+
+                    b.ToTable("intDet");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.interessent", b =>
+                {
+                    b.Property<int>("INTID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int")
+                        .UseIdentityColumn();
+
+                    b.Property<DateTime?>("Aktualisiert")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("Anrede")
+                        .HasMaxLength(20)
+                        .HasColumnType("nvarchar(20)");
+
+                    b.Property<string>("Bemerkung")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Benutzer")
+                        .HasMaxLength(150)
+                        .HasColumnType("nvarchar(150)");
+
+                    b.Property<int?>("BenutzerId")
+                        .HasColumnType("int");
+
+                    b.Property<bool?>("DoubleOptIn")
+                        .HasColumnType("bit");
+
+                    b.Property<DateTime?>("DoubleOptInDatum")
+                        .HasColumnType("datetime2");
+
+                    b.Property<DateTime?>("DoubleOptInErinnerung")
+                        .HasColumnType("datetime2");
+
+                    b.Property<bool?>("DoubleOptInExtern")
+                        .HasColumnType("bit");
+
+                    // The key is a uniqueidentifier with no store default, so the application must
+                    // generate it.
+                    b.Property<Guid?>("DoubleOptInKey")
+                        .HasColumnType("uniqueidentifier");
+
+                    b.Property<DateTime?>("DoubleOptInVersandDatum")
+                        .HasColumnType("datetime2");
+
+                    b.Property<int?>("Doublette")
+                        .HasColumnType("int");
+
+                    // Style 1 turns getdate() into a date-only text (mm/dd/yy), so converting it
+                    // back yields midnight of the insert day. A row added at 14:37 on 11 Jan 2021
+                    // stores 2021-01-11 00:00:00.000.
+                    b.Property<DateTime?>("EintDat")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("datetime")
+                        .HasDefaultValueSql("(CONVERT([datetime],CONVERT([varchar],getdate(),(1)),(1)))");
+
+                    // Style 14 keeps only the time (hh:mi:ss:mmm), so converting it back puts that
+                    // time on SQL Server's base date. A row added at 14:37:05.123 stores
+                    // 1900-01-01 14:37:05.123. Combining the date from EintDat with the time from
+                    // EintZeit gives the full insert moment.
+                    b.Property<DateTime?>("EintZeit")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("datetime")
+                        .HasDefaultValueSql("(CONVERT([datetime],CONVERT([varchar],getdate(),(14)),(14)))");
+
+                    b.Property<string>("Email")
+                        .HasMaxLength(100)
+                        .HasColumnType("nvarchar(100)");
+
+                    b.Property<bool?>("ErstInteressePerEmail")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Fax")
+                        .HasMaxLength(75)
+                        .HasColumnType("nvarchar(75)");
+
+                    b.Property<string>("Firma")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)");
+
+                    b.Property<bool?>("FreigabeInformationenPerMail")
+                        .HasColumnType("bit");
+
+                    // Null on insert takes the default 0, meaning the row is not blocked for
+                    // mailings.
+                    b.Property<bool?>("Gesperrt")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((0))")
+                        .HasComment("Gibt an, ob der Datensatz für Mailings gesperrt ist.");
+
+                    // Null on insert means the default 1 applies, and an explicit false is stored.
+                    // The column itself never holds NULL.
+                    b.Property<bool?>("HasPostAdresse")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<int?>("HerkunftID")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("InteressensTypId")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("InteressentSourceId")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Internet2")
+                        .HasMaxLength(50)
+                        .HasColumnType("nvarchar(50)");
+
+                    b.Property<bool>("IsAZVW")
+                        .HasColumnType("bit");
+
+                    b.Property<bool?>("IsAnonymisiert")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("IsKunde")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("IsTeilnehmerInformiert")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("IsVoraussetzungErfuellt")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Land")
+                        .HasMaxLength(100)
+                        .HasColumnType("nvarchar(100)");
+
+                    b.Property<string>("LeadId")
+                        .HasMaxLength(100)
+                        .HasColumnType("nvarchar(100)");
+
+                    b.Property<string>("Material")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Mobil")
+                        .HasMaxLength(75)
+                        .HasColumnType("nvarchar(75)");
+
+                    b.Property<bool>("MultiBereich")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Nachname")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)");
+
+                    b.Property<int?>("Organisation")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Ort")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)");
+
+                    b.Property<string>("Plz")
+                        .HasMaxLength(20)
+                        .HasColumnType("nvarchar(20)");
+
+                    b.Property<bool?>("PostversandGesperrt")
+                        .HasColumnType("bit");
+
+                    b.Property<DateTime?>("PrintAnschreiben1")
+                        .HasColumnType("datetime");
+
+                    b.Property<DateTime?>("PrintAnschreiben2")
+                        .HasColumnType("datetime");
+
+                    b.Property<DateTime?>("PrintAnschreiben3")
+                        .HasColumnType("datetime");
+
+                    b.Property<DateTime?>("PrintAnschreiben4")
+                        .HasColumnType("datetime");
+
+                    b.Property<DateTime?>("PrintAnschreiben5")
+                        .HasColumnType("datetime");
+
+                    b.Property<DateTime?>("PrintAnschreiben6")
+                        .HasColumnType("datetime");
+
+                    b.Property<DateTime?>("PrintCRM")
+                        .HasColumnType("datetime")
+                        .HasComment("Datum des letzten CRM-Mailings");
+
+                    // The default 2 is a Prioritaet id, because this column is the foreign key to
+                    // Prioritaet.idPrio. It applies only when the insert omits the column.
+                    b.Property<int?>("Prioritaet")
+                        .HasColumnType("int")
+                        .HasDefaultValueSql("((2))");
+
+                    b.Property<string>("Strasse")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)");
+
+                    b.Property<bool?>("Student")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bit")
+                        .HasDefaultValueSql("((0))");
+
+                    b.Property<string>("Tel")
+                        .HasMaxLength(75)
+                        .HasColumnType("nvarchar(75)");
+
+                    b.Property<string>("Titel")
+                        .HasMaxLength(100)
+                        .HasColumnType("nvarchar(100)");
+
+                    // Token is limited to eight characters, and longer values fail on insert.
+                    b.Property<string>("Token")
+                        .HasMaxLength(8)
+                        .HasColumnType("nvarchar(8)");
+
+                    b.Property<string>("Vorname")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)");
+
+                    // Werbeart references Werbeart.WerbeID.
+                    b.Property<int?>("Werbeart")
+                        .HasColumnType("int");
+
+                    // Despite its name, Werbeart2 references Werbeartdetail.WerbedetailID, not
+                    // Werbeart.
+                    b.Property<int?>("Werbeart2")
+                        .HasColumnType("int");
+
+                    // Werbedetail is free text and is not tied by any relationship to
+                    // Werbeartdetail.
+                    b.Property<string>("Werbedetail")
+                        .HasMaxLength(200)
+                        .HasColumnType("nvarchar(200)");
+
+                    b.Property<string>("coAdresse")
+                        .HasMaxLength(255)
+                        .HasColumnType("nvarchar(255)");
+
+                    // Six foreign keys are indexed below, and deleting a prospect cascades to its
+                    // notes, log entries and intDet rows.
+                    b.HasKey("INTID")
+                        .HasName("aaaaainteressent_PK")
+                        .IsClustered(false);
+
+                    b.HasIndex("HerkunftID");
+
+                    b.HasIndex("InteressensTypId");
+
+                    b.HasIndex("InteressentSourceId");
+
+                    b.HasIndex("Prioritaet");
+
+                    b.HasIndex("Werbeart");
+
+                    b.HasIndex("Werbeart2");
+
+                    b.ToTable("interessent");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Bereich", b =>
+                {
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Material", "MaterialNavigation")
+                        .WithMany("Bereich")
+                        .HasForeignKey("MaterialId")
+                        .HasConstraintName("Bereich_Material");
+
+                    b.Navigation("MaterialNavigation");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.IndividuelleAnschreiben", b =>
+                {
+                    // The relationship is required and cascading, so removing an Institut also
+                    // deletes its individual cover-letter files' rows.
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Institut", "Institut")
+                        .WithMany("IndividuelleAnschreiben")
+                        .HasForeignKey("InstitutID")
+                        .HasConstraintName("FK_InstitutID")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Institut");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressentNotizen", b =>
+                {
+                    // The relationship is optional and cascading, so deleting a prospect removes
+                    // its notes. Notes with a null INTID are unaffected.
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.interessent", "INT")
+                        .WithMany("InteressentNotizen")
+                        .HasForeignKey("INTID")
+                        .HasConstraintName("FK_InteressentNotizen_interessent")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.NotizTyp", "NotizTypNavigation")
+                        .WithMany("InteressentNotizen")
+                        .HasForeignKey("NotizTyp")
+                        .HasConstraintName("FK_InteressentNotizen_NotizTyp")
+                        .IsRequired();
+
+                    b.Navigation("INT");
+
+                    b.Navigation("NotizTypNavigation");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressentProtokoll", b =>
+                {
+                    // The relationship is required and cascading, so a prospect's log entries are
+                    // deleted together with the prospect.
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.interessent", "INT")
+                        .WithMany("InteressentProtokoll")
+                        .HasForeignKey("INTID")
+                        .HasConstraintName("FK_InteressentProtokoll_Interessent")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("INT");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Studiengang", b =>
+                {
+                    // This optional relationship sets no delete behaviour here, unlike the
+                    // Institut relationship below, which cascades.
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Bereich", "BereichNavigation")
+                        .WithMany("Studiengang")
+                        .HasForeignKey("Bereich")
+                        .HasConstraintName("Studiengang_FK00");
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Institut", "InstitutNavigation")
+                        .WithMany("Studiengang")
+                        .HasForeignKey("Institut")
+                        .HasConstraintName("Studiengang_FK01")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Material", "MaterialNavigation")
+                        .WithMany("Studiengang")
+                        .HasForeignKey("Material")
+                        .HasConstraintName("Studiengang_Material");
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Kursart", "idNavigation")
+                        .WithMany("Studiengang")
+                        .HasForeignKey("id")
+                        .HasConstraintName("Studiengang_FK02");
+
+                    b.Navigation("BereichNavigation");
+
+                    b.Navigation("idNavigation");
+
+                    b.Navigation("InstitutNavigation");
+
+                    b.Navigation("MaterialNavigation");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Werbeart", b =>
+                {
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Institut", "InstitutNavigation")
+                        .WithMany("Werbeart")
+                        .HasForeignKey("Institut")
+                        .HasConstraintName("Werbeart_FK00");
+
+                    b.Navigation("InstitutNavigation");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Werbeartdetail", b =>
+                {
+                    // Deleting a Werbeart cascades to its Werbeartdetail rows, and any prospects
+                    // pointing at those details through Werbeart2 then lose their targets.
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Werbeart", "Werbe")
+                        .WithMany("Werbeartdetail")
+                        .HasForeignKey("WerbeID")
+                        .HasConstraintName("FK_Werbeartdetail_Werbeart")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.Navigation("Werbe");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.intDet", b =>
+                {
+                    // Deleting a prospect cascades to its intDet rows.
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.interessent", "INT")
+                        .WithMany("intDet")
+                        .HasForeignKey("INTID")
+                        .HasConstraintName("FK_intDet_interessent")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Studiengang", "STUDGANG")
+                        .WithMany("intDet")
+                        .HasForeignKey("STUDGANGID")
+                        .HasConstraintName("FK_intDet_Studiengang");
+
+                    b.Navigation("INT");
+
+                    b.Navigation("STUDGANG");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.interessent", b =>
+                {
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Herkunft", "Herkunft")
+                        .WithMany("interessent")
+                        .HasForeignKey("HerkunftID")
+                        .HasConstraintName("FK_interessent_Herkunft");
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.InteressensTyp", "InteressensTyp")
+                        .WithMany("interessent")
+                        .HasForeignKey("InteressensTypId")
+                        .HasConstraintName("FK_interessent_InteressensTyp");
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.InteressentSource", "InteressentSourceNavigation")
+                        .WithMany("interessent")
+                        .HasForeignKey("InteressentSourceId")
+                        .HasConstraintName("FK_interessent_InteressentSource");
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Prioritaet", "PrioritaetNavigation")
+                        .WithMany("interessent")
+                        .HasForeignKey("Prioritaet")
+                        .HasConstraintName("FK_interessent_Prioritaet");
+
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Werbeart", "WerbeartNavigation")
+                        .WithMany("interessent")
+                        .HasForeignKey("Werbeart")
+                        .HasConstraintName("FK_interessent_Werbeart");
+
+                    // Werbeart2 is the foreign key column, and its target is Werbeartdetail.
+                    b.HasOne("lorvirex.AcademyOne.Interessent.Model.Werbeartdetail", "Werbeart2Navigation")
+                        .WithMany("interessent")
+                        .HasForeignKey("Werbeart2")
+                        .HasConstraintName("FK_interessent_Werbeartdetail");
+
+                    b.Navigation("Herkunft");
+
+                    b.Navigation("InteressensTyp");
+
+                    b.Navigation("InteressentSourceNavigation");
+
+                    b.Navigation("PrioritaetNavigation");
+
+                    b.Navigation("Werbeart2Navigation");
+
+                    b.Navigation("WerbeartNavigation");
+                });
+
+            // The blocks from here on only declare inverse collection navigations and add no
+            // columns or constraints.
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Bereich", b =>
+                {
+                    b.Navigation("Studiengang");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Herkunft", b =>
+                {
+                    b.Navigation("interessent");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Institut", b =>
+                {
+                    b.Navigation("IndividuelleAnschreiben");
+
+                    b.Navigation("Studiengang");
+
+                    b.Navigation("Werbeart");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressensTyp", b =>
+                {
+                    b.Navigation("interessent");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.InteressentSource", b =>
+                {
+                    b.Navigation("interessent");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Kursart", b =>
+                {
+                    b.Navigation("Studiengang");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Material", b =>
+                {
+                    b.Navigation("Bereich");
+
+                    b.Navigation("Studiengang");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.NotizTyp", b =>
+                {
+                    b.Navigation("InteressentNotizen");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Prioritaet", b =>
+                {
+                    b.Navigation("interessent");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Studiengang", b =>
+                {
+                    b.Navigation("intDet");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Werbeart", b =>
+                {
+                    b.Navigation("interessent");
+
+                    b.Navigation("Werbeartdetail");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.Werbeartdetail", b =>
+                {
+                    b.Navigation("interessent");
+                });
+
+            modelBuilder.Entity("lorvirex.AcademyOne.Interessent.Model.interessent", b =>
+                {
+                    b.Navigation("intDet");
+
+                    b.Navigation("InteressentNotizen");
+
+                    b.Navigation("InteressentProtokoll");
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}
