@@ -8,7 +8,10 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         /// </summary>
         Klausur = 1,
         Wiederholungsklausur = 2,
-        MuendlichePruefung = 3
+        MuendlichePruefung = 3,
+        Erst = 4,
+        Zweit = 5,
+        Dritt = 6
     }
 
 }

@@ -45,7 +45,10 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         /// </summary>
         BP_Detail = 22,
         BP_StudentKurs = 23,
-        BP_Kontakte = 24
+        BP_Kontakte = 24,
+        DatensatzHinzugefuegt = 25,
+        DatensatzGeaendert = 26,
+        DatensatzGeloescht = 27
     }
 
 }

@@ -1,25 +1,13 @@
-using lorvirex.AcademyOne.Models.Core.Entities.Views;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.ExtensionMethods;
 using lorvirex.AcademyOne.Models.Core.Protokoll;
 using Microsoft.EntityFrameworkCore;
 using System.Reflection;
+using ProtokollArt = lorvirex.AcademyOne.Models.Core.Enums.ProtokollArt;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung
 {
     public partial class A1VerwaltungContext : DbContext
     {
-        public const string EntitySplit = @" ~ ";
-        public const string FieldSplit = @" | ";
-        public const string DeletedText = "GELÖSCHT";
-        public const string NewEntry = "NEU EINTRAG";
-
-        public virtual DbSet<Kur> Kurs { get; set; }
-        public virtual DbSet<KursProtokolle> KursProtokolles { get; set; }
-        public virtual DbSet<ModulProtokolle> ModulProtokolles { get; set; }
-        public virtual DbSet<StudentKursProtokolle> StudentKursProtokolles { get; set; }
-        public virtual DbSet<TemplateStudiengangProtokolle> TemplateStudiengangProtokolles { get; set; }
-
         public async Task<int> SaveChangesAsync(A1_ProtokollContext context, ProtokollTyp typ, string sachbearbeiter)
         {
             // Snapshot the pending entries before saving, because after SaveChangesAsync every

@@ -1,26 +1,10 @@
-using lorvirex.AcademyOne.Models.Common.Enums;
-using lorvirex.AcademyOne.Models.Common.Extensions;
-using lorvirex.AcademyOne.Models.Common.Helper;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.Extensions;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Ausbildung.Pruefung.MetaData;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Personen;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Kurse.MetaData;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Teilnehmer.MetaData;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Studienordnung.MetaData;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Teilnehmer;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge;
 using Microsoft.EntityFrameworkCore;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using System.Text;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.Extensions.Options;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Studienordnung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Studienordnung.Module;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Studienordnung.Module.Teilnahme;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Studienordnung.Module.Teilnahme.Core;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.studiengaenge.Studienordnung.Module.Teilnahme.MetaData;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung
 {

@@ -105,6 +105,8 @@ public partial class A1VerwaltungContext : DbContext
         });
     }
 
+    private static readonly System.Globalization.CultureInfo[] cultures = System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures);
+
     public static IEnumerable<string> GetAvailableCultures()
     {
         // Select is evaluated lazily, so each enumeration of the result reads cultures again.

@@ -9,6 +9,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using ProtokollArt = lorvirex.AcademyOne.Models.Core.Enums.ProtokollArt;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using lorvirex.AcademyOne.Models.Core.Intern;
 using Microsoft.EntityFrameworkCore;
 
 #nullable disable

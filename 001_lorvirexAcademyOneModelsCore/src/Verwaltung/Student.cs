@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using lorvirex.AcademyOne.Models.Core.Banken;
-using lorvirex.AcademyOne.Models.Core.Mobile;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
 

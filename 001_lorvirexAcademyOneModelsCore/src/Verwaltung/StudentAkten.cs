@@ -1,10 +1,8 @@
-using lorvirex.AcademyOne.Models.Core.Gemeinschaft;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using lorvirex.AcademyOne.Models.Core.Banken;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
 

@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using lorvirex.AcademyOne.Models.Core.Banken;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using lorvirex.AcademyOne.Models.Core.Lehre;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung.Wrapper
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using lorvirex.AcademyOne.Models.Core.Lehre;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung.Wrapper
 {

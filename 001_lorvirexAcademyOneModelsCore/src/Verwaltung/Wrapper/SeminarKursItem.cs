@@ -1,5 +1,4 @@
 using System;
-using lorvirex.AcademyOne.Models.Core.Lehre;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung.Wrapper
 {

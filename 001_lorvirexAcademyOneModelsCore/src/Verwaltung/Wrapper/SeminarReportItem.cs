@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.Models.Core.Lehre;
 
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung.Wrapper
 {
