@@ -9,5 +9,8 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         Privat = 1,
         Firma = 2,
         coPrivat = 4,
+        Privatadresse = 5,
+        Geschaeftsadresse = 6,
+        TeilnehmerAnschrift = 7
     }
 }

@@ -8,5 +8,6 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         Studienleistung = 1,
         Pruefungsleistung = 2,
         Gesamt = 3,
+        Fachtest = 4
     }
 }

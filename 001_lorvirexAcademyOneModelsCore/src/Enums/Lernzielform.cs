@@ -33,7 +33,12 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         /// -1 sits outside the range of real forms, so it cannot collide with them.
         /// </summary>
         alle = -1,
-        Leistungsuebersicht = 100
+        Leistungsuebersicht = 100,
+        Block = 101,
+        Onlineaufgabe = 102,
+        Onlinepruefung = 103,
+        Fachtest = 104,
+        UNBEKANNT = 105
     }
 
 }

@@ -9,6 +9,7 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         Keiner = 0, 
         Eingereicht = 1, 
         Eingegangen = 2, 
-        Korrigiert = 3
+        Korrigiert = 3,
+        Offen = 4
     }
 }

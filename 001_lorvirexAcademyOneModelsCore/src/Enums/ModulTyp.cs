@@ -9,7 +9,11 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         Aufbaumodul = 2,
         Ergaenzungsmodul = 3,
         Pflichtmodul = 4,
-        Alumnimodul = 5
+        Alumnimodul = 5,
+        Seminar = 6,
+        Seminarmgm = 7,
+        Webinar = 8,
+        Lernmodul = 9
     }
 
 }

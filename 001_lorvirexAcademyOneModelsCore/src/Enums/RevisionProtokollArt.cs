@@ -10,6 +10,7 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
 		RevisionAbschluss = 3,
 		FristDatumAenderung = 4,
 		WiederfreigabeKorrektur = 5,
-		EinsendearbeitGeloescht = 6
+		EinsendearbeitGeloescht = 6,
+		Abgelehnt = 7
 	}
 }

@@ -27,5 +27,13 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
 		Abschlussprüfung = 9,
 		[Display(Name = "Digitales Seminar")]
 		DigitalesSeminar = 10,
+		Online = 11,
+		OnlineSpezial = 12,
+		OnlineIntern = 13,
+		Hybrid = 14,
+		Webcast = 15,
+		Praesenz = 16,
+		Pruefung = 17,
+		KeineAngabe = 18
 	}
 }

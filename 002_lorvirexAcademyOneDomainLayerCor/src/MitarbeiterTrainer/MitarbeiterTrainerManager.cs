@@ -1,15 +1,4 @@
-using lorvirex.AcademyOne.ApiWrapper;
-using lorvirex.AcademyOne.DomainLayer.Core.MitarbeiterTrainer.Models;
-using lorvirex.AcademyOne.DomainLayer.View;
-using lorvirex.AcademyOne.DomainLayer.View.MitarbeiterTrainer;
-using lorvirex.AcademyOne.DomainLayer.View.Studiengangswahl;
-using lorvirex.AcademyOne.Interessent.Model.Shared;
-using lorvirex.AcademyOne.Models.Core.DomainLayer;
-using lorvirex.AcademyOne.Models.Core.Models;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Enums;
-using lorvirex.AcademyOne.Shared.Resources.RunUpTrainer;
-using lorvirex.Azubi.Model;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using System.ComponentModel.DataAnnotations;
 using System.Text;

@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.Forum.Model;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using lorvirex.AcademyOne.DomainLayer.Common.Datums;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Dokumente;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Protokoll;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.SQLQueryModels;
 using Microsoft.EntityFrameworkCore;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Revision;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldecenter;
 using Microsoft.EntityFrameworkCore;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.DomainLayer.Core.Extensions;
 using System;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer

@@ -3,7 +3,6 @@ using Microsoft.EntityFrameworkCore;
 using System.Globalization;
 using lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldung;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Partner;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 

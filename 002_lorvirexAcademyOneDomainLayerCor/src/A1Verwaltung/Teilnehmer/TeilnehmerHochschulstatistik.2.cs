@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.Base;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Hochschulstatistik;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 

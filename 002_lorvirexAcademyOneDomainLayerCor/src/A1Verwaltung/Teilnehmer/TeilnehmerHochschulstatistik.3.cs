@@ -1,5 +1,4 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Hochschulstatistik;
-using lorvirex.AcademyOne.Models.Core.ViewModels.SenderreceiverdataViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;

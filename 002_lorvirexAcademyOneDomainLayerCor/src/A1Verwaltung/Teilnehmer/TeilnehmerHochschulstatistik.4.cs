@@ -1,9 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer.Partials.Hochschulstatistik;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer.Partials.Hochschulstatistik.Carry;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer.Partials.Hochschulstatistik.Facts;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer.Partials.Hochschulstatistik.ListViewModels;
-using lorvirex.AcademyOne.DomainLayer.Core.Helpers;
-using lorvirex.AcademyOne.DomainLayer.Core.Language.Teilnehmer_Hochschulstatistik.Partial.Resource;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Hochschulstatistik;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Helper;

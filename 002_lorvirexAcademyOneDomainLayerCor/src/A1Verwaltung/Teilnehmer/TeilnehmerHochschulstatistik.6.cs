@@ -1,6 +1,4 @@
-using lorvirex.AcademyOne.DomainLayer.Core.Queries.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Hochschulstatistik;
-using lorvirex.AcademyOne.Models.Core.DB;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 public partial class TeilnehmerHochschulstatistik

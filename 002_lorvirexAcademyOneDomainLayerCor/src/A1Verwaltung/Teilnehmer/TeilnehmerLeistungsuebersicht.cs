@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.Export;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Leistungsuebersicht;
 using lorvirex.AcademyOne.Models.Core.Helper;
 using lorvirex.AcademyOne.Models.Core.Repositories;

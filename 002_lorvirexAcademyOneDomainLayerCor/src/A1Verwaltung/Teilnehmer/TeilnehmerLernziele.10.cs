@@ -1,12 +1,8 @@
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Dokumente;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.Material;
-using lorvirex.AcademyOne.Models.Core.ViewModels.Anzeige;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Virtuell;
 using Microsoft.EntityFrameworkCore;
 using static lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer.TeilnehmerService;
 

@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using System.Threading.Tasks;
-using lorvirex.AcademyOne.DomainLayer.Model;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using Microsoft.EntityFrameworkCore;

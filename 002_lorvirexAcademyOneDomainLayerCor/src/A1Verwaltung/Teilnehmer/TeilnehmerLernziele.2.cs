@@ -1,8 +1,6 @@
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Studiengangelement;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.Interfaces;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;

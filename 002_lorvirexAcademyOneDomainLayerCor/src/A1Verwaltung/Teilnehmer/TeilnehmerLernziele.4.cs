@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Modulnotenberechnung;
-using lorvirex.AcademyOne.Models.Core.A1Verwaltung.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 

@@ -1,13 +1,9 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Modulnotenberechnung;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Settings;
 using lorvirex.AcademyOne.Models.Core.Helper;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
-using lorvirex.AcademyOne.Models.Core.ViewModels.Modulnotenberechnung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Modulnotenberechnung;
-using lorvirex.AcademyOne.Models.Core.Interfaces.A1VerwaltungDbContext;
 using Microsoft.EntityFrameworkCore;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer

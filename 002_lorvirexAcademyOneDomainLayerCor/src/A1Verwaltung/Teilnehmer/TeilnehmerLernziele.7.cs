@@ -1,36 +1,14 @@
 using Microsoft.AspNetCore.Html;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using lorvirex.AcademyOne.Models.Core.A1Verwaltung.Bildung;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.Exceptions;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Status;
 using System.Linq;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Common;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Status;
-using lorvirex.AcademyOne.DomainLayer.Core.Interfaces.A1Verwaltung.Common;
-using lorvirex.AcademyOne.DomainLayer.Core.Interfaces.A1Verwaltung.Token;
-using lorvirex.AcademyOne.DomainLayer.Core.Profiles;
-using lorvirex.AcademyOne.DomainLayer.Core.Profiles.Evaluation;
-using lorvirex.AcademyOne.DomainLayer.Core.Profiles.Layouting;
 using lorvirex.AcademyOne.DomainLayer.Core.Services;
-using lorvirex.AcademyOne.DomainLayer.Core.Utils;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Modulnotenberechnung;
 using System.Timers;
-using BidirectionalMap;
-using lorvirex.AcademyOne.DomainLayer.Core.Profiles.Signing;
-using AutoMapper;
 using Microsoft.Extensions.DependencyInjection;
-using lorvirex.AcademyOne.DomainLayer.Core.Interfaces.A1Verwaltung.TemplatedText;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.TemplatedText;
-using lorvirex.AcademyOne.DomainLayer.Core.Interfaces.A1Verwaltung.Badging;
-using lorvirex.AcademyOne.DomainLayer.Core.Exceptions;
 using Microsoft.AspNetCore.Http;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Badging;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Verwaltung;
-using lorvirex.AcademyOne.DomainLayer.Core.Profiles.A1Learn;
-using lorvirex.AcademyOne.DomainLayer.Core.Profiles.PrintPath;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 

@@ -1,9 +1,5 @@
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Kollisionspruefung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.AWeb;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.LZ;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Modulnotenberechnung;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Pruefung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Pruefung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
 

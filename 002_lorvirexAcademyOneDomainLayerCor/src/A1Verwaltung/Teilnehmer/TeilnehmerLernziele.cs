@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Dokumente;
-using lorvirex.AcademyOne.Models.Core.Models;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using Microsoft.EntityFrameworkCore;
 using Path = System.IO.Path;

@@ -1,12 +1,5 @@
-using lorvirex.A1.ModulDomain.Services;
-using lorvirex.AcademyOne.DomainLayer.Core.Extensions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Verwaltung;
-using lorvirex.AcademyOne.Infrastructure.Notifications;
-using lorvirex.AcademyOne.Interessent.Model.Models;
-using lorvirex.AcademyOne.ModulModel.Models;
-using lorvirex.AcademyOne.ModulModel.Services;
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;

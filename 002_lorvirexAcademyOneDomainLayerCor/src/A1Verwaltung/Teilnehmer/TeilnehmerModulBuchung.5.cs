@@ -1,12 +1,10 @@
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Verwaltung;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.NSurvey.Model;
-using A1_Changelog_Model;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;

@@ -1,12 +1,9 @@
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
-using lorvirex.AcademyOne.DomainLayer.Core.Extensions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.Extensions;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.Util;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using System.Threading.Tasks;

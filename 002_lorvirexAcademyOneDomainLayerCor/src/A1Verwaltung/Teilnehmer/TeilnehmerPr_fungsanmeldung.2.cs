@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Enums;
 using Microsoft.EntityFrameworkCore;
-using static lorvirex.AcademyOne.Models.Core.Verwaltung.AnmeldungPruefungModul;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {

@@ -2,8 +2,6 @@ using lorvirex.AcademyOne.Interessent.Model;
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.NSurvey.Model;
-using lorvirex.AcademyOne.Forum.Model;
-using lorvirex.AcademyOne.Models.Core.Hilfsobjekte;
 using Microsoft.Extensions.Http;
 using System;
 using System.Collections.Concurrent;
@@ -14,8 +12,6 @@ using System.Net.Http;
 using System.Security.Claims;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using Azubi_Model.Model;
-using A1_Changelog_Model.Model;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Http;
@@ -24,16 +20,10 @@ using System.Web;
 using System.Drawing.Printing;
 using System.Net.Mail;
 using System.Net.Mime;
-using LORVIREX.Obj.Diverse.E_Mail;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore.Query;
-using Mysqlx.Crud;
-using Microsoft.Azure.Amqp.Framing;
 using Microsoft.JSInterop.Infrastructure;
 using Microsoft.Azure.NotificationHubs;
-using LORVIREX.Obj.Multimedia.IO;
-using Mysqlx.Expr;
-using Hashids.net;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {

@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-using static lorvirex.AcademyOne.Models.Core.Verwaltung.enumTeilnehmerStatus;
-using static lorvirex.AcademyOne.Models.Core.Verwaltung.enumVerknuepftHZerhalten;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {

@@ -1,8 +1,6 @@
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {
-    using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lehrgang;
     using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
-    using lorvirex.AcademyOne.DomainLayer.Core.ExtensionMethods;
     using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
     using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
     using lorvirex.AcademyOne.Models.Core.Verwaltung;

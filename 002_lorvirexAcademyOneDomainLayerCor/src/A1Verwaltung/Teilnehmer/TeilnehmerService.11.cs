@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.Models.Core.Changelog;
-using lorvirex.AcademyOne.Models.Core.Comparer;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Batchjobs;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Preise;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.StornoKdNR;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using lorvirex.AcademyOne.Core.Utilities;
 using lorvirex.AcademyOne.Models.Core.Settings;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.TemplateDocs;
-using lorvirex.AcademyOne.Core.Utilities.Compare;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {

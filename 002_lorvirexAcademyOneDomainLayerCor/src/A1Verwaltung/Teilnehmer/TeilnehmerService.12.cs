@@ -1,6 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.InteressentenSuche;
-using lorvirex.AcademyOne.DomainLayer.Core.Main;
-using lorvirex.AcademyOne.DomainLayer.Core.Utils;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;

@@ -1,15 +1,7 @@
 using Ical.Net.CalendarComponents;
 using Ical.Net.DataTypes;
-using lorvirex.AcademyOne.DomainLayer.Core.Communication;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.A1Verwaltung.Dozenten;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.A1Verwaltung.Module;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.A1Verwaltung.Teilnehmer.TeilnehmerKurse;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.A1Verwaltung.Themen;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Dokumente.Lizenzen;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer.Ausbildungsplaene;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.NSurvey.Model.Models;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

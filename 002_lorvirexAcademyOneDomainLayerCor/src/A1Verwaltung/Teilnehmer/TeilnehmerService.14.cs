@@ -1,22 +1,9 @@
 using Ical.Net;
 using Ical.Net.CalendarComponents;
-using Ical.Net.Serialization.iCalendar.Serializers;
-using lorvirex.AcademyOne.DomainLayer.Core.CampusModul;
-using lorvirex.AcademyOne.DomainLayer.Core.Configuration;
-using lorvirex.AcademyOne.DomainLayer.Core.Helpers;
-using lorvirex.AcademyOne.DomainLayer.Core.NSurvey;
-using lorvirex.AcademyOne.DomainLayer.Core.Statistiken;
-using lorvirex.AcademyOne.DomainLayer.Core.TeilnehmerForum;
-using lorvirex.AcademyOne.DomainLayer.Core.TeilnehmerRueckmeldung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.OnlineCampus;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.Models.Core.A1Interessent;
 using lorvirex.AcademyOne.Models.Core.Protokoll;
-using lorvirex.AcademyOne.Models.Core.Survey;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Wissensdatenbank;
-using lorvirex.AcademyOne.Models.Rueckmeldung;
 using Microsoft.EntityFrameworkCore;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer

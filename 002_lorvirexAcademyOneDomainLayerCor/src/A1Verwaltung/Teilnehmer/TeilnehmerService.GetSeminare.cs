@@ -4,15 +4,10 @@ using System.Collections.Generic;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Veranstaltung;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
-using lorvirex.AcademyOne.DomainLayer.Core.Azubi;
 using Microsoft.EntityFrameworkCore;
-using lorvirex.AcademyOne.Models.Core.DataExchange;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.Dozenten;
 using System.Linq;
-using lorvirex.AcademyOne.Core.Models.Queries;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {

@@ -1,11 +1,8 @@
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Interessent;
 using Microsoft.EntityFrameworkCore;
 using System.Net.Mail;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.A1Json;
 using System.Text.Json;
-using lorvirex.AcademyOne.Models.Core.A1Changelog;
 using System.Security.Cryptography;
 using Microsoft.Azure.NotificationHubs;
 using Microsoft.Extensions.Logging;
@@ -13,7 +10,6 @@ using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.Models.Core.Azubiportal;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {

@@ -1,5 +1,4 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.Models.Core.FMO;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using System;
 using System.Collections.Concurrent;

@@ -1,13 +1,6 @@
 using Ical.Net.DataTypes;
-using lorvirex.AcademyOne.DomainLayer.Infrastructure.Extensions;
-using lorvirex.AcademyOne.Models.Core.Collections;
-using lorvirex.AcademyOne.Models.Core.Dtos.Response;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Exceptions.A1VerwaltungException;
-using lorvirex.AcademyOne.Services.Services.A1Verwaltung.Interfaces.Interessenten;
-using lorvirex.AcademyOne.Services.Services.A1Verwaltung.Interfaces.Teilnehmer;
-using lorvirex.AcademyOne.Services.Services.A1Verwaltung.Teilnehmer.Validierung;
 using Microsoft.EntityFrameworkCore;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 

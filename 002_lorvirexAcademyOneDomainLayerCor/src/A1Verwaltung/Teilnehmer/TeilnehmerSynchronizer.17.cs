@@ -1,6 +1,4 @@
-using lorvirex.A1GetAssembly.Extensions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.Interessent.Model.Helper;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
 using System;

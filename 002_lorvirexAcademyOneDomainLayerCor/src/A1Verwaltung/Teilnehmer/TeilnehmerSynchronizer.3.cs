@@ -1,12 +1,7 @@
-using lorvirex.AcademyOne.Documents;
-using lorvirex.AcademyOne.Documents.Helpers;
-using lorvirex.AcademyOne.Documents.PlaceholderData;
-using lorvirex.AcademyOne.DomainLayer.Core.Extensions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using lorvirex.AcademyOne.Models.Core.Verwaltung.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Concurrent;

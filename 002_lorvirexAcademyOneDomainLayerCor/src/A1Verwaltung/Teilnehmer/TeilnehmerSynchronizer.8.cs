@@ -1,13 +1,9 @@
-using lorvirex.AcademyOne.Models.Core.Begruessung;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using Microsoft.EntityFrameworkCore;
-using lorvirex.AcademyOne.Models.Core.CourseClicker;
-using lorvirex.AcademyOne.Models.Core.A1Bewerbung;
-using lorvirex.AcademyOne.Models.Core.MLV_Campus;
 using Microsoft.VisualBasic;
 using Microsoft.Data.SqlClient.DataClassification;
 

@@ -1,12 +1,4 @@
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Kopierer;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer.Queries;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Tutoren;
-using lorvirex.AcademyOne.DomainLayer.Core.Extensions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.Helper.Seminare;
-using lorvirex.AcademyOne.Helper.Shims;
-using lorvirex.AcademyOne.Infrastructure.Core.Extensions;
-using lorvirex.AcademyOne.Infrastructure.Core.Logger;
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using System;

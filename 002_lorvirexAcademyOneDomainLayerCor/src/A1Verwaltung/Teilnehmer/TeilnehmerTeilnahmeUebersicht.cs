@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.LernVereinbarung.LernenNeu;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
@@ -10,7 +9,6 @@ using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnahmeuebersicht;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Manuell;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {

@@ -1,5 +1,3 @@
-using lorvirex.AcademyOne.Extenssions;
-using lorvirex.AcademyOne.MailService.ViewModelsAndDtos.Verwaltung.StudienVerlauf;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;

@@ -1,10 +1,5 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Helper;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Webtest;
-using lorvirex.AcademyOne.DomainLayer.View;
-using lorvirex.AcademyOne.Interessent.Model.Shared;
-using lorvirex.AcademyOne.Models.Core.DomainLayer;
-using lorvirex.AcademyOne.Models.Core.Models;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.NSurvey.Model;
 using Microsoft.Azure.NotificationHubs;

@@ -1,9 +1,7 @@
-using lorvirex.AcademyOne.Core.DomainLayer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Webtest;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.NSurvey.Model;
 using Microsoft.EntityFrameworkCore;
-using static lorvirex.AcademyOne.Core.DomainLayer.EVerwaltung;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Webtest;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.NSurvey.Model;
-using lorvirex.AcademyOne.NSurvey.Model.DbContext;
 
 public partial class TeilnehmerWebtest
 {

@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.Paged;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldung;
 using lorvirex.AcademyOne.Interessent.Model;

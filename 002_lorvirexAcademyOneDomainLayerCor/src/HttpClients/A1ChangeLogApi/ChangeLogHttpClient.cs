@@ -1,4 +1,3 @@
-using A1_Changelog_Model.ViewModels;
 using System.Net.Http;
 using System.Net.Http.Json;
 

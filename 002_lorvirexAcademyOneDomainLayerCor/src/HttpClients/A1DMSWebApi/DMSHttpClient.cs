@@ -1,9 +1,6 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.DMS;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Klausurgenerierung;
-using lorvirex.AcademyOne.Models.Core.Entities.A1SYS;
-using lorvirex.AcademyOne.Models.Core.Entities.DMS;
-using lorvirex.AcademyOne.Models.Core.Entities.FOR.Forum;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Json;

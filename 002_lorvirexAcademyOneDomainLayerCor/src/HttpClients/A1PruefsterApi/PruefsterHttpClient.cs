@@ -1,5 +1,4 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.Model;
 using System.Collections.Specialized;
 using System.Net.Http;
 using System.Net.Http.Json;

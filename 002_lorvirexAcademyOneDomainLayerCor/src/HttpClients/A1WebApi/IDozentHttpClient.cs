@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.Extensions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Dozenten;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;

@@ -2,7 +2,6 @@ using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Azubis;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.NSurvey;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Landaza;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Zahlungen;
-using lorvirex.AcademyOne.Model;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;

@@ -1,8 +1,5 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.A1Changelog;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldecenter;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Kurse;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Module;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.NSurvey;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Zahlungen;

@@ -1,6 +1,5 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.NSurvey;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.Model;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Security.Cryptography.X509Certificates;

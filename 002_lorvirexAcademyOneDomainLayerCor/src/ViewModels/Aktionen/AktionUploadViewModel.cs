@@ -1,4 +1,3 @@
-using static lorvirex.AcademyOne.DomainLayer.Core.Models.A1_DBModel;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Aktionen
 {

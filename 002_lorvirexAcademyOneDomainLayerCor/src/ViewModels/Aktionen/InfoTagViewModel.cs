@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,4 +1,3 @@
-using static lorvirex.AcademyOne.DomainLayer.Core.Constants.Constants;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldecenter;
 

@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using System.ComponentModel.DataAnnotations;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldung;

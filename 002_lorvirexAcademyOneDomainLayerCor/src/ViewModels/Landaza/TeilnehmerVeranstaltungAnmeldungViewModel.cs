@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Landaza

@@ -1,6 +1,5 @@
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Enums;
-using lorvirex.AcademyOne.Models.Core.StudienPlan;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Sm;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer

@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Dozent;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 

@@ -1,4 +1,3 @@
-using lorvirex.AcademyOne.Core.Mathematik.Date;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.MeldungGenerator.Header;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.HochschuleMeldungModels;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
