@@ -76,6 +76,70 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.Services
         {
             return Task.FromResult(false);
         }
+
+        public Task ShowBescheinigung(byte[] document, string titel)
+        {
+            return Task.CompletedTask;
+        }
+
+        public Task<bool> AddCalendarEntry(TeilnehmerEvent teilnehmer, CalendarViewModel calendar = null)
+        {
+            return Task.FromResult(false);
+        }
+
+        public Task<bool> AddCalendarEntries(List<TeilnehmerEvent> teilnehmerEvents, CalendarViewModel calendar = null)
+        {
+            return Task.FromResult(false);
+        }
+
+        public Task<bool> OpenUri(Uri uri, bool useWebviewer = false)
+        {
+            return Task.FromResult(false);
+        }
+
+        /// <summary>
+        /// The web has no device calendars, so the list is empty.
+        /// </summary>
+        public Task<List<CalendarViewModel>> GetCalendars()
+        {
+            return Task.FromResult(new List<CalendarViewModel>());
+        }
+
+        /// <summary>
+        /// Version of the running web application.
+        /// </summary>
+        public string GetVersion()
+        {
+            return System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version?.ToString();
+        }
+
+        /// <summary>
+        /// The browser sends its own user agent, so the web implementation adds none.
+        /// </summary>
+        public string GetUserAgent()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Nothing is downloaded to a device here, so the list is empty.
+        /// </summary>
+        public Task<List<string>> GetDownloads()
+        {
+            return Task.FromResult(new List<string>());
+        }
+
+        public void OnVideoProgressChanged(object? sender, VideoProgressChangedEventArgs args)
+        {
+        }
+
+        public void OnMaterialDownloaded(object? sender, MaterialDownloadedEventArgs args)
+        {
+        }
+
+        public void OnThemeChanged(object? sender, ThemeChangedEventArgs args)
+        {
+        }
     }
 
     public class VideoProgressChangedEventArgs : EventArgs

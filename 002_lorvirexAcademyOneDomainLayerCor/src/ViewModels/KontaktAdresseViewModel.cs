@@ -1,3 +1,4 @@
+using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using System.ComponentModel.DataAnnotations;
 using System.Text;

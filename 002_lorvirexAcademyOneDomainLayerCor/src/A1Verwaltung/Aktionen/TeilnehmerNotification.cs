@@ -1,3 +1,4 @@
+using lorvirex.AcademyOne.Forum.Model;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;

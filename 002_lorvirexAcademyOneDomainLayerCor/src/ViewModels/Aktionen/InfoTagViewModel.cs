@@ -1,3 +1,4 @@
+using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,3 +1,4 @@
+using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using System.ComponentModel.DataAnnotations;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldung;

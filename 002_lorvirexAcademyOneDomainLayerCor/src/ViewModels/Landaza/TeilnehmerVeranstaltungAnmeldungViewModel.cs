@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using lorvirex.AcademyOne.DomainLayer.Core.DataAttributes;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Landaza

@@ -33,5 +33,25 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.Kranken
         /// </summary>
         [XmlAttribute(AttributeName = "xmlns")]
         public string Xmlns { get; set; }
+
+        /// <summary>
+        /// Incoming reasons, numbered as the Meldegrund_NN elements above.
+        /// </summary>
+        public enum MeldegrundEingang
+        {
+            Versicherungsstatus = 10,
+            Kk_Wechsel = 11,
+            Zahlungsverzug = 12,
+            Schulden_Beglichen = 13
+        }
+
+        /// <summary>
+        /// Values of Meldegrund_10_Versicherungsstatus.
+        /// </summary>
+        public enum Versicherungsstatus
+        {
+            LiegtVor = 1,
+            LiegtNichtVor = 2
+        }
     }
 }

@@ -1,5 +1,6 @@
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.KrankenkasseMeldungModels;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.KrankenkasseMeldungModels.KVTOHS;
+using Meldung_Krankenkassen = lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.KrankenkasseMeldungModels.Meldung_Krankenkassen;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Schema;

@@ -1,5 +1,6 @@
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.MeldungGenerator.Header;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.HochschuleMeldungModels;
+using Meldung_Hochschulen = lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.MeldungGenerator.Header.Meldung_Hochschulen;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using System.IO;
 
