@@ -38,7 +38,8 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         Onlineaufgabe = 102,
         Onlinepruefung = 103,
         Fachtest = 104,
-        UNBEKANNT = 105
+        UNBEKANNT = 105,
+        Promotion = 106
     }
 
 }

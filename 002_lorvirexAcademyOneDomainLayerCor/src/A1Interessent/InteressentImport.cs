@@ -364,7 +364,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 
 					// The merge path saves and returns here, so the save, changelog and id
 					// assignment further down are not reached.
-					dbContext.SaveChanges(newInteressent.Benutzer);
+					dbContext.SaveChanges(newInteressent.Benutzer, false);
 
 					//Update Changelog
 					if (sendBroschuere && newInteressent.intDet.Any())
@@ -455,7 +455,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 
 			// EF fills newInteressent.INTID during this save, which the changelog call and the id
 			// output below rely on.
-			dbContext.SaveChanges(newInteressent.Benutzer);
+			dbContext.SaveChanges(newInteressent.Benutzer, false);
 
 			// Update Changelog
 			if (sendBroschuere && newInteressent.intDet.Any()) {
@@ -639,7 +639,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 			html = html.Replace("<+HeadLine+>", intSubject);
 
 			MailManager.SendMail(verwaltungRepository, verwaltungRepository.Settings.DOIMailAdresse,
-				interessent.Email, intSubject, html);
+				interessent.Email, intSubject, html, null);
 
 			return false;
 		}

@@ -1,3 +1,4 @@
+using lorvirex.AcademyOne.DomainLayer.Core.MitarbeiterTrainer.Models;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
 using System;

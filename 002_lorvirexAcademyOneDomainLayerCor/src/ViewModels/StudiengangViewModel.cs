@@ -25,14 +25,14 @@ public class StudiengangViewModel
     /// matching entry has a null Modul. Only mandatory modules that are locked and whose module is
     /// inactive count.
     /// </summary>
-    public List<Guid> DepreciatedModulIds => TemplatestudiengangModuleViewModels.Where(tm =>  tm.ModulTypId == (int)Enums.ModulTypen.Pflichtmodul)
+    public List<Guid> DepreciatedModulIds => TemplatestudiengangModuleViewModels.Where(tm =>  tm.ModulTypId == (int)Models.Core.Enums.ModulTyp.Pflichtmodul)
                                                                                 .Where(tm => tm.Gesperrt && !tm.Modul.IsAktiv)
                                                                                 .Select(tm => tm.ModulId).ToList();
     /// <summary>
     /// Same filter as DepreciatedModulIds, narrowed to entries with a replacement, so it is always
     /// a subset of those ids.
     /// </summary>
-    public List<(Guid ModulId, Guid ErsatzModulId)> ErsatzModule => TemplatestudiengangModuleViewModels.Where(tm =>  tm.ModulTypId == (int)Enums.ModulTypen.Pflichtmodul)
+    public List<(Guid ModulId, Guid ErsatzModulId)> ErsatzModule => TemplatestudiengangModuleViewModels.Where(tm =>  tm.ModulTypId == (int)Models.Core.Enums.ModulTyp.Pflichtmodul)
                                                                                 .Where(tm => tm.Gesperrt && !tm.Modul.IsAktiv)
                                                                                 .Where(tm => tm.ErsatzModul.HasValue)
                                                                                 .Select(tm => (tm.ModulId, tm.ErsatzModul.Value)).ToList();

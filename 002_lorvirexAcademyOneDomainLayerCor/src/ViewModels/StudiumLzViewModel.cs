@@ -14,7 +14,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels
         /// graded, nothing received or submitted, and no topic assigned. Promotion goals are never
         /// synchronised. A null LernzielformId does not block it.
         /// </summary>
-        public bool CanSynchronize => !Bestanden && !Angemeldet && !HasBewertung && !EingangsDatum.HasValue && !EinreichungsDatum.HasValue && !HasStudiumLzThema && LernzielformId != (int)Enums.LernzielfromIds.Promotion;
+        public bool CanSynchronize => !Bestanden && !Angemeldet && !HasBewertung && !EingangsDatum.HasValue && !EinreichungsDatum.HasValue && !HasStudiumLzThema && LernzielformId != (int)Models.Core.Enums.Lernzielform.Promotion;
         public DateTime? EingangsDatum { get; set; }
         public DateTime? EinreichungsDatum { get; set; }
         public bool HasBewertung { get; set; }

@@ -75,7 +75,7 @@ public class TeilnehmerListeViewModel
     /// </summary>
     public int? LetzteBewertung
         => StudiumLZModuleVersuche.Any(v => v.Bewertung != null)
-              ? StudiumLZModuleVersuche
+              ? (int)StudiumLZModuleVersuche
                  .Where(v => v.Bewertung != null)
                  .OrderBy(v => v.Versuch)
                  .Last()!

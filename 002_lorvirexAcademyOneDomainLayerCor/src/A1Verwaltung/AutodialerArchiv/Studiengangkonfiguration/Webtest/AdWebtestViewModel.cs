@@ -1,0 +1,9 @@
+namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.AutodialerArchiv.Studiengangkonfiguration.Webtest
+{
+    /// <summary>
+    /// One webtest configured for a study programme; an entry of AdWebtest.webtestList.
+    /// </summary>
+    public class AdWebtestViewModel
+    {
+    }
+}
