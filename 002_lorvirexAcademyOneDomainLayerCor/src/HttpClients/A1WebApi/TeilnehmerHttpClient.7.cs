@@ -222,18 +222,6 @@ public partial class TeilnehmerHttpClient : ITeilnehmerHttpClient
         return (response, null);
     }
 
-    public async Task<(HttpResponseMessage response, bool success)>SetModulDokumentPosition(ModulDokumenteViewModel modulDokument)
-    {
-        HttpResponseMessage response = await http.PostAsJsonAsync("api/teilnehmer/SetModulDokumentPosition/", modulDokument);
-        return (response, response.IsSuccessStatusCode);
-    }
-
-    public async Task<(HttpResponseMessage response, bool success)> SetStudiumDokumentPosition(TeilnehmerStudienmaterialViewModel studiumDokument)
-    {
-        HttpResponseMessage response = await http.PostAsJsonAsync("api/teilnehmer/SetStudiumDokumentPosition/", studiumDokument);
-        return (response, response.IsSuccessStatusCode);
-    }
-
     /// <summary>
     /// The parameter name starts with a capital letter, unlike the other methods.
     /// </summary>
