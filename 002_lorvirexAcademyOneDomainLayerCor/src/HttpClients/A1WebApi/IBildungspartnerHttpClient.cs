@@ -21,7 +21,7 @@ public interface IBildungspartnerHttpClient
     /// </summary>
     Uri BaseAddress { get; }
 
-    Task<(HttpResponseMessage, bool)> AddBildungspartnerVertrag(BildungspartnerOffenerVertragViewModel model);
+    Task<(HttpResponseMessage Response, bool Added)> AddBildungspartnerVertrag(BildungspartnerOffenerVertragViewModel model);
 
     Task<HttpResponseMessage> AssignBildungspartnerKontaktKontingent(BildungspartnerKontingentViewModel model);
 
@@ -30,159 +30,159 @@ public interface IBildungspartnerHttpClient
     /// <summary>
     /// The settings are nullable; check for null before reading them.
     /// </summary>
-    Task<(HttpResponseMessage, A1SettingsCollection?)> GetA1SettingsAsync();
+    Task<(HttpResponseMessage Response, A1SettingsCollection? Settings)> GetA1SettingsAsync();
 
-    Task<(HttpResponseMessage, List<BildungspartnerOffenerVertragViewModel>)>
+    Task<(HttpResponseMessage Response, List<BildungspartnerOffenerVertragViewModel> Offenerverträge)>
         GetBildungspartnerAbgeschlosseneVertraegeAsync();
 
-    Task<(HttpResponseMessage, List<BildungspartnerAnsprechpartnerViewModel>)> GetBildungspartnerAnsprechpartnerAsync();
+    Task<(HttpResponseMessage Response, List<BildungspartnerAnsprechpartnerViewModel> Ansprechpartner)> GetBildungspartnerAnsprechpartnerAsync();
     
-    Task<(HttpResponseMessage, BildungspartnerDetailsViewModel)> GetBildungspartnerDetailsAsync();
+    Task<(HttpResponseMessage Response, BildungspartnerDetailsViewModel Details)> GetBildungspartnerDetailsAsync();
 
-    Task<(HttpResponseMessage, List<BildungspartnerDokumentViewModel>)> GetBildungspartnerDokumenteAsync();
+    Task<(HttpResponseMessage Response, List<BildungspartnerDokumentViewModel> Dokumente)> GetBildungspartnerDokumenteAsync();
 
-    Task<(HttpResponseMessage, List<BildungspartnerKontaktViewModel>)> GetBildungspartnerKontakteAsync();
+    Task<(HttpResponseMessage Response, List<BildungspartnerKontaktViewModel> Kontakt)> GetBildungspartnerKontakteAsync();
 
-    Task<(HttpResponseMessage, ModulViewModel)> GetBildungspartnerModulAsync(Guid modulId);
+    Task<(HttpResponseMessage Response, ModulViewModel Modul)> GetBildungspartnerModulAsync(Guid modulId);
 
-    Task<(HttpResponseMessage, List<ModulViewModel>)> GetBildungspartnerModuleAsync();
+    Task<(HttpResponseMessage Response, List<ModulViewModel> Module)> GetBildungspartnerModuleAsync();
 
     /// <summary>
     /// A null studid leaves the trainee filter open; a value narrows the result to that trainee.
     /// </summary>
-    Task<(HttpResponseMessage, List<AusbildungsNachweisViewModel>)> GetBildungspartnerOffeneAusbildungsnachweiseAsync(
+    Task<(HttpResponseMessage Response, List<AusbildungsNachweisViewModel> Ausbildungsnachweise)> GetBildungspartnerOffeneAusbildungsnachweiseAsync(
         int? studid = null);
 
     /// <summary>
     /// Takes the same optional filter as the list call, so a count and its list agree when given
     /// the same studid.
     /// </summary>
-    Task<(HttpResponseMessage, int)> CountBildungspartnerOffeneAusbildungsnachweiseAsync(int? studid = null);
+    Task<(HttpResponseMessage Response, int Ausbildungsnachweise)> CountBildungspartnerOffeneAusbildungsnachweiseAsync(int? studid = null);
 
-    Task<(HttpResponseMessage, List<AusbildungsNachweisViewModel>)> GetBildungspartnerOffenePraxisberichteAsync(
+    Task<(HttpResponseMessage Response, List<AusbildungsNachweisViewModel> Praxisberichte)> GetBildungspartnerOffenePraxisberichteAsync(
         int? studid = null);
 
-    Task<(HttpResponseMessage, int)> CountBildungspartnerOffenePraxisberichteAsync(int? studid = null);
+    Task<(HttpResponseMessage Response, int praxisberichte)> CountBildungspartnerOffenePraxisberichteAsync(int? studid = null);
 
     /// <summary>
     /// The period comes in as one VonBisViewModel, unlike the Leistungen and Termine calls that
     /// take two dates.
     /// </summary>
-    Task<(HttpResponseMessage, List<TeilnehmerStudienmaterialViewModel>)> GetBildungspartnerTeilnehmerStudienmaterial(
+    Task<(HttpResponseMessage Response, List<TeilnehmerStudienmaterialViewModel> Materialien)> GetBildungspartnerTeilnehmerStudienmaterial(
         VonBisViewModel vonBis);
 
-    Task<(HttpResponseMessage, TeilnehmerStudienmaterialViewModel)> GetBildungspartnerTeilnehmerStudiumDokumentDetails(
+    Task<(HttpResponseMessage Response, TeilnehmerStudienmaterialViewModel StudiumMaterial)> GetBildungspartnerTeilnehmerStudiumDokumentDetails(
         TeilnehmerStudienmaterialViewModel teilnehmerStudiumDokument);
 
     /// <summary>
     /// Sends a whole list and gets a list back, saving a request per document.
     /// </summary>
-    Task<(HttpResponseMessage, List<TeilnehmerStudienmaterialViewModel>)> GetTeilnehmerStudienmaterialDetailsAsync(
+    Task<(HttpResponseMessage Response, List<TeilnehmerStudienmaterialViewModel> StudiumMaterial)> GetTeilnehmerStudienmaterialDetailsAsync(
         List<TeilnehmerStudienmaterialViewModel> teilnehmerStudiumDokumente);
 
-    Task<(HttpResponseMessage, TeilnehmerStudienmaterialViewModel)> GetTeilnehmerStudiumLHDetailsAsync(
+    Task<(HttpResponseMessage Response, TeilnehmerStudienmaterialViewModel StudiumMaterial)> GetTeilnehmerStudiumLHDetailsAsync(
         TeilnehmerStudienmaterialViewModel teilnehmerStudiumDokument);
 
     /// <summary>
     /// Counts with the same period as the list call above.
     /// </summary>
-    Task<(HttpResponseMessage, int)> CountBildungspartnerTeilnehmerStudienmaterial(VonBisViewModel vonBis);
+    Task<(HttpResponseMessage Response, int Materialien)> CountBildungspartnerTeilnehmerStudienmaterial(VonBisViewModel vonBis);
 
-    Task<(HttpResponseMessage, List<BildungspartnerOffenerVertragViewModel>)>
+    Task<(HttpResponseMessage Response, List<BildungspartnerOffenerVertragViewModel> Offenerverträge)>
         GetBildungspartnerOffeneVertraegeAsync();
 
-    Task<(HttpResponseMessage, BildungspartnerDokumentViewModel)> GetBildungspartnerPoolDokumentAsync(
+    Task<(HttpResponseMessage Response, BildungspartnerDokumentViewModel Dokument)> GetBildungspartnerPoolDokumentAsync(
         int documentPoolId);
 
-    Task<(HttpResponseMessage, List<BildungpartnerTeilnehmerViewModel>)> GetBildungspartnerTeilnehmerAsync();
+    Task<(HttpResponseMessage Response, List<BildungpartnerTeilnehmerViewModel> Teilnehmers)> GetBildungspartnerTeilnehmerAsync();
 
-    Task<(HttpResponseMessage, List<BildungspartnerZahlungViewModel>)> GetBildungspartnerZahlungenAsync(
+    Task<(HttpResponseMessage Response, List<BildungspartnerZahlungViewModel> Kontingente)> GetBildungspartnerZahlungenAsync(
         VonBisViewModel vonBis);
 
     /// <summary>
     /// Diese Methode ladet die Leistungen im angegeben zeitraum.
     /// </summary>
     /// <param name="datumVon">Lade Leistung </param>
-    Task<(HttpResponseMessage, List<TeilnehmerLeistung>)> GetBildungspartnerTeilnehmerLeistungenAsync(DateTime datumVon,
+    Task<(HttpResponseMessage Response, List<TeilnehmerLeistung> Leistungen)> GetBildungspartnerTeilnehmerLeistungenAsync(DateTime datumVon,
         DateTime datumBis, int? studid = null);
 
-    Task<(HttpResponseMessage, int)> CountBildungspartnerTeilnehmerLeistungenAsync(
+    Task<(HttpResponseMessage Response, int Total)> CountBildungspartnerTeilnehmerLeistungenAsync(
         int? studid = null);
 
-    Task<(HttpResponseMessage, TeilnehmerModulDetailsViewModel)> GetBildungspartnerTeilnehmerModulAsync(
+    Task<(HttpResponseMessage Response, TeilnehmerModulDetailsViewModel TeilnehmerModul)> GetBildungspartnerTeilnehmerModulAsync(
         Guid teilnehmerModulId);
 
-    Task<(HttpResponseMessage, int)> CountBildungspartnerTeilnehmerModulAsync(int Studid, string kursKey);
+    Task<(HttpResponseMessage Response, int Total)> CountBildungspartnerTeilnehmerModulAsync(int Studid, string kursKey);
 
-    Task<(HttpResponseMessage, List<TeilnehmerModulDetailsViewModel>)> GetBildungspartnerTeilnehmerModuleAsync(
+    Task<(HttpResponseMessage Response, List<TeilnehmerModulDetailsViewModel> TeilnehmerModule)> GetBildungspartnerTeilnehmerModuleAsync(
         VonBisViewModel vonBis, int? studid = null);
 
-    Task<(HttpResponseMessage, List<DokumenteViewModel>)>
+    Task<(HttpResponseMessage Response, List<DokumenteViewModel> Organisationsunterlagen)>
         GetBildungspartnerTeilnehmerOrganisationsunterlagen(int? studid = null);
 
-    Task<(HttpResponseMessage, int)>
+    Task<(HttpResponseMessage Response, int Organisationsunterlagen)>
         CountBildungspartnerTeilnehmerOrganisationsunterlagen(int? studid = null);
 
     /// <summary>
     /// Both optional filters may be combined; leaving both null returns all events of the partner
     /// in the range.
     /// </summary>
-    Task<(HttpResponseMessage, List<TeilnehmerEvent>)> GetBildungspartnerTeilnehmerTermineAsync(DateTime datumVon,
+    Task<(HttpResponseMessage Response, List<TeilnehmerEvent> Termine)> GetBildungspartnerTeilnehmerTermineAsync(DateTime datumVon,
         DateTime datumBis, int? studid = null, Guid? teilnehmerModulId = null);
 
     /// <summary>
     /// Must receive the same arguments as the list call for the count to match it.
     /// </summary>
-    Task<(HttpResponseMessage, int)> CountBildungspartnerTeilnehmerTermineAsync(DateTime datumVon,
+    Task<(HttpResponseMessage Response, int Termine)> CountBildungspartnerTeilnehmerTermineAsync(DateTime datumVon,
         DateTime datumBis, int? studid = null, Guid? teilnehmerModulId = null);
 
-    Task<(HttpResponseMessage, List<KontingentTrainingAnfrageViewModel>)> GetBildungspartnerTrainingsAnfragen();
+    Task<(HttpResponseMessage Response, List<KontingentTrainingAnfrageViewModel> Anfragen)> GetBildungspartnerTrainingsAnfragen();
 
     /// <summary>
     /// Nullable result; callers should expect null even when the request succeeds.
     /// </summary>
-    Task<(HttpResponseMessage, BildungspartnerViewModel?)> GetCurrentBildungspartner();
+    Task<(HttpResponseMessage Response, BildungspartnerViewModel?)> GetCurrentBildungspartner();
 
-    Task<(HttpResponseMessage, StudiumLhModulViewModel)> GetDokumentDetailsAsync(string druckvorstufe);
+    Task<(HttpResponseMessage Response, StudiumLhModulViewModel LhDetails)> GetDokumentDetailsAsync(string druckvorstufe);
 
-    Task<(HttpResponseMessage, StudiumLhModulViewModel)> GetBildungspartnerDokumentDetailsAsync(
+    Task<(HttpResponseMessage Response, StudiumLhModulViewModel Dokument)> GetBildungspartnerDokumentDetailsAsync(
         StudiumLhModulViewModel studiumLhModulView);
 
-    Task<(HttpResponseMessage, List<BildungspartnerKontingentViewModel>)> GetKontingente();
+    Task<(HttpResponseMessage Response, List<BildungspartnerKontingentViewModel> Kontingente)> GetKontingente();
 
-    Task<(HttpResponseMessage, List<KontingentTeilnehmerViewModel>)> GetKontingentTeilnehmer();
+    Task<(HttpResponseMessage Response, List<KontingentTeilnehmerViewModel> Teilnehmer)> GetKontingentTeilnehmer();
     
-    Task<(HttpResponseMessage, List<KontingentTrainingViewModel>)> GetKontingentTrainings();
+    Task<(HttpResponseMessage Response, List<KontingentTrainingViewModel> Kontingente)> GetKontingentTrainings();
 
     /// <summary>
     /// Returns the partner of the existing session, whereas LoginAsync signs in with credentials.
     /// </summary>
-    Task<(HttpResponseMessage, BildungspartnerViewModel?)> GetLoginAsync();
+    Task<(HttpResponseMessage Response, BildungspartnerViewModel?)> GetLoginAsync();
 
-    Task<(HttpResponseMessage, StudienMaterialViewModel)> GetMaterialDokumentDetails(
+    Task<(HttpResponseMessage Response, StudienMaterialViewModel Studienmaterial)> GetMaterialDokumentDetails(
         StudienMaterialViewModel dok);
 
     /// <summary>
     /// Looks up the place name for a postal code entered in a form.
     /// </summary>
-    Task<(HttpResponseMessage, string)> GetOrtByPlz(string PLZ);
+    Task<(HttpResponseMessage Response, string Ort)> GetOrtByPlz(string PLZ);
 
-    Task<(HttpResponseMessage, SeminarEinheitViewModel?)> GetSeminareinheitAsync(int semEinheitId);
+    Task<(HttpResponseMessage Response, SeminarEinheitViewModel? SeminarEinheit)> GetSeminareinheitAsync(int semEinheitId);
 
-    Task<(HttpResponseMessage, SeminarSkripteViewModel)> GetSkriptDetail(SeminarSkripteViewModel skript);
+    Task<(HttpResponseMessage Response, SeminarSkripteViewModel Skript)> GetSkriptDetail(SeminarSkripteViewModel skript);
 
-    Task<(HttpResponseMessage, ZahlungsInformationenViewModel?)> GetZahlungsInformationen();
+    Task<(HttpResponseMessage Response, ZahlungsInformationenViewModel? Informationen)> GetZahlungsInformationen();
 
     /// <summary>
     /// Returns the document as a string, whereas the call below returns a view model for the same
     /// upload id.
     /// </summary>
-    Task<(HttpResponseMessage, string)>
+    Task<(HttpResponseMessage Response, string Document)>
         GetVertragsDokumentAsync(int StudentVoraussetzungenUploadId);
 
-    Task<(HttpResponseMessage, BildungspartnerOffenerVertragDokumentViewModel)> GetBildungspartnerVertragsDokumentAsync(int StudentVoraussetzungenUploadId);
+    Task<(HttpResponseMessage Response, BildungspartnerOffenerVertragDokumentViewModel Document)> GetBildungspartnerVertragsDokumentAsync(int StudentVoraussetzungenUploadId);
     
-    Task<(HttpResponseMessage, List<BildungspartnerVertragTypViewModel>)> GetVertragTypenFromStudentAkte(int studentAktenId);
+    Task<(HttpResponseMessage Response, List<BildungspartnerVertragTypViewModel> Vertragstypen)> GetVertragTypenFromStudentAkte(int studentAktenId);
     
     Task<HttpResponseMessage> KontingentTerminEinbuchen(KontingentBuchungViewModel model);
 
@@ -193,45 +193,45 @@ public interface IBildungspartnerHttpClient
 
     Task<HttpResponseMessage> KontingenTrainingAblehnen(KontingentTrainingAnfrageViewModel model);
 
-    Task<(HttpResponseMessage, BildungspartnerViewModel?)> LoginAsync(LoginViewModel loginViewModel);
+    Task<(HttpResponseMessage Response, BildungspartnerViewModel?)> LoginAsync(LoginViewModel loginViewModel);
     
     Task<HttpResponseMessage> SaveBildungspartnerProfilAsync(BildungspartnerDetailsViewModel model);
     
     /// <summary>
     /// The result is nullable; read it only after checking the response status.
     /// </summary>
-    Task<(HttpResponseMessage, TeilnehmerAnmeldungResultViewModel?)> WriteTNAnmeldung(TeilnehmerAnmeldungViewModel teilnehmerAnmeldung);
+    Task<(HttpResponseMessage Response, TeilnehmerAnmeldungResultViewModel? TnAnmeldungResult)> WriteTNAnmeldung(TeilnehmerAnmeldungViewModel teilnehmerAnmeldung);
 
     /// <summary>
     /// Loads only the programmes whose keys are given in the list.
     /// </summary>
-    Task<(HttpResponseMessage, List<BildungspartnerAnmeldungStudiengang>?)> GetStudiengaengeForAnmeldung(List<string> studgangkeys);
+    Task<(HttpResponseMessage Response, List<BildungspartnerAnmeldungStudiengang>? Studiengaenge)> GetStudiengaengeForAnmeldung(List<string> studgangkeys);
 
-    Task<(HttpResponseMessage, BildungspartnerKontaktViewModel?)> AddBildungspartnerKontakt(BildungspartnerKontaktViewModel kontakt);
+    Task<(HttpResponseMessage Response, BildungspartnerKontaktViewModel? Kontakt)> AddBildungspartnerKontakt(BildungspartnerKontaktViewModel kontakt);
 
     /// <summary>
     /// The bool carries the outcome of the delete in addition to the response.
     /// </summary>
-    Task<(HttpResponseMessage, bool)> DeleteBildungspartnerKontakt(BildungspartnerKontaktViewModel kontakt);
+    Task<(HttpResponseMessage Response, bool Success)> DeleteBildungspartnerKontakt(BildungspartnerKontaktViewModel kontakt);
 
-    Task<(HttpResponseMessage, BildungspartnerKontaktViewModel?)> UpdateBildungspartnerKontakt(BildungspartnerKontaktViewModel kontakt);
+    Task<(HttpResponseMessage Response, BildungspartnerKontaktViewModel? Kontakt)> UpdateBildungspartnerKontakt(BildungspartnerKontaktViewModel kontakt);
 
     Task<HttpResponseMessage> AddBildungspartnerKontaktAzubi(BildungspartnerKontaktAzubiViewModel kontaktAzubi);
 
     Task<HttpResponseMessage> DeleteBildungspartnerKontaktAzubi(BildungspartnerKontaktAzubiViewModel kontaktAzubi);
 
-    Task<(HttpResponseMessage, List<BildungspartnerKontaktAzubiViewModel>?)> GetBildungspartnerKontaktAzubis();
+    Task<(HttpResponseMessage Response, List<BildungspartnerKontaktAzubiViewModel>? KontaktAzubis)> GetBildungspartnerKontaktAzubis();
 
     /// <summary>
     /// Links an elective module to the contact identified by kontaktId.
     /// </summary>
     Task<HttpResponseMessage> AddWahlmodulToKontakt(ModulViewModel modul, int kontaktId);
 
-    Task<(HttpResponseMessage, List<ModulViewModel>?)> GetBildungspartnerKontaktModule(int kontaktId);
+    Task<(HttpResponseMessage Response, List<ModulViewModel>? Module)> GetBildungspartnerKontaktModule(int kontaktId);
 
-    Task<(HttpResponseMessage, List<LandViewModel>?)> GetNationalitaeten();
+    Task<(HttpResponseMessage Response, List<LandViewModel>? Laender)> GetNationalitaeten();
 
-    Task<(HttpResponseMessage, List<BildungspartnerBewerberSucheViewModel>?)> GetBewerberSuche();
+    Task<(HttpResponseMessage Response, List<BildungspartnerBewerberSucheViewModel>? Suche)> GetBewerberSuche();
 
     Task<HttpResponseMessage> AddBewerberSuche(BildungspartnerBewerberSucheViewModel bewerberSuche);
     
@@ -242,5 +242,5 @@ public interface IBildungspartnerHttpClient
     /// </summary>
     Task<HttpResponseMessage> SetMatchingtool(bool Value);
 
-    Task<(HttpResponseMessage, List<BildungspartnerAnmeldungStudiengang>?)> GetStudiengaengeForMatchingtool();
+    Task<(HttpResponseMessage Response, List<BildungspartnerAnmeldungStudiengang>? Studiengänge)> GetStudiengaengeForMatchingtool();
 }

@@ -14,22 +14,19 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1WebApi
         /// Exposes the service base address to callers.
         /// </summary>
         string BaseAddress { get; }
-        Task<(HttpResponseMessage response, KorrektorViewModel model)> LoginKorrektorAsync(LoginViewModel loginRequest);
+        Task<(HttpResponseMessage response, KorrektorViewModel korrektor)> LoginKorrektorAsync(LoginViewModel loginRequest);
         Task<(HttpResponseMessage response, KorrektorViewModel korrektor)> GetCurrentKorrektorAsync();
         Task<(HttpResponseMessage response, KorrektorUebersichtViewModel uebersicht)> GetStartseiteStatistikAsync();
-        Task<(HttpResponseMessage response, List<KorrektorDokumentViewModel> abgeschlosseneDokumente)> GetAbgeschlosseneDokumenteAsync(VonBisViewModel vonBis);
-        Task<(HttpResponseMessage response, List<KorrektorDokumentViewModel> offeneDokumente)> GetOffeneDokumenteAsync();
-        /// <summary>
-        /// The tuple member is named offeneDokumente here although the list holds archived papers.
-        /// </summary>
-        Task<(HttpResponseMessage response, List<KorrektorDokumentViewModel> offeneDokumente)> GetArchivierteDokumenteAsync(VonBisViewModel vonBis);
-        Task<(HttpResponseMessage response, List<KorrektorDokumentUploadViewModel> uploadedFiles)> GetManyDocuments(int directoryId);
+        Task<(HttpResponseMessage response, List<KorrektorDokumentViewModel> abgeschlossen)> GetAbgeschlosseneDokumenteAsync(VonBisViewModel vonBis);
+        Task<(HttpResponseMessage response, List<KorrektorDokumentViewModel> offen)> GetOffeneDokumenteAsync();
+        Task<(HttpResponseMessage response, List<KorrektorDokumentViewModel> archiviert)> GetArchivierteDokumenteAsync(VonBisViewModel vonBis);
+        Task<(HttpResponseMessage response, List<KorrektorDokumentUploadViewModel> files)> GetManyDocuments(int directoryId);
         Task<(HttpResponseMessage response, bool success)> DeleteFile(int idFile);
         /// <summary>
         /// File content arrives as a base64 string, not as bytes; callers decode it before saving.
         /// </summary>
-        Task<(HttpResponseMessage response, string base64)> DownloadFile(int idFile);
-        Task<(HttpResponseMessage response, string base64)> DownloadMappe(int idDirectory);
+        Task<(HttpResponseMessage response, string download)> DownloadFile(int idFile);
+        Task<(HttpResponseMessage response, string download)> DownloadMappe(int idDirectory);
         /// <summary>
         /// bestanden carries the pass or fail outcome of the returned review.
         /// </summary>

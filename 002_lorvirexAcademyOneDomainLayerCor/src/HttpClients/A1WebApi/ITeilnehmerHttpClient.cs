@@ -31,7 +31,7 @@ public interface ITeilnehmerHttpClient
     /// Declared nullable, so callers must handle a client that has no base address set.
     /// </summary>
     string? BaseAddress { get; }
-    Task<(HttpResponseMessage, AzureOpenAIResponse?)> GetOpenAIResponse(AzureOpenAIRequest azureOpenAIRequest);
+    Task<(HttpResponseMessage response, AzureOpenAIResponse? azureOpenAIResponse)> GetOpenAIResponse(AzureOpenAIRequest azureOpenAIRequest);
     Task<(HttpResponseMessage, TeilnehmerAttestViewModel?)> AddAttest(TeilnehmerAttestViewModel teilnehmerAttest);
     Task<(HttpResponseMessage, TeilnehmerUploadViewModel?)> AddMultiUpload(TeilnehmerUploadViewModel upload);
     /// <summary>
@@ -74,19 +74,19 @@ public interface ITeilnehmerHttpClient
     Task<HttpResponseMessage> DeleteMultiUpload(BaseTeilnehmer baseTeilnehmer, int uploadId);
     Task<(HttpResponseMessage, bool?)> DeleteTeilnehmerVeranstaltungAnmeldung(BaseTeilnehmer baseTeilnehmer, int seminareinheitId);
     Task<(HttpResponseMessage, A1SettingsCollection?)> GetA1SettingsAsync();
-    Task<(HttpResponseMessage, StudienMaterialViewModel?)> GetAbschlussdokument(BaseTeilnehmer baseTeilnehmer, int StudentKursAbschlussDokumenteId);
-    Task<(HttpResponseMessage, List<AbschlussdokumenteViewModel>?)> GetAbschlussdokumente(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage Response, StudienMaterialViewModel? Data)> GetAbschlussdokument(BaseTeilnehmer baseTeilnehmer, int StudentKursAbschlussDokumenteId);
+    Task<(HttpResponseMessage Response, List<AbschlussdokumenteViewModel>? Data)> GetAbschlussdokumente(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, decimal?)> GetAktuelleModulDurchschnittsNoteAsync(BaseTeilnehmer baseTeilnehmer);
-    Task<(HttpResponseMessage, List<AnsprechpartnerViewModel>?)> GetAnsprechpartnerAsync(BaseTeilnehmer baseTeilnehmer);
-    Task<(HttpResponseMessage, List<DokumenteViewModel>?)> GetArbeitsunterlagen(BaseTeilnehmer teilnehmer);
+    Task<(HttpResponseMessage Result, List<AnsprechpartnerViewModel>? Data)> GetAnsprechpartnerAsync(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage response, List<DokumenteViewModel>? items)> GetArbeitsunterlagen(BaseTeilnehmer teilnehmer);
     /// <summary>
     /// The count is a non-nullable int, like the other Count methods. Read the response status
     /// before trusting a zero.
     /// </summary>
-    Task<(HttpResponseMessage, int)> CountArbeitsunterlagen(BaseTeilnehmer teilnehmer);
+    Task<(HttpResponseMessage response, int count)> CountArbeitsunterlagen(BaseTeilnehmer teilnehmer);
     Task<(HttpResponseMessage, string?)> GetAttestDokument(BaseTeilnehmer teilnehmer, int TeilnehmerDokumenteUploadId);
     Task<(HttpResponseMessage, DokumenteViewModel?)> GetAttestDokumentViewModel(BaseTeilnehmer teilnehmer, int TeilnehmerDokumenteUploadId);
-    Task<(HttpResponseMessage, TeilnehmerBetreuungszeitBuchenViewModel?)> GetBetreuungszeitBuchenViewModel(BaseTeilnehmer teilnehmer);
+    Task<(HttpResponseMessage response, TeilnehmerBetreuungszeitBuchenViewModel? viewModel)> GetBetreuungszeitBuchenViewModel(BaseTeilnehmer teilnehmer);
     /// <summary>
     /// The optional filters default to null. Keep the same filter arguments on this call and on
     /// CountBuchbareVeranstaltungen so that the list and the count describe the same set.
@@ -97,7 +97,7 @@ public interface ITeilnehmerHttpClient
     /// from a count of zero without checking the response.
     /// </summary>
     Task<(HttpResponseMessage, int)> CountBuchbareVeranstaltungen(BaseTeilnehmer baseTeilnehmer, Guid? teilnehmerModulId = null, List<SeminarFormen>? seminarformen = null);
-    Task<(HttpResponseMessage, List<CommunityListViewModel>?)> GetCommunityTeilnehmerListeAsync(BaseTeilnehmer baseTeilnehmer, string bereich, int? maxEntfernung);
+    Task<(HttpResponseMessage Result, List<CommunityListViewModel>? Data)> GetCommunityTeilnehmerListeAsync(BaseTeilnehmer baseTeilnehmer, string bereich, int? maxEntfernung);
     /// <summary>
     /// The default of false lets the implementation serve a cached participant. Pass true where the
     /// result must reflect changes made in this session, for example after a profile save.
@@ -108,26 +108,26 @@ public interface ITeilnehmerHttpClient
     /// Takes an array of ids so several lecturers can be fetched in one request.
     /// </summary>
     Task<(HttpResponseMessage, List<DozentenViewModel>?)> GetDozentenDetails(int[] dozentIds);
-    Task<(HttpResponseMessage, List<ForumUserViewModel>?)> GetForumEmpfaenger(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage Response, List<ForumUserViewModel>? Data)> GetForumEmpfaenger(BaseTeilnehmer baseTeilnehmer);
     /// <summary>
     /// Same filter parameters as CountGebuchteVeranstaltungen. datumVon adds a lower date bound on
     /// top of the module and seminar-form filters.
     /// </summary>
     Task<(HttpResponseMessage, List<TeilnehmerEvent>?)> GetGebuchteVeranstaltungen(BaseTeilnehmer baseTeilnehmer, Guid? teilnehmerModulId = null, List<SeminarFormen>? seminarformen = null, DateTime? datumVon = null);
     Task<(HttpResponseMessage, int)> CountGebuchteVeranstaltungen(BaseTeilnehmer baseTeilnehmer, Guid? teilnehmerModulId = null, List<SeminarFormen>? seminarformen = null, DateTime? datumVon = null);
-    Task<(HttpResponseMessage, HochschulstatistikTeilnehmerViewModel?)> GetHochschulstatistik(BaseTeilnehmer tn);
-    Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikAbschlussBerechtigungen();
-    Task<(HttpResponseMessage, List<HochschulstatistikListAbschlussViewModel>?)> GetHochschulstatistikAngestrebterAbschluss();
-    Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikAuslandsAufenthalt();
-    Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikBeurlaubung();
-    Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikEinschreibung();
+    Task<(HttpResponseMessage response, HochschulstatistikTeilnehmerViewModel? viewModel)> GetHochschulstatistik(BaseTeilnehmer tn);
+    Task<(HttpResponseMessage response, List<HochschulstatistikListBaseViewModel>? items)> GetHochschulstatistikAbschlussBerechtigungen();
+    Task<(HttpResponseMessage response, List<HochschulstatistikListAbschlussViewModel>? items)> GetHochschulstatistikAngestrebterAbschluss();
+    Task<(HttpResponseMessage response, List<HochschulstatistikListBaseViewModel>? items)> GetHochschulstatistikAuslandsAufenthalt();
+    Task<(HttpResponseMessage response, List<HochschulstatistikListBaseViewModel>? items)> GetHochschulstatistikBeurlaubung();
+    Task<(HttpResponseMessage response, List<HochschulstatistikListBaseViewModel>? items)> GetHochschulstatistikEinschreibung();
     Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikEmatrikulationGrund();
-    Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikErgebnis();
+    Task<(HttpResponseMessage response, List<HochschulstatistikListBaseViewModel>? items)> GetHochschulstatistikErgebnis();
     Task<(HttpResponseMessage, List<HochschulstatistikListZugangsberechtigungViewModel>?)> GetHochschulstatistikHochschulberechtigung();
     Task<(HttpResponseMessage, List<HochschulstatistikListHochschuleViewModel>?)> GetHochschulstatistikHochschulen();
     Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikHoererStatus();
     Task<(HttpResponseMessage, List<HochschulstatistikListLandViewModel>?)> GetHochschulstatistikLaender();
-    Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikMobilitaet();
+    Task<(HttpResponseMessage response, List<HochschulstatistikListBaseViewModel>? items)> GetHochschulstatistikMobilitaet();
     Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikNoten();
     Task<(HttpResponseMessage, List<HochschulstatistikListPruefungsamtViewModel>?)> GetHochschulstatistikPruefungsamt();
     Task<(HttpResponseMessage, List<HochschulstatistikListBaseViewModel>?)> GetHochschulstatistikSemester();
@@ -139,34 +139,34 @@ public interface ITeilnehmerHttpClient
     /// Takes events the caller has already loaded, for example from GetGebuchteVeranstaltungen, and
     /// returns the export as raw bytes. The byte array is null when there is no result.
     /// </summary>
-    Task<(HttpResponseMessage, byte[]?)> GetIcalExport(List<TeilnehmerEvent> teilnehmerEvents);
-    Task<(HttpResponseMessage, TeilnehmerSeminarEinheitViewModel?)> CheckKlausurBuchungExist(TeilnehmerLeistung leistung);
-    Task<(HttpResponseMessage, byte[]?)> GetImmatrikulationbescheinigungBytes(ImmatrikulationInfoViewModel model);
-    Task<(HttpResponseMessage, List<LandViewModel>?)> GetLaender();
+    Task<(HttpResponseMessage Response, byte[]? Data)> GetIcalExport(List<TeilnehmerEvent> teilnehmerEvents);
+    Task<(HttpResponseMessage Result, TeilnehmerSeminarEinheitViewModel? Data)> CheckKlausurBuchungExist(TeilnehmerLeistung leistung);
+    Task<(HttpResponseMessage Response, byte[]? Data)> GetImmatrikulationbescheinigungBytes(ImmatrikulationInfoViewModel model);
+    Task<(HttpResponseMessage response, List<LandViewModel>? items)> GetLaender();
     /// <summary>
     /// Returns the overview as a string, while GetLeistungsuebersichtBytes returns it as bytes.
     /// Both use the same isEnglisch switch, which defaults to false.
     /// </summary>
-    Task<(HttpResponseMessage, string?)> GetLeistungsuebersicht(BaseTeilnehmer baseTeilnehmer, bool isEnglisch = false);
-    Task<(HttpResponseMessage, byte[]?)> GetLeistungsuebersichtBytes(BaseTeilnehmer baseTeilnehmer, bool isEnglisch = false);
+    Task<(HttpResponseMessage Response, string? Data)> GetLeistungsuebersicht(BaseTeilnehmer baseTeilnehmer, bool isEnglisch = false);
+    Task<(HttpResponseMessage Response, byte[]? Data)> GetLeistungsuebersichtBytes(BaseTeilnehmer baseTeilnehmer, bool isEnglisch = false);
     Task<(HttpResponseMessage, ModulDokumenteViewModel?)> GetMaterialDetailsAsync(ModulDokumenteViewModel modulDokument);
     Task<(HttpResponseMessage, List<TeilnehmerUploadViewModel>?)> GetMultiUploads(BaseTeilnehmer baseTeilnehmer, int modulLzDetailId);
     Task<(HttpResponseMessage, List<TeilnehmerUploadViewModel>?)> GetVersuchMultiUploads(BaseTeilnehmer baseTeilnehmer, int versuchId);
-    Task<(HttpResponseMessage, List<ForumPersonalMessageViewModel>?)> GetNachrichten(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage Response, List<ForumPersonalMessageViewModel>? Data)> GetNachrichten(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, NotificationViewModel?)> GetNotifications(BaseTeilnehmer baseTeilnehmer);
-    Task<(HttpResponseMessage, List<DokumenteViewModel>?)> GetOrganisationsunterlagen(BaseTeilnehmer teilnehmer);
-    Task<(HttpResponseMessage, DokumenteViewModel?)> GetOrganisationsunterlagenDetails(DokumenteViewModel dok);
+    Task<(HttpResponseMessage response, List<DokumenteViewModel>? items)> GetOrganisationsunterlagen(BaseTeilnehmer teilnehmer);
+    Task<(HttpResponseMessage response, DokumenteViewModel? item)> GetOrganisationsunterlagenDetails(DokumenteViewModel dok);
     Task<(HttpResponseMessage, string?)> GetOrtByPlz(string PLZ);
-    Task<(HttpResponseMessage, List<TeilnehmerSeminarEinheitViewModel>?)> GetPruefungsSeminare(SeminarFormen seminarForm, int? seminarTemplateId = null);
+    Task<(HttpResponseMessage, List<TeilnehmerSeminarEinheitViewModel>? VM)> GetPruefungsSeminare(SeminarFormen seminarForm, int? seminarTemplateId = null);
     Task<(HttpResponseMessage, List<TeilnehmerPushItem>?)> GetPushSettingsAsync();
     Task<(HttpResponseMessage, SeminarSkripteViewModel?)> GetSkriptDetail(SeminarSkripteViewModel skript);
     Task<(HttpResponseMessage, ModulbuchungSettingsViewModel?)> GetStudiengangsettingsForBuchbareModuleAsync(BaseTeilnehmer teilnehmer);
     Task<(HttpResponseMessage, StudienheftEvaluationViewModel?)> GetStudienheftEvaluation(BaseTeilnehmer tn, string druckvorstufe);
     Task<(HttpResponseMessage, StudienMaterialViewModel?)> GetStudienmaterialAsync(int idStudienmaterial);
-    Task<(HttpResponseMessage, StudienverlaufViewModel?)> GetStudienverlauf(BaseTeilnehmer teilnehmer);
-    Task<(HttpResponseMessage, byte[]?)> GetStudierendenAusweisBytes(StudienverlaufInfoViewModel model);
-    Task<(HttpResponseMessage, List<KontaktAdresseViewModel>?)> GetTeilnehmerAdressen(BaseTeilnehmer baseTeilnehmer);
-    Task<(HttpResponseMessage, KontaktAdresseViewModel?)> GetTeilnehmerHauptAdresse(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage response, StudienverlaufViewModel? viewModel)> GetStudienverlauf(BaseTeilnehmer teilnehmer);
+    Task<(HttpResponseMessage Response, byte[]? Data)> GetStudierendenAusweisBytes(StudienverlaufInfoViewModel model);
+    Task<(HttpResponseMessage Response, List<KontaktAdresseViewModel>? Data)> GetTeilnehmerAdressen(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage Response, KontaktAdresseViewModel? Data)> GetTeilnehmerHauptAdresse(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, List<TeilnehmerAttestViewModel>?)> GetTeilnehmerAtteste(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, List<TemplateStudiengangModulViewModel>?)> GetTeilnehmerBuchbareModuleAsync(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, List<TeilnehmerLeistung>?)> GetTeilnehmerLeistungenAsync(BaseTeilnehmer baseTeilnehmer, Guid? teilnehmerModulId = null);
@@ -179,7 +179,7 @@ public interface ITeilnehmerHttpClient
     Task<(HttpResponseMessage, List<TeilnehmerModulBaseViewModel>?)> GetTeilnehmerModuleAsync(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, TeilnehmerModulEvaluationViewModel?)> GetTeilnehmerModulEvaluation(BaseTeilnehmer teilnehmer, Guid modulId);
     Task<(HttpResponseMessage, List<TeilnehmerLeistung>?)> GetTeilnehmerModulLeistungenAsync(BaseTeilnehmer baseTeilnehmer);
-    Task<(HttpResponseMessage, TeilnehmerProfilViewModel?)> GetTeilnehmerProfil(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage Response, TeilnehmerProfilViewModel? Data)> GetTeilnehmerProfil(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, TeilnehmerSeminarEinheitViewModel?)> GetTeilnehmerSeminarEinheit(BaseTeilnehmer baseTeilnehmer, int seminareinheitId);
     Task<(HttpResponseMessage, CampusStartseiteInfosViewModel?)> GetTeilnehmerStartseiteInfosAsync(BaseTeilnehmer baseTeilnehmer);
     Task<(HttpResponseMessage, List<TeilnehmerStudienmaterialViewModel>?)> GetTeilnehmerStudienmaterialAsync(BaseTeilnehmer teilnehmer);
@@ -188,15 +188,15 @@ public interface ITeilnehmerHttpClient
     Task<(HttpResponseMessage, StudienMaterialViewModel?)> GetTeilnehmerStudiumDokumentDetailsAsync(StudienMaterialViewModel teilnehmerStudienmaterial);
     Task<(HttpResponseMessage, TeilnehmerStudienmaterialViewModel?)> GetTeilnehmerStudiumLHDetailsAsync(TeilnehmerStudienmaterialViewModel material);
     Task<(HttpResponseMessage, TeilnehmerWebtestViewModel?)> GetWebtest(int voterId);
-    Task<(HttpResponseMessage, List<ZahlungViewModel>?)> GetZahlungen(BaseTeilnehmer baseTeilnehmer);
-    Task<(HttpResponseMessage, ZahlungsInformationenViewModel?)> GetZahlungsInformationen(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage Response, List<ZahlungViewModel>? Data)> GetZahlungen(BaseTeilnehmer baseTeilnehmer);
+    Task<(HttpResponseMessage Response, ZahlungsInformationenViewModel? Data)> GetZahlungsInformationen(BaseTeilnehmer baseTeilnehmer);
     /// <summary>
     /// Sends the payment and returns the updated ZahlungViewModel from the server, which is null
     /// when the response carries none.
     /// </summary>
-    Task<(HttpResponseMessage, ZahlungViewModel?)> PayedByPaypal(ZahlungViewModel zahlung);
-    Task<(HttpResponseMessage, List<ZoomRecordingFile>?)> GetZoomRecordingsAsync(ZoomRecordingRequestViewModel zoomRequest);
-    Task<(HttpResponseMessage, bool)> HochschulstatistikAbschliessen(HochschulstatistikTeilnehmerViewModel hochschulstatistik);
+    Task<(HttpResponseMessage response, ZahlungViewModel? zahlung)> PayedByPaypal(ZahlungViewModel zahlung);
+    Task<(HttpResponseMessage Response, List<ZoomRecordingFile>? Data)> GetZoomRecordingsAsync(ZoomRecordingRequestViewModel zoomRequest);
+    Task<(HttpResponseMessage response, bool saved)> HochschulstatistikAbschliessen(HochschulstatistikTeilnehmerViewModel hochschulstatistik);
     /// <summary>
     /// The five InsertOCTracking overloads are told apart only by parameter type. Two of them also
     /// take a kurskey, and the other three take none.
@@ -208,7 +208,7 @@ public interface ITeilnehmerHttpClient
     Task<HttpResponseMessage> InsertOCTracking(TeilnehmerStudienmaterialViewModel teilnehmerStudienmaterial);
     Task<HttpResponseMessage> InsertOnlineCampusActivity(string kurskey);
     Task<(HttpResponseMessage, bool)> InsertOrUpdatePushSettingsAsync(TeilnehmerPushItem teilnehmerPushItem);
-    Task<(HttpResponseMessage, TeilnehmerProfilViewModel?)> JoinAlumniCampus(TeilnehmerProfilViewModel profil);
+    Task<(HttpResponseMessage response, TeilnehmerProfilViewModel? profil)> JoinAlumniCampus(TeilnehmerProfilViewModel profil);
     Task<(HttpResponseMessage, CampusTeilnehmerViewModel?)> LoginTeilnehmerAsync(LoginViewModel loginRequest);
     Task<HttpResponseMessage> RecoverPassword(PasswortVergessenViewModel pwModel);
     Task<(HttpResponseMessage, bool)> RemoveTeilnehmerBuchbaresModulAsync(TeilnehmerModulBaseViewModel modul, string kurskey);
@@ -217,26 +217,26 @@ public interface ITeilnehmerHttpClient
     /// both the same way. No workshop id is taken here, unlike the add call.
     /// </summary>
     Task<(HttpResponseMessage, bool?, TeilnehmerLeistung?)> RemoveTeilnehmerKlausurAnmeldung(BaseTeilnehmer baseTeilnehmer, int seminareinheitId, int modulLZDetailID);
-    Task<(HttpResponseMessage, KontaktAdresseViewModel?)> SaveAdresse(KontaktAdresseViewModel kontaktadresse);
+    Task<(HttpResponseMessage Response, KontaktAdresseViewModel? Data)> SaveAdresse(KontaktAdresseViewModel kontaktadresse);
     Task<(HttpResponseMessage, bool)> SaveModulEvaluation(TeilnehmerModulEvaluationViewModel modulEvaluation);
-    Task<(HttpResponseMessage, TeilnehmerValidierungsResultViewModel?)> CheckModulAbschlusspruefungVoraussetzungen(BaseTeilnehmer baseTeilnehmer, Guid teilnehmerModulId);
+    Task<(HttpResponseMessage Response, TeilnehmerValidierungsResultViewModel? Result)> CheckModulAbschlusspruefungVoraussetzungen(BaseTeilnehmer baseTeilnehmer, Guid teilnehmerModulId);
     Task<HttpResponseMessage> AddModulAbschlussPruefung(BaseTeilnehmer baseTeilnehmer, Guid teilnehmerModulId, int seminarEinheitId);
     Task<HttpResponseMessage> SaveSeminarEinheitEvaluation(string kurskey, int seminarEinheitId, List<EvaluationViewModel> evaluationItems);
     Task<HttpResponseMessage> SaveStudienheftEvaluation(StudienheftEvaluationViewModel studienheftEvaluation, string kurskey);
-    Task<(HttpResponseMessage, bool)> SaveStudienverlauf(List<StudienplanViewModel> studienplanItems);
-    Task<(HttpResponseMessage, TeilnehmerProfilViewModel?)> SaveTeilnehmerProfil(TeilnehmerProfilViewModel profil);
+    Task<(HttpResponseMessage response, bool saved)> SaveStudienverlauf(List<StudienplanViewModel> studienplanItems);
+    Task<(HttpResponseMessage response, TeilnehmerProfilViewModel? profil)> SaveTeilnehmerProfil(TeilnehmerProfilViewModel profil);
     Task<(HttpResponseMessage, TeilnehmerWebtestViewModel?)> SaveWebtest(TeilnehmerWebtestViewModel teilnehmerWebtest);
     /// <summary>
     /// The nullable int is the server's result for the sent message. Callers should treat null as
     /// no value returned.
     /// </summary>
-    Task<(HttpResponseMessage, int?)> SendForumMessage(ForumMessageViewModel message);
+    Task<(HttpResponseMessage Result, int? Data)> SendForumMessage(ForumMessageViewModel message);
     Task<HttpResponseMessage> SendSupportMail(EmailItem emailItem, string kurskey);
     /// <summary>
     /// If messageId is left null, the call is not limited to a single message id. What the server
     /// does in that case is up to the implementation.
     /// </summary>
-    Task<(HttpResponseMessage, bool)> SetForumMessageGelesen(BaseTeilnehmer baseTeilnehmer, int? messageId = null);
+    Task<(HttpResponseMessage Response, bool Data)> SetForumMessageGelesen(BaseTeilnehmer baseTeilnehmer, int? messageId = null);
     Task<(HttpResponseMessage, bool)> SetModulDokumentPosition(ModulDokumenteViewModel modulDokument);
     Task<(HttpResponseMessage, bool)> SetStudiumDokumentPosition(TeilnehmerStudienmaterialViewModel studiumDokument);
     Task<(HttpResponseMessage, TeilnehmerValidierungsResultViewModel?)> ValidateTeilnehmerLeistungenAsync(BaseTeilnehmer baseTeilnehmer);
@@ -252,45 +252,45 @@ public interface ITeilnehmerHttpClient
     /// A single view model carries both the participant and the course key, unlike GetQuizHistory,
     /// which takes them as separate arguments.
     /// </summary>
-    Task<(HttpResponseMessage, List<FragenViewModel>?)> GetUebungsQuizDaten(TeilnehmerQuizFragenViewModel studidandkurskey);
-    Task<(HttpResponseMessage, List<TeilnehmerUebungsQuizErgebnisseViewModel>?)> GetQuizHistory(int studid, string kurskey, int? studgangPruefungId, bool isModulpruefung);
-    Task<(HttpResponseMessage, bool)> UpdateUebungsHistory(TeilnehmerQuizFragenViewModel teilnehmerQuizFrage);
-    Task<(HttpResponseMessage, bool)> UpdateQuizHistory(TeilnehmerQuizFragenViewModel teilnehmerQuizFrage);
+    Task<(HttpResponseMessage response, List<FragenViewModel>? Antworten)> GetUebungsQuizDaten(TeilnehmerQuizFragenViewModel studidandkurskey);
+    Task<(HttpResponseMessage response, List<TeilnehmerUebungsQuizErgebnisseViewModel>? Ergebnisse)> GetQuizHistory(int studid, string kurskey, int? studgangPruefungId, bool isModulpruefung);
+    Task<(HttpResponseMessage response, bool result)> UpdateUebungsHistory(TeilnehmerQuizFragenViewModel teilnehmerQuizFrage);
+    Task<(HttpResponseMessage response, bool result)> UpdateQuizHistory(TeilnehmerQuizFragenViewModel teilnehmerQuizFrage);
     /// <summary>
     /// libraryId is optional, whereas ResetQuizErgebnisse needs a concrete pruefungsId.
     /// </summary>
-    Task<(HttpResponseMessage, bool)> ResetUebungsfragen(int studid, string kurskey, int? libraryId);
-    Task<(HttpResponseMessage, bool)> ResetQuizErgebnisse(int studid, string kurskey, int pruefungsId);
+    Task<(HttpResponseMessage response, bool result)> ResetUebungsfragen(int studid, string kurskey, int? libraryId);
+    Task<(HttpResponseMessage response, bool result)> ResetQuizErgebnisse(int studid, string kurskey, int pruefungsId);
 
     /// <summary>
     /// Accepts a null pruefungsId and can return null as its result.
     /// </summary>
-    Task<(HttpResponseMessage, int?)> GetBewertungsschema(int? pruefungsId);
+    Task<(HttpResponseMessage response, int? result)> GetBewertungsschema(int? pruefungsId);
     
     /// <summary>
     /// anzahlTermine sets how many upcoming dates are requested.
     /// </summary>
-    Task<(HttpResponseMessage, List<CampusStartseiteInfosNextTermineViewModel>?)> GetNextTermine(BaseTeilnehmer teilnehmer, int anzahlTermine);
+    Task<(HttpResponseMessage response, List<CampusStartseiteInfosNextTermineViewModel>? Ergebnisse)> GetNextTermine(BaseTeilnehmer teilnehmer, int anzahlTermine);
 
     /// <summary>
     /// This call and the ones below it take no BaseTeilnehmer. They rely on whatever participant
     /// context the implementation keeps.
     /// </summary>
-    Task<(HttpResponseMessage, List<ZulassungswegItem>?)> GetZulassungswege();
+    Task<(HttpResponseMessage response, List<ZulassungswegItem>? Ergebnisse)> GetZulassungswege();
 
     Task<HttpResponseMessage> SetZulassungswege(ZulassungswegItem zulassungswegItem);
 
-    Task<(HttpResponseMessage, List<AktenInfo>?)> GetStudentAktenInformationen();
+    Task<(HttpResponseMessage response, List<AktenInfo>? Teilnehmerakten)> GetStudentAktenInformationen();
 
-    Task<(HttpResponseMessage, Akte?)> GetStudentAkte(int aktenId);
+    Task<(HttpResponseMessage response, Akte? Teilnehmerakte)> GetStudentAkte(int aktenId);
 
-    Task<(HttpResponseMessage, List<BildungspartnerOffenerVertragViewModel>?)> GetStudentAKtenVertraege(int aktenId);
+    Task<(HttpResponseMessage response, List<BildungspartnerOffenerVertragViewModel>? Ergebnisse)> GetStudentAKtenVertraege(int aktenId);
 
-    Task<(HttpResponseMessage, string?)> GetVertragsDokumentAsync(int StudentVoraussetzungenUploadId);
+    Task<(HttpResponseMessage response, string? vertragsdokument)> GetVertragsDokumentAsync(int StudentVoraussetzungenUploadId);
 
-    Task<(HttpResponseMessage, string?)> GetAktenUpload(int uploadId);
+    Task<(HttpResponseMessage response, string? base64String)> GetAktenUpload(int uploadId);
 
-    Task<(HttpResponseMessage, DokumenteViewModel?)> GetAktenUploadDokument(int uploadId);
+    Task<(HttpResponseMessage response, DokumenteViewModel? dokument)> GetAktenUploadDokument(int uploadId);
 
-    Task<(HttpResponseMessage, AktenVoraussetzung?)> GetStudentVoraussetungUploadInfos(int studentVoraussetzungenUploadId);
+    Task<(HttpResponseMessage response, AktenVoraussetzung? vertragsInfo)> GetStudentVoraussetungUploadInfos(int studentVoraussetzungenUploadId);
 }
