@@ -5,6 +5,8 @@ using System.Net;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
 
+using StudiengangViewModel = lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldung.StudiengangViewModel;
+
 namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1AnmeldungWebApi
 {
     /// <summary>
