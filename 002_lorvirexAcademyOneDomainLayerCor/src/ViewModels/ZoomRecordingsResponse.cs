@@ -42,4 +42,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels
         public string share_url { get; set; }
         public ZoomRecordingFile[] recording_files { get; set; }
     }
+
+    public class ZoomRecordingFile
+    {
+        public DateTime? recording_start { get; set; }
+        public DateTime? recording_end { get; set; }
+    }
 }
