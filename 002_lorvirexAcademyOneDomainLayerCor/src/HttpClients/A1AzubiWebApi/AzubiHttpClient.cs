@@ -3,6 +3,7 @@ using System.Net.Http.Json;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Azubis;
 
+using Azubi_Model;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1AzubiWebApi;
 

@@ -1,3 +1,4 @@
+using A1_Changelog_Model.ViewModels;
 using System.Net.Http;
 using System.Net.Http.Json;
 

@@ -1,0 +1,5 @@
+namespace A1_Changelog_Model.ViewModels;
+
+public class ChangeLogItem
+{
+}

@@ -1,0 +1,5 @@
+namespace Azubi_Model;
+
+public class Upload
+{
+}
