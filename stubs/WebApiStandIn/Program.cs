@@ -12,6 +12,7 @@
 //   DELETE /standin/responses       forgets the responses set.
 //   GET    /standin/requests        the requests received, oldest first.
 //   DELETE /standin/requests        forgets the requests received.
+//   Any other request under /standin/ gets 405 and is not recorded.
 //
 // By hand: dotnet run --project stubs/WebApiStandIn -- --urls http://127.0.0.1:5080
 // In-process: StandIn.Build("--urls", "http://127.0.0.1:0"), then StartAsync.
