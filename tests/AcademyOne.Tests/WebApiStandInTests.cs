@@ -29,8 +29,8 @@ namespace AcademyOne.Tests
             Assert.Equal("/api/texte/geta1texte", request.Path);
             Assert.StartsWith("application/json", request.Headers["Content-Type"]);
             var sent = JsonDocument.Parse(request.Body).RootElement;
-            Assert.Equal("Portal.Login.Titel", sent.GetProperty("textKey").GetString());
-            Assert.Equal(3, sent.GetProperty("variantenId").GetInt32());
+            Assert.Equal("Portal.Login.Titel", sent.GetProperty("TextKey").GetString());
+            Assert.Equal(3, sent.GetProperty("VariantenId").GetInt32());
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             var text = Assert.Single(texte!);
