@@ -48,7 +48,11 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         BP_Kontakte = 24,
         DatensatzHinzugefuegt = 25,
         DatensatzGeaendert = 26,
-        DatensatzGeloescht = 27
+        DatensatzGeloescht = 27,
+        Sachbearbeitung = 28,
+        Laufzeiten = 29,
+        Leistungen = 30,
+        Informativ = 31
     }
 
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Models.Core.Dokumente;
 using lorvirex.AcademyOne.Models.Core.Enums;
@@ -144,7 +145,7 @@ public partial class RevisionService {
             // The revision row is deleted in the same save as the document reset, so both take
             // effect together.
             context.Revisions.Remove(original);
-            _ = await context.SaveChangesAsync(sachbearbeiter: $"Revision ({sachbearbeiter ?? "-"})");
+            _ = await context.SaveChangesAsync(null, default, sachbearbeiter: $"Revision ({sachbearbeiter ?? "-"})");
 
             // The log entry is written after the save, in a separate protocol context; if it
             // fails, the rejection is already stored.
@@ -172,14 +173,14 @@ public partial class RevisionService {
             original.TeilnehmerModul.PraxisberichtHasAusbilderCheck = null;
 
             context.Revisions.Remove(original);
-            _ = await context.SaveChangesAsync(sachbearbeiter: $"Revision ({sachbearbeiter ?? "-"})");
+            _ = await context.SaveChangesAsync(null, default, sachbearbeiter: $"Revision ({sachbearbeiter ?? "-"})");
 
             string? email = context.StudentKurs.Where(s => s.STUDID == original.Studid && s.KURSKEY == original.Kurskey).Select(x => x.KURSKEYNavigation.STUDGANGKEYNavigation.BereichNavigation.EMail).FirstOrDefault();
             // The message is sent after the save; a missing salutation is passed as an empty
             // string.
             a1TeilnehmerNotification.SendStudentAktionByUniqueName(original.Studid, original.Kurskey, StudentAktionUniqueNames.PraxisberichtZurueckRevision,
                 email,
-                replacements: new() { {"Anrede", context.StudentKurs.Where(s => s.STUDID == original.Studid && s.KURSKEY == original.Kurskey).Select(s => s.STUD.PIDNavigation.FormelleAnrede).FirstOrDefault() ?? string.Empty} });
+                parameter: new() { {"Anrede", context.StudentKurs.Where(s => s.STUDID == original.Studid && s.KURSKEY == original.Kurskey).Select(s => s.STUD.PIDNavigation.FormelleAnrede).FirstOrDefault() ?? string.Empty} });
 
             await InsertRevisionProtokoll(korrektorId, original.ModulLzDetailId, $"Der Praxisbericht \"{modulname}\" wurde abgelehnt", RevisionProtokollArt.Abgelehnt);
 
@@ -205,7 +206,7 @@ public partial class RevisionService {
             if (studiumLZ is not null)
                 studiumLZ.Bestanden = true;
         });
-        _ = await context.SaveChangesAsync(sachbearbeiter: $"Revision ({sachbearbeiter ?? "-"})");
+        _ = await context.SaveChangesAsync(null, default, sachbearbeiter: $"Revision ({sachbearbeiter ?? "-"})");
     }
 
     /// <summary>
@@ -262,7 +263,7 @@ public partial class RevisionService {
             currentLZModule.StudiumLZModuleVersuches.Add(studiumLZModulVersuch);
             // Saved before the file copy because IDVersuch is only assigned by the database on
             // save and is part of the new file name.
-            _ = await context.SaveChangesAsync(sachbearbeiter: sachbearbeiter);
+            _ = await context.SaveChangesAsync(null, default, sachbearbeiter: sachbearbeiter);
 
             ModulLzDokumente? modulLzDokument = await dokumenteContext.ModulLzDokumente
                 .SingleOrDefaultAsync(s => s.Studid == studid && s.Kurskey == kurskey && s.ModulLzDetailId == modulLzDetailId);

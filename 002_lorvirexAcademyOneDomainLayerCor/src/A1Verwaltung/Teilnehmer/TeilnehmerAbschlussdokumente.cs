@@ -77,7 +77,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
 			// Nothing is archived or changed unless the DMS call succeeded and returned a
 			// document.
-			if( downloadDokument.httpResponseMessage.IsSuccessStatusCode && downloadDokument.dokument != null )
+			if( downloadDokument.Response.IsSuccessStatusCode && downloadDokument.Item2 != null )
 			{
 				var dokDelete									= a1VerwaltungContext.StudentKursAbschlussDokumentes
 																												.Include( s => s.StudentKursAbschlussDokumenteDokument )
@@ -108,7 +108,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 					dokDelete.BearbeitungDatum               = DateTime.Now;
 					dokDelete.Sachbearbeiter                 = sachbearbeiter;
 					dokDelete.VersandTypId					= 3;
-					dokDelete.StudentKursAbschlussDokumenteDokument.Dokument		= downloadDokument.dokument;
+					dokDelete.StudentKursAbschlussDokumenteDokument.Dokument		= downloadDokument.Item2;
 					dokDelete.OCFreigeschaltet               = true;
 
 					// One save commits the archive row and the updated document together, with the

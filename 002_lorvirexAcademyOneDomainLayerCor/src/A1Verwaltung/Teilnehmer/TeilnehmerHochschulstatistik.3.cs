@@ -864,7 +864,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 }
                                 // Here the raw value is a university code number rather than a
                                 // name, and the result is the four-digit id.
-                                var landMe = fhr.HochschulenForCalculate.FirstOrDefault(lf => lf.Hochschulkennziffer == value);
+                                var landMe = fhr.HochschulenForCalculate.FirstOrDefault(lf => lf.HochschulenID == value);
                                 wert = landMe != null ? (landMe.HochschulenID ?? "").PadLeft(4, '0') : null;
                                 break;
                             }

@@ -13,7 +13,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         /// Returns null when the participant has no enrolment in the given course; the caller must
         /// handle that case.
         /// </summary>
-        public async Task<HochschulstatistikTeilnehmerInfoViewModel> TeilnehmerStatistikManuelleWerte(int studid, int kurskey)
+        public async Task<HochschulstatistikTeilnehmerInfoViewModel> TeilnehmerStatistikManuelleWerte(int studid, string kurskey)
         {
             using var context = a1VerwaltungContextFactory.CreateDbContext();
 

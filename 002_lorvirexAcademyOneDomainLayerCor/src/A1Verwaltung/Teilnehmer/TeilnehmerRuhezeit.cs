@@ -4,6 +4,7 @@ using lorvirex.AcademyOne.Models.Core.Protokoll;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
+using ProtokollArt = lorvirex.AcademyOne.Models.Core.Enums.ProtokollArt;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {
@@ -80,7 +81,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 // of them. Each write gets a new protocol context.
                 context.WriteTeilnehmerProtokollChanges(a1ProtokollContextFactory.CreateDbContext(), beschreibung, "Ruhezeit Eintrag", aenderungen, ProtokollArt.Sachbearbeitung, teilnehmer.STUDID, teilnehmer.KURSKEY);
                 context.WriteTeilnehmerProtokollChanges(a1ProtokollContextFactory.CreateDbContext(), beschreibung, "Ruhezeit Eintrag", aenderungen, ProtokollArt.Laufzeiten, teilnehmer.STUDID, teilnehmer.KURSKEY);
-                context.WriteTeilnehmerProtokollChanges(a1ProtokollContextFactory.CreateDbContext(), beschreibung, "Ruhezeit Eintrag", aenderungen, ProtokollArt.Zahlungen, teilnehmer.STUDID, teilnehmer.KURSKEY);
+                context.WriteTeilnehmerProtokollChanges(a1ProtokollContextFactory.CreateDbContext(), beschreibung, "Ruhezeit Eintrag", aenderungen, ProtokollArt.Zahlung, teilnehmer.STUDID, teilnehmer.KURSKEY);
                 context.WriteTeilnehmerProtokollChanges(a1ProtokollContextFactory.CreateDbContext(), beschreibung, "Ruhezeit Eintrag", aenderungen, ProtokollArt.Leistungen, teilnehmer.STUDID, teilnehmer.KURSKEY);
 
                 // Shifted dates, the rest period row and the protocol entries are saved together
