@@ -1,11 +1,13 @@
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
 {
     /// <summary>
-    /// Unique names of student actions for TeilnehmerNotification.SendStudentAktionByUniqueName,
-    /// in lower case because that method compares them with the lowered stored name.
+    /// Unique names of actions for the ...ByUniqueName senders of TeilnehmerNotification and
+    /// BildungspartnerNotification, in lower case because they compare them with the lowered stored
+    /// name.
     /// </summary>
     public static class StudentAktionUniqueNames
     {
         public const string PraxisberichtZurueckRevision = "praxisberichtzurueckrevision";
+        public const string AusbildungsnachweisZurueckRevision = "ausbildungsnachweiszurueckrevision";
     }
 }

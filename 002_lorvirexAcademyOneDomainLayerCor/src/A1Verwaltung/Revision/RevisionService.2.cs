@@ -1,3 +1,4 @@
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
@@ -78,20 +79,30 @@ public partial class RevisionService {
     }
 
     /// <summary>
-    /// Keeps the corrector's remark on the trainee's goal, then returns the Ausbildungsnachweis like
-    /// any other rejected document.
+    /// Keeps the corrector's remark on the trainee's goal, returns the Ausbildungsnachweis like any
+    /// other rejected document and tells the education partner, with the remark.
     /// </summary>
     private async Task<bool> RevisionAusbildungsnachweisAblehnen(int revisionId, int korrektorId, string? bemerkung)
     {
         using A1VerwaltungContext context = a1VerwaltungContextFactory.CreateDbContext();
         string? sachbearbeiter = context.Benutzers.Where(s => s.id == korrektorId).Select(x => x.Benutzername).FirstOrDefault();
-        StudiumLZ? studiumLZ = context.Revisions.Where(s => s.RevisionID == revisionId).Select(x => x.Dokument.StudiumLZ).FirstOrDefault();
+        var original = context.Revisions.Include(a => a.Dokument)
+                .ThenInclude(s => s.StudiumLZ)
+                .SingleOrDefault(r => r.RevisionID == revisionId);
 
-        if (studiumLZ is not null && !string.IsNullOrWhiteSpace(bemerkung)) {
-            studiumLZ.Bemerkung = bemerkung;
+        if (original?.Dokument?.StudiumLZ is not null && !string.IsNullOrWhiteSpace(bemerkung)) {
+            original.Dokument.StudiumLZ.Bemerkung = bemerkung;
             _ = await context.SaveChangesAsync(null, default, sachbearbeiter: $"Revision ({sachbearbeiter ?? "-"})");
         }
-        return await RevisionDokumentAblehnen(revisionId, korrektorId);
+
+        if (original is not null && await RevisionDokumentAblehnen(revisionId, korrektorId)) {
+            (int? bpid, string? bpEmail) = await GetBildungspartnerEMail(original.Studid, original.Kurskey);
+            if (bpid is int bpId)
+                a1BildungspartnerNotification.SendBildungspartnerAktionByUniqueName(bpId, StudentAktionUniqueNames.AusbildungsnachweisZurueckRevision, mailTo: bpEmail,
+                    parameter: new() { { "Bemerkung", bemerkung ?? string.Empty } });
+            return true;
+        }
+        return false;
     }
 
     private async Task<bool> RevisionModulDokumentAnnehmen(int revisionId, int korrektorId)
