@@ -15,6 +15,9 @@ public partial class A1VerwaltungContext : DbContext
         Bildungsparter = 2,
         Kurs = 3,
         Studiengang = 4,
-        Modul = 5
+        Modul = 5,
+        Normal = 6,
+        Bearbeiten = 7,
+        All = 8
     }
 }

@@ -261,46 +261,6 @@ public partial class TeilnehmerSynchronizer
             .ToListAsync();
     }
 
-    private async Task<List<StudiumDokumenteViewModel>> GetTeilnehmerStudiumDokumenteAsync(HashSet<Guid>? modulIds,
-        int studid,
-        string kurskey)
-    {
-        await using var context = a1VerwaltungContextFactory.CreateDbContext();
-        context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
-
-        // The two queries are awaited one after the other on the same context, because a DbContext
-        // cannot run them concurrently.
-        var lzDok = await context.StudiumLztexts
-            .Where(se => se.STUDID == studid && se.KURSKEY == kurskey &&
-                         (modulIds == null || modulIds.Contains(se.ModulLZDetail.ModulLZ.ModulID)))
-            .Select(ss =>
-                new StudiumDokumenteViewModel
-                {
-                    IsLzDokument = true,
-                    DokumentID = ss.DokumentID,
-                    Freigegeb = ss.Freigegeben
-                })
-            .ToListAsync();
-
-        var lehreneinheitDoks = await context.TeilnehmerModuleDokumentes
-            .Where(se => se.STUDID == studid && se.KURSKEY == kurskey &&
-                         (modulIds == null || modulIds.Contains(se.ModulID)))
-            .Select(ss =>
-                new StudiumDokumenteViewModel
-                {
-                    IsLzDokument = false,
-                    DokumentID = ss.DokumentID,
-                    Freigegeb = ss.Freigegeben,
-                    LehreinheitId = ss.ModulLehreinheitTemplateID
-                })
-            .ToListAsync();
-
-
-        // The learning-goal documents come first, then the teaching-unit documents. IsLzDokument
-        // tells them apart, and LehreinheitId is set only on the teaching-unit entries.
-        return [.. lzDok, .. lehreneinheitDoks];
-    }
-
     private async Task<List<StudiumLhModulViewModel>> GetTeilnehmerStudiumLhModulAsync(HashSet<Guid>? modulIds,
         int studid,
         string kurskey)

@@ -9,11 +9,8 @@ using System.Threading.Tasks;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {
-    public class TeilnehmerSynchronizer
+    public partial class TeilnehmerSynchronizer
     {
-        private readonly IDbContextFactory<A1VerwaltungContext> a1VerwaltungContextFactory;
-        private readonly IDbContextFactory<A1DokumenteContext> a1DokumenteContextFactory;
-
         private async Task<List<StudiumLzViewModel>> GetTeilnehmerStudiumLzAsync(int studid, string kurskey)
         {
             using A1VerwaltungContext a1VerwaltungContext = a1VerwaltungContextFactory.CreateDbContext();
