@@ -18,6 +18,7 @@ public partial class A1VerwaltungContext : DbContext
         Modul = 5,
         Normal = 6,
         Bearbeiten = 7,
-        All = 8
+        All = 8,
+        None = 9
     }
 }
