@@ -16,6 +16,9 @@ public partial class A1VerwaltungContext : DbContext
         Kurs = 3,
         Studiengang = 4,
         Modul = 5,
-        None = 6
+        Normal = 6,
+        Bearbeiten = 7,
+        All = 8,
+        None = 9
     }
 }
