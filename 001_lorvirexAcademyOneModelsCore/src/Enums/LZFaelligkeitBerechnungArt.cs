@@ -9,6 +9,7 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         MitteFolgemonat = 1, 
         TageWieTemplate = 2, 
         WerktageWieTemplate = 3,
-        Keine = 0
+        Keine = 0,
+        NachVertragsende = 4
     }
 }

@@ -48,7 +48,9 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         BP_Kontakte = 24,
         DatensatzHinzugefuegt = 25,
         DatensatzGeaendert = 26,
-        DatensatzGeloescht = 27
+        DatensatzGeloescht = 27,
+        SEMINAR_TEILNEHMER_ANGEMELDET = 28,
+        NEWTEILHAUSARBEIT = 29
     }
 
 }

@@ -15,6 +15,7 @@ public partial class A1VerwaltungContext : DbContext
         Bildungsparter = 2,
         Kurs = 3,
         Studiengang = 4,
-        Modul = 5
+        Modul = 5,
+        All = 6
     }
 }

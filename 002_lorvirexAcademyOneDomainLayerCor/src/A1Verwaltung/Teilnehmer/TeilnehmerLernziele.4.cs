@@ -67,12 +67,12 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             abschlusskriterienViewModel.MindestWebinarTeilnahmeProzent = float.Parse(abschlussKriterium.KriteriumWert);
                             break;
 
-                        case AbschlussKriterium.AlleKontrollenbestanden:
+                        case AbschlussKriterium.LeistungBestanden:
                             // Any non-zero integer becomes true, and 0 becomes false.
                             abschlusskriterienViewModel.AlleLeistungenBestanden = Convert.ToBoolean(int.Parse(abschlussKriterium.KriteriumWert));
                             break;
 
-                        case AbschlussKriterium.SeminarTeilnahmeTemplateID:
+                        case AbschlussKriterium.AbschlussContainerSeminarTeilnahme:
                             // Template IDs that are not numeric are dropped silently, without an
                             // error.
                             if (int.TryParse(abschlussKriterium.KriteriumWert, out int seminarTemplateID))
@@ -81,7 +81,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             }
                             break;
 
-                        case AbschlussKriterium.MindestDigialSeminarTeilnahmeProzent:
+                        case AbschlussKriterium.DigitalesSeminarTeilnahme:
                             abschlusskriterienViewModel.MindestDigialSeminarTeilnahmeProzent = float.Parse(abschlussKriterium.KriteriumWert);
                             break;
                     }
@@ -100,7 +100,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
             // Seminarteilnahme prüfen
             tnModulnotenBerechnung.Seminarteilnahme = abschlusskriterienViewModel.MindestSeminarTeilnahmeProzent > 0
-                ? await CalculateVeranstaltungsTeilnahme(tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey, SeminarFormen.seminar, tnModulnotenBerechnung.TeilnehmerModulId) >= abschlusskriterienViewModel.MindestSeminarTeilnahmeProzent
+                ? await CalculateVeranstaltungsTeilnahme(tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey, SeminarFormen.Seminar, tnModulnotenBerechnung.TeilnehmerModulId) >= abschlusskriterienViewModel.MindestSeminarTeilnahmeProzent
                 : true;
 
             // Seminar, webinar and digital seminar attendance are checked in this order, and the
@@ -113,7 +113,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
             // Webinarteilnahme prüfen
             tnModulnotenBerechnung.Webinarteilnahme = abschlusskriterienViewModel.MindestWebinarTeilnahmeProzent > 0
-                ? await CalculateVeranstaltungsTeilnahme(tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey, SeminarFormen.webinar, tnModulnotenBerechnung.TeilnehmerModulId) >= abschlusskriterienViewModel.MindestWebinarTeilnahmeProzent
+                ? await CalculateVeranstaltungsTeilnahme(tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey, SeminarFormen.Webinar, tnModulnotenBerechnung.TeilnehmerModulId) >= abschlusskriterienViewModel.MindestWebinarTeilnahmeProzent
                 : true;
 
             if (!tnModulnotenBerechnung.Webinarteilnahme)
@@ -124,7 +124,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
             // Digitales Seminarteilnahme prüfen
             tnModulnotenBerechnung.DigitalesSeminarteilnahme = abschlusskriterienViewModel.MindestDigialSeminarTeilnahmeProzent > 0
-                ? await CalculateVeranstaltungsTeilnahme(tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey, SeminarFormen.digitalesSeminar, tnModulnotenBerechnung.TeilnehmerModulId) >= abschlusskriterienViewModel.MindestDigialSeminarTeilnahmeProzent
+                ? await CalculateVeranstaltungsTeilnahme(tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey, SeminarFormen.DigitalesSeminar, tnModulnotenBerechnung.TeilnehmerModulId) >= abschlusskriterienViewModel.MindestDigialSeminarTeilnahmeProzent
                 : true;
 
             if (!tnModulnotenBerechnung.DigitalesSeminarteilnahme)
@@ -220,7 +220,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             double bewertung = !studiumLzModulViewModelItem.StudiumLzModuleVersuche.Any(n => n.Note.HasValue)
                                 ? (double)studiumLzModulViewModelItem.Bewertung
                                 : studiumLzModulViewModelItem.StudiumLzModuleVersuche.Where(v => v.Note.HasValue).OrderByDescending(v => v.Versuch).First().Note.Value;
-                            if (notenschluessel == Notenschluessel.EU)
+                            if (notenschluessel == Notenschluessel.Hochschule)
                             {
                                 float lernzielBewertung = Interessent.Model.Converter.ValueTextConverter.GetHochschulNoteFromPunkte((float)bewertung);
                                 // Gewichtung is a percentage of the final grade. For example, a
@@ -288,13 +288,13 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     // A missing modulNote falls back to 5 under EU (a failing grade) and to 0
                     // otherwise. On the non-EU scale the sum is rounded to a whole number, so 4.6
                     // becomes 5 and 4.4 becomes 4.
-                    float roundedModulNote = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.EU
+                    float roundedModulNote = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.Hochschule
                         ? Interessent.Model.Converter.ValueTextConverter.GetRoundendHochschulNote((float)modulNote.GetValueOrDefault(5))
                         : (int)Math.Round((float)modulNote.GetValueOrDefault(0));
 
                     // && binds tighter than ||, so EU passes on a rounded grade of 4 or better.
                     // Any other scale passes on an unrounded sum above 4.
-                    bool modulBestanden = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.EU && roundedModulNote <= 4 || tnModulnotenBerechnung.Notenschluessel != Notenschluessel.EU && modulNote > 4;
+                    bool modulBestanden = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.Hochschule && roundedModulNote <= 4 || tnModulnotenBerechnung.Notenschluessel != Notenschluessel.Hochschule && modulNote > 4;
 
                     // On a pass, ECTS keeps the value it already had. ModulCreditPoints is copied
                     // in only in the two ungraded branches.
@@ -316,11 +316,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     if (berechnungOk)
                     {
                         // Version mit europaischem Notenschlüssel ==> Umwandlung von Punkt zu Note
-                        float roundedModulNote = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.EU
+                        float roundedModulNote = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.Hochschule
                             ? Interessent.Model.Converter.ValueTextConverter.GetRoundendHochschulNote((float)modulNote.GetValueOrDefault(5))
                             : (int)Math.Round((float)modulNote.GetValueOrDefault(0));
 
-                        bool modulBestanden = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.EU && roundedModulNote <= 4 || tnModulnotenBerechnung.Notenschluessel != Notenschluessel.EU && modulNote > 4;
+                        bool modulBestanden = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.Hochschule && roundedModulNote <= 4 || tnModulnotenBerechnung.Notenschluessel != Notenschluessel.Hochschule && modulNote > 4;
 
                         tnModulnotenBerechnung.ECTS = !modulBestanden
                         ? null

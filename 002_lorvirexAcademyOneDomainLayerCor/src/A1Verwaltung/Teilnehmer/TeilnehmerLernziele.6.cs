@@ -26,7 +26,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 // A rule applies when the art is NachStudienende or a day count is set. With zero
                 // days and any other art, every deadline without a given date falls back to the
                 // support or course end.
-                var useFrist = teilnehmerSettings.AbgabeFristArt == (int)EinsendearbeitFristArt.NachStudienende || teilnehmerSettings.AbgabeFristTage != 0;
+                var useFrist = teilnehmerSettings.AbgabeFristArt == (int)LZFaelligkeitBerechnungArt.NachVertragsende || teilnehmerSettings.AbgabeFristTage != 0;
 
                 //+14 Tage
                 teilnehmerLeistungen.ForEach(leistung =>
@@ -34,18 +34,18 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     // An explicit AbgabeDatum wins, except for Einsendearbeiten linked to a
                     // ModulLzDetailId. Those skip both this branch and the rule branch and always
                     // fall through to the support-end or course-end deadline.
-                    if (leistung.AbgabeDatum.HasValue && !(leistung.LernzielformId == (int)Lernzielformen.Einsendearbeiten && leistung.ModulLzDetailId != null))
+                    if (leistung.AbgabeDatum.HasValue && !(leistung.LernzielformId == (int)Lernzielform.Einsendearbeit && leistung.ModulLzDetailId != null))
                         leistung.AbgabeFrist = leistung.AbgabeDatum;
-                    else if (useFrist && !(leistung.LernzielformId == (int)Lernzielformen.Einsendearbeiten && leistung.ModulLzDetailId != null))
+                    else if (useFrist && !(leistung.LernzielformId == (int)Lernzielform.Einsendearbeit && leistung.ModulLzDetailId != null))
                     {
                         // An art matching no case throws SwitchExpressionException. A missing
                         // LzDatum counts from DateTime.MinValue.
                         leistung.AbgabeFrist = teilnehmerSettings.AbgabeFristArt switch
                         {
                             (int)LZFaelligkeitBerechnungArt.NachVertragsende => teilnehmerSettings.KursEnde.Value.AddMonths(verwaltungRepository.Settings.AnzahlMonateFristLernzielKontrollnachVertragsEnde),
-                            (int)LZFaelligkeitBerechnungArt.NachLernzielDatumMonatender => leistung.LzDatum.GetValueOrDefault().AddMonths(1).AddDays(14),
-                            (int)LZFaelligkeitBerechnungArt.NachLernzielDatum => leistung.LzDatum.GetValueOrDefault().AddDays(teilnehmerSettings.AbgabeFristTage),
-                            (int)LZFaelligkeitBerechnungArt.NachLernzielDatumWerktageOhneFeiertag => leistung.LzDatum.GetValueOrDefault().AddDays(DateTimeFunctions.GetWerktageFromZeitraum(leistung.LzDatum.GetValueOrDefault(), leistung.LzDatum.GetValueOrDefault().AddDays(teilnehmerSettings.AbgabeFristTage), true))
+                            (int)LZFaelligkeitBerechnungArt.MitteFolgemonat => leistung.LzDatum.GetValueOrDefault().AddMonths(1).AddDays(14),
+                            (int)LZFaelligkeitBerechnungArt.TageWieTemplate => leistung.LzDatum.GetValueOrDefault().AddDays(teilnehmerSettings.AbgabeFristTage),
+                            (int)LZFaelligkeitBerechnungArt.WerktageWieTemplate => leistung.LzDatum.GetValueOrDefault().AddDays(DateTimeFunctions.GetWerktageFromZeitraum(leistung.LzDatum.GetValueOrDefault(), leistung.LzDatum.GetValueOrDefault().AddDays(teilnehmerSettings.AbgabeFristTage), true))
                         };
 
                         // Moves a weekend deadline to Monday: Sunday gets one day and Saturday

@@ -39,55 +39,6 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         }
 
         /// <summary>
-        /// Returns a List with the Leistungen of a Teilnehmer
-        /// </summary>
-        /// <param name="studid"></param>
-        /// <param name="kursKey"></param>
-        /// <returns></returns>
-        public async Task<List<TeilnehmerLeistung>> GetTeilnehmerLeistungenAsync(int studid, string kursKey, bool checkDokument = true, bool calculateFristen = true, Guid? teilnehmerModulId = null)
-        {
-            // When no module id is given, both sources are loaded concurrently. Module assessments
-            // come first in the result, followed by the StudiumLz assessments.
-            List<TeilnehmerLeistung> teilnehmerLeistungen = new List<TeilnehmerLeistung>();
-            
-            if (teilnehmerModulId == null)
-            {
-                var fromModuleTask = GetTeilnehmerLeistungenFromStudiumLzModuleAsync(studid, kursKey, teilnehmerModulId);
-                var fromStudiumLzTask = GetTeilnehmerLeistungenFromStudiumLzAsync(studid, kursKey);
-
-                await Task.WhenAll(fromModuleTask, fromStudiumLzTask);
-
-                var lzModuleTeilnehmerLeistungen = fromModuleTask.Result;
-                var teilnehmerStudiumLzLeistungen = fromStudiumLzTask.Result;
-
-                teilnehmerLeistungen.AddRange(lzModuleTeilnehmerLeistungen);
-                teilnehmerLeistungen.AddRange(teilnehmerStudiumLzLeistungen);
-            }
-            else
-            {
-                // A module id restricts the result to that module's assessments, so the StudiumLz
-                // source is not queried at all.
-                var lzModuleTeilnehmerLeistungen = await GetTeilnehmerLeistungenFromStudiumLzModuleAsync(studid, kursKey, teilnehmerModulId);
-                teilnehmerLeistungen.AddRange(lzModuleTeilnehmerLeistungen);
-
-            }
-
-            // The document check runs before the deadline calculation, and each step replaces the
-            // list with its own result.
-            if (checkDokument)
-            {
-                teilnehmerLeistungen = await CheckDocument(teilnehmerLeistungen, studid, kursKey);
-            }
-            if (calculateFristen)
-            {
-                teilnehmerLeistungen = await CalculateAbgabefristen(teilnehmerLeistungen, studid, kursKey);
-            }
-           
-            return teilnehmerLeistungen;
-
-        }
-
-        /// <summary>
         /// Counts only assessments of modules that have a start date and are not recognised. A null
         /// module id or detail id means no restriction on that field.
         /// </summary>
@@ -359,7 +310,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     // in the switch are ignored.
                     switch ((PruefungsKriteriumID)_item.Kriterium)
                     {
-                        case PruefungsKriteriumID.Pkt:
+                        case PruefungsKriteriumID.Mindestnote:
 
                             //bis auf weiteres wird _item.KriteriumWert = string.Empty nicht verwendet
                             if (_item.KriteriumWert == string.Empty)
@@ -374,15 +325,15 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 _kriterium.MindestNote = (float.Parse(_item.KriteriumWert));
                             }
                             break;
-                        case PruefungsKriteriumID.Zahlung:
+                        case PruefungsKriteriumID.ZahlungKomplett:
                             // The stored value must be an integer. 0 maps to false and any other
                             // number to true, so "1" becomes true and "0" becomes false.
                             _kriterium.ZahlungKomplett = Convert.ToBoolean(int.Parse(_item.KriteriumWert));
                             break;
-                        case PruefungsKriteriumID.Leistung:
+                        case PruefungsKriteriumID.LeistungBestanden:
                             _kriterium.AlleLeistungenBestanden = Convert.ToBoolean(int.Parse(_item.KriteriumWert));
                             break;
-                        case PruefungsKriteriumID.PktLeistung:
+                        case PruefungsKriteriumID.MindestNoteLeistung:
                             //bis auf weiteres wird _item.KriteriumWert = string.Empty nicht verwendet
                             if (_item.KriteriumWert.Length == 0)
                             {
@@ -393,15 +344,15 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 _kriterium.MindestNotenLeistung = (float.Parse(_item.KriteriumWert));
                             }
                             break;
-                        case PruefungsKriteriumID.MindestSeminarTeilnahmeProzent:
+                        case PruefungsKriteriumID.SeminarTeilnahme:
                             // Attendance percentages are taken exactly as stored, without any
                             // range check.
                             _kriterium.MindestSeminarTeilnahmeProzent = float.Parse(_item.KriteriumWert);
                             break;
-                        case PruefungsKriteriumID.MindestWebinarTeilnahmeProzent:
+                        case PruefungsKriteriumID.WebinarTeilnahme:
                             _kriterium.MindestWebinarTeilnahmeProzent = float.Parse(_item.KriteriumWert);
                             break;
-                        case PruefungsKriteriumID.MindestNoteModul:
+                        case PruefungsKriteriumID.ModulMindestNote:
 
                             if (_item.KriteriumWert.Length == 0)
                             {

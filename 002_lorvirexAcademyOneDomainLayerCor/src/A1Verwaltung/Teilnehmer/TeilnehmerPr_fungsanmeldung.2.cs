@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {
-    public class TeilnehmerPrüfungsanmeldung
+    public partial class TeilnehmerPrüfungsanmeldung
     {
         public async Task AnmeldungAnPrüfungen(
             int studentSeminarId, string sachbearbeiter)

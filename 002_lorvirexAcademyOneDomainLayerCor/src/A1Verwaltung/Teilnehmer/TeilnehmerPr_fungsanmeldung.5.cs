@@ -34,7 +34,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         /// returns false when either is missing or any step throws. Because all work is saved at
         /// the end, a failure before the saves leaves the database unchanged.
         /// </summary>
-        public async Task<bool> TreatTeilnehmerPrüfungsanmeldungAsync(int studid, string kurskey, int seminarEinheitId, int? workshopId, int? modulLZDetailID)
+        public async Task<bool> TreatTeilnehmerPrüfungsanmeldungAsync(int studid, string kurskey, int seminarEinheitId, int? workshopId, int? modulLZDetailID, bool addPruefungsGebuehr, string sachbearbeiter, bool sendAutoMail = false)
         {
             try
             {
@@ -217,7 +217,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 { "modullzdeteailid", modulLZDetailID.Value.ToString() }
                             };
 
-                            teilnehmerNotification.SendStudentAktionByUniqueName(studid: studid, kurskey: kurskey, auaktion: "AnmeldungPruefung", parameter: parameter);
+                            teilnehmerNotification.SendStudentAktionByUniqueName(studid: studid, kurskey: kurskey, uniqueName: "AnmeldungPruefung", parameter: parameter);
                         }
                         else
                         {
@@ -237,7 +237,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 { "Gebuehr", studentkurs.GebuehrPruefung.ToString("c2") }
                             };
 
-                            teilnehmerNotification.SendStudentAktionByUniqueName(studid: studid, kurskey: kurskey, auaktion: "TNCampusPruefungsanmeldung", platzhalter: platzhalter, parameter: parameter);
+                            teilnehmerNotification.SendStudentAktionByUniqueName(studid: studid, kurskey: kurskey, uniqueName: "TNCampusPruefungsanmeldung", tnNvc: platzhalter, parameter: parameter);
                         }
                     }
 

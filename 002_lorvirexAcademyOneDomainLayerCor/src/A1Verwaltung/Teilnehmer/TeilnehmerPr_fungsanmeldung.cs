@@ -17,25 +17,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
     /// own A1VerwaltungContext from the factory, so tracked entities never cross calls. Calls into
     /// PruefungsAnmeldung run in a separate context and see only data that has already been saved.
     /// </summary>
-    public class TeilnehmerPrüfungsanmeldung
+    public partial class TeilnehmerPrüfungsanmeldung
     {
-        private readonly IDbContextFactory<A1VerwaltungContext> a1VerwaltungContextFactory;
-        private readonly IDbContextFactory<A1_ProtokollContext> a1ProtokollContextFactory;
-        private readonly TeilnehmerNotification teilnehmerNotification;
-        private readonly VerwaltungRepository a1VerwaltungRepository;
-
-        /// <summary>
-        /// All four dependencies are kept as given. The two context factories let every operation
-        /// create and dispose a short-lived context.
-        /// </summary>
-        public TeilnehmerPrüfungsanmeldung(VerwaltungRepository repository, IDbContextFactory<A1VerwaltungContext> contextFactoryVerwaltung, IDbContextFactory<A1_ProtokollContext> contextFactoryProtokoll, TeilnehmerNotification teilnehmerNotification)
-        {
-            this.a1VerwaltungContextFactory = contextFactoryVerwaltung;
-            this.a1ProtokollContextFactory = contextFactoryProtokoll;
-            this.teilnehmerNotification = teilnehmerNotification;
-            this.a1VerwaltungRepository = repository;
-        }
-
         [Obsolete("Die Methode befindet sich noch in der Testphase")]
         public async Task<bool> KlausurAnmeldung(int studid, string kurskey, int seminarEinheitId, int? workShopId, int modulLZDetailID, string sachbearbeiter)
         {

@@ -372,4 +372,16 @@ public class TeilnehmerLeistung
     }
 
     public List<TeilnehmerVersuch> Versuche { get; set; } = new List<TeilnehmerVersuch>();
+
+    public bool? Abgabefristmitstart { get; set; }
+
+    public bool? Mahnfristmitstart { get; set; }
+
+    public DateTime? ReopenDatum { get; set; }
+
+    public DateTime? AlternativerStart { get; set; }
+
+    public DateTime? Erstellungsdatum { get; set; }
+
+    public int? DaystoConditionToUnexcused { get; set; }
 }
