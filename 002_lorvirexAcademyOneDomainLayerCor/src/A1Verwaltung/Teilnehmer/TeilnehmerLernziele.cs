@@ -39,6 +39,55 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         }
 
         /// <summary>
+        /// Returns a List with the Leistungen of a Teilnehmer
+        /// </summary>
+        /// <param name="studid"></param>
+        /// <param name="kursKey"></param>
+        /// <returns></returns>
+        public async Task<List<TeilnehmerLeistung>> GetTeilnehmerLeistungenAsync(int studid, string kursKey, bool checkDokument = true, bool calculateFristen = true, Guid? teilnehmerModulId = null)
+        {
+            // When no module id is given, both sources are loaded concurrently. Module assessments
+            // come first in the result, followed by the StudiumLz assessments.
+            List<TeilnehmerLeistung> teilnehmerLeistungen = new List<TeilnehmerLeistung>();
+            
+            if (teilnehmerModulId == null)
+            {
+                var fromModuleTask = GetTeilnehmerLeistungenFromStudiumLzModuleAsync(studid, kursKey, teilnehmerModulId);
+                var fromStudiumLzTask = GetTeilnehmerLeistungenFromStudiumLzAsync(studid, kursKey);
+
+                await Task.WhenAll(fromModuleTask, fromStudiumLzTask);
+
+                var lzModuleTeilnehmerLeistungen = fromModuleTask.Result;
+                var teilnehmerStudiumLzLeistungen = fromStudiumLzTask.Result;
+
+                teilnehmerLeistungen.AddRange(lzModuleTeilnehmerLeistungen);
+                teilnehmerLeistungen.AddRange(teilnehmerStudiumLzLeistungen);
+            }
+            else
+            {
+                // A module id restricts the result to that module's assessments, so the StudiumLz
+                // source is not queried at all.
+                var lzModuleTeilnehmerLeistungen = await GetTeilnehmerLeistungenFromStudiumLzModuleAsync(studid, kursKey, teilnehmerModulId);
+                teilnehmerLeistungen.AddRange(lzModuleTeilnehmerLeistungen);
+
+            }
+
+            // The document check runs before the deadline calculation, and each step replaces the
+            // list with its own result.
+            if (checkDokument)
+            {
+                teilnehmerLeistungen = await CheckDocument(teilnehmerLeistungen, studid, kursKey);
+            }
+            if (calculateFristen)
+            {
+                teilnehmerLeistungen = await CalculateAbgabefristen(teilnehmerLeistungen, studid, kursKey);
+            }
+           
+            return teilnehmerLeistungen;
+
+        }
+
+        /// <summary>
         /// Counts only assessments of modules that have a start date and are not recognised. A null
         /// module id or detail id means no restriction on that field.
         /// </summary>
