@@ -172,5 +172,4 @@ public partial class TeilnehmerLernziele
             })
             .ToListAsync();
     }
-
 }
