@@ -52,7 +52,9 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         Sachbearbeitung = 28,
         Laufzeiten = 29,
         Leistungen = 30,
-        Informativ = 31
+        Informativ = 31,
+        SEMINAR_TEILNEHMER_ANGEMELDET = 32,
+        NEWTEILHAUSARBEIT = 33
     }
 
 }

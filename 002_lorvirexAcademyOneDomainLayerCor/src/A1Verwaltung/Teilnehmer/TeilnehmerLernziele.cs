@@ -359,7 +359,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     // in the switch are ignored.
                     switch ((PruefungsKriteriumID)_item.Kriterium)
                     {
-                        case PruefungsKriteriumID.Pkt:
+                        case PruefungsKriteriumID.Mindestnote:
 
                             //bis auf weiteres wird _item.KriteriumWert = string.Empty nicht verwendet
                             if (_item.KriteriumWert == string.Empty)
@@ -374,15 +374,15 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 _kriterium.MindestNote = (float.Parse(_item.KriteriumWert));
                             }
                             break;
-                        case PruefungsKriteriumID.Zahlung:
+                        case PruefungsKriteriumID.ZahlungKomplett:
                             // The stored value must be an integer. 0 maps to false and any other
                             // number to true, so "1" becomes true and "0" becomes false.
                             _kriterium.ZahlungKomplett = Convert.ToBoolean(int.Parse(_item.KriteriumWert));
                             break;
-                        case PruefungsKriteriumID.Leistung:
+                        case PruefungsKriteriumID.LeistungBestanden:
                             _kriterium.AlleLeistungenBestanden = Convert.ToBoolean(int.Parse(_item.KriteriumWert));
                             break;
-                        case PruefungsKriteriumID.PktLeistung:
+                        case PruefungsKriteriumID.MindestNoteLeistung:
                             //bis auf weiteres wird _item.KriteriumWert = string.Empty nicht verwendet
                             if (_item.KriteriumWert.Length == 0)
                             {
@@ -393,15 +393,15 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 _kriterium.MindestNotenLeistung = (float.Parse(_item.KriteriumWert));
                             }
                             break;
-                        case PruefungsKriteriumID.MindestSeminarTeilnahmeProzent:
+                        case PruefungsKriteriumID.SeminarTeilnahme:
                             // Attendance percentages are taken exactly as stored, without any
                             // range check.
                             _kriterium.MindestSeminarTeilnahmeProzent = float.Parse(_item.KriteriumWert);
                             break;
-                        case PruefungsKriteriumID.MindestWebinarTeilnahmeProzent:
+                        case PruefungsKriteriumID.WebinarTeilnahme:
                             _kriterium.MindestWebinarTeilnahmeProzent = float.Parse(_item.KriteriumWert);
                             break;
-                        case PruefungsKriteriumID.MindestNoteModul:
+                        case PruefungsKriteriumID.ModulMindestNote:
 
                             if (_item.KriteriumWert.Length == 0)
                             {
