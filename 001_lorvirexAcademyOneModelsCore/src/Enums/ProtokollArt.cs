@@ -48,7 +48,8 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         BP_Kontakte = 24,
         DatensatzHinzugefuegt = 25,
         DatensatzGeaendert = 26,
-        DatensatzGeloescht = 27
+        DatensatzGeloescht = 27,
+        Systemprotokoll = 28
     }
 
 }

@@ -34,6 +34,10 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
 		Webcast = 15,
 		Praesenz = 16,
 		Pruefung = 17,
-		KeineAngabe = 18
+		KeineAngabe = 18,
+		OnlineSeminar = 19,
+		Workshop_inVerbund = 20,
+		Seminar_inBlock = 21,
+		Workshop_inSkillsLab = 22
 	}
 }

@@ -15,7 +15,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 	/// Books and removes extra modules for a participant and reports the booking limits. Every
 	/// method opens its own context from the factory, so calls can run side by side.
 	/// </summary>
-	public class TeilnehmerModulBuchung
+	public partial class TeilnehmerModulBuchung
 	{
 		private readonly VerwaltungRepository verwaltungRepository;
 		private readonly IDbContextFactory<A1VerwaltungContext> a1VerwaltungContextFactory;
