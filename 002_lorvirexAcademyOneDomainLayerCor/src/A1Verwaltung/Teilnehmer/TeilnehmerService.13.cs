@@ -12,7 +12,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {
     public partial class TeilnehmerService
 	{
-        public async Task<List<TeilnehmerModulBaseViewModel>> GetModulInfosAsync(int studid, int kurskey)
+        public async Task<List<TeilnehmerModulBaseViewModel>> GetModulInfosAsync(int studid, string kurskey)
         {
             using (var context = await a1VerwaltungContextFactory.CreateDbContextAsync())
             {

@@ -11,22 +11,6 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
     public partial class TeilnehmerService
     {
         /// <summary>
-        /// Returns every row of TeilnehmerModuls as label/key pairs, unfiltered; an empty table
-        /// yields an empty list.
-        /// </summary>
-        public async Task<List<TeilnehmerModulBaseViewModel>> getTeilnehmerModulsForMobilApi()
-        {
-            using var context = this.a1VerwaltungContextFactory.CreateDbContext();
-            context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
-            var res = await context.TeilnehmerModuls.Select(p => new TeilnehmerModulBaseViewModel()
-            {
-                Bezeichnung = p.MODULBEZ,
-                Modulkey = p.MODULKEY
-            }).ToListAsync();
-            return res;
-        }
-
-        /// <summary>
         /// Returns the participant's stored push settings plus one default entry for each push type
         /// with Active equal to isPushActive that has no setting yet.
         /// </summary>

@@ -8,7 +8,7 @@ public partial class TeilnehmerService
     /// Returns true only if every related-record delete succeeded and the enrollment row was
     /// removed; any failure or exception yields false, with no rollback of deletes already done.
     /// </summary>
-    public async Task<bool> DeleteStudentKurs(int studid, int kurskey, bool deleteStudent = false)
+    public async Task<bool> DeleteStudentKurs(int studid, string kurskey, bool deleteStudent = false)
     {
         using var ctx = a1VerwaltungContextFactory.CreateDbContext();
         var bems = DeleteBemerkungen(studid, kurskey);
@@ -87,7 +87,7 @@ public partial class TeilnehmerService
                             pids.Add(tnInfo.PID.Value);
 
                         // Qualifications go before persons because they reference a person id.
-                        await ctx.PersonQualifikations.Where(s => s.PID is not null && pids.Contains(s.PID.Value)).ExecuteDeleteAsync();
+                        await ctx.PersonQualifikations.Where(s => s.PID != null && pids.Contains(s.PID.Value)).ExecuteDeleteAsync();
                         await ctx.People.Where(s => pids.Contains(s.PID)).ExecuteDeleteAsync();
                     }
 

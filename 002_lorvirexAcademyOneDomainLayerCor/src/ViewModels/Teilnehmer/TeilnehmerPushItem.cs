@@ -10,4 +10,5 @@ public class TeilnehmerPushItem : PushItemViewModel
     public DateTime? ActiveDate { get; set; }
     public bool TeilnehmerSettingActive { get; set; }
     public int Studid { get; set; }
+    public string? Bezeichnung { get; set; }
 }
