@@ -15,43 +15,6 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
     public partial class TeilnehmerService
     {
         /// <summary>
-        /// Merges payment reminders, logged changes, platform mails and receipts into one list,
-        /// newest first. Entries with the same date keep no set order among themselves.
-        /// </summary>
-        public async Task<List<TeilnehmerEvent>> GetEventsOfTeilnehmer(int studid)
-        {
-            var da = await this.teilnehmerRepository.GetZahlungserinnerungenVonTeilnehmer(studid);
-            var dataLogDa = await this.changelogRepository.GetFullDataLoggingTimeLineForTeilnehmer(studid);
-            var mails = (await this.changelogRepository.GetFortbildungsPlattformSentMails(studid)).Select(x => new TeilnehmerEvent()
-            {
-                EventDate = x.ERSTELLUNG,
-                EventText = "Fortbildungsplattform-Mail wurde versendet.",
-                EventUser = "Fortbildungsplattform"
-            });
-            var eventslist = new List<TeilnehmerEvent>();
-            eventslist.AddRange(da);
-            eventslist.AddRange(dataLogDa);
-            eventslist.AddRange(mails);
-            // Receipts come from a separate context with no tracking. The cast on ERSTELLUNG means
-            // a receipt with no creation date cannot be mapped to an event.
-            var document = await a1VerwaltungContextFactory.CreateDbContext()
-                .Dokuments.AsNoTracking()
-                .Where(x => x.Student.STUDID == studid)
-                .Select(x => new TeilnehmerEvent()
-                {
-                    EventDate = (DateTime) x.ERSTELLUNG,
-                    EventText = $"Beleg Nr.: {x.DocId}. Status: {x.DocumentState}.",
-                    EventUser = "Beleg "+ x.DocType
-                }).ToListAsync();
-            
-            eventslist.AddRange(document);
-
-            return eventslist.OrderByDescending(x => x.EventDate).ToList();
-
-
-        }
-
-        /// <summary>
         /// SingleAsync needs exactly one booking row for this participant and course key. It throws
         /// when there is none and also when there are several.
         /// </summary>
@@ -104,44 +67,5 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             return result;
         }
 
-        public async Task<List<KursBaseViewModel>> GetKurseAsList(int studid,  bool aktive)
-        {
-            var context = await a1VerwaltungContextFactory.CreateDbContextAsync();
-                    
-            var query = context.StudentKurs.AsQueryable()
-                .Where(x => x.STUDID == studid);
-                    
-
-            // An active course has no end date or ends today or later. A past course ended before
-            // today. Both compare against the server's local date, and a course without an end
-            // date never counts as past.
-            if (aktive)
-                query = query
-                    .Where(x => x.Ende == null || x.Ende >= DateTime.Now.Date);
-            else
-                query = query
-                    .Where(x => x.Ende < DateTime.Now.Date);
-
-            // Bis is the course's own end date, while the filter above uses the booking's Ende.
-            // The two can differ.
-            return await query
-                    .OrderBy(x => x.Anmeldedatum)
-                    .Select(x => new KursBaseViewModel
-                        {
-                            Kurs = x.KURSKEYNavigation.KURSKEY,
-                            Bezeichnung = x.KURSKEYNavigation.STUDGANGKEYNavigation.Bezeichnung,
-                            Vom = x.Anmeldedatum,
-                            Bis = x.KURSKEYNavigation.Ende,
-                            Ueberschreibung = !String.IsNullOrEmpty(x.Ueberschreibung),
-                            UeberschreibungText = x.Ueberschreibung,
-                            UeberschreibungIntern = x.UeberschreibungIntern,
-                            Status = x.StatusItem.STATUSDESC,
-                            BuchungFrist = x.KURSKEYNavigation.Buchungsfrist,
-                           
-                            
-                        }
-                    )
-                    .ToListAsync();
-        }
     }
 }

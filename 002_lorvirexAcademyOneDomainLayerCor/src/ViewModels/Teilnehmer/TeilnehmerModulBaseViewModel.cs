@@ -83,5 +83,16 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer
                 return Note == null ? null : Common.Notenberechnung.GetSchulNoteTextFromErgebnis(Common.Notenberechnung.RoundNote((float)Note));
             }
         }
+
+        public int Downloads { get; set; }
+
+        /// <summary>
+        /// Sets the online editor link of an open practice report: the editor's base URL followed
+        /// by the encrypted key of student, course and participant module.
+        /// </summary>
+        public void FillPraxisbericht(string schluessel, string editorBaseUrl)
+        {
+            PraxisBerichtEditorUrl = editorBaseUrl + Uri.EscapeDataString(schluessel);
+        }
     }
 }
