@@ -49,7 +49,10 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         DatensatzHinzugefuegt = 25,
         DatensatzGeaendert = 26,
         DatensatzGeloescht = 27,
-        Systemprotokoll = 28
+        Systemprotokoll = 28,
+        ModuleBuchung = 29,
+        NEUMODULE = 30,
+        WWWTeilnehmerwebAnpassungManuellesLoeschenVonModulen = 31
     }
 
 }

@@ -228,8 +228,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         teilnehmerNotification.SendStudentAktionByUniqueName(
                                 studid: teilnehmerModulbuchenViewModel.Studid,
                                 kurskey: teilnehmerModulbuchenViewModel.KursKey,
-                                uniquename: "TNCampusModulAnmeldung",
-                                strKeyValuePairs: keyValuePairs
+                                uniqueName: "TNCampusModulAnmeldung",
+                                parameter: keyValuePairs
                             );
                     }
                     return synchronizeResult;

@@ -122,7 +122,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 // entry together. Synchronisation runs only after this save, so it sees the booked
                 // module.
                 await context.SaveChangesAsync([
-                    new(
+                    (
                         studid,
                         kursKey,
                         DateTime.Now,
@@ -133,14 +133,14 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 ]);
 
                 // The synchronisation result is returned whether or not a mail is sent.
-                var result = await teilnehmerSynchronizer.SynchronizeTeilnehmerWithModulInhalten(studid, kursKey, callerSource: "Online-Campus");
+                var result = await teilnehmerSynchronizer.SynchronizeTeilnehmerWithModulInhalten(studid, kursKey, sachbearbeiter: "Online-Campus");
 
                 if (sendAutoMail)
                 {
                     // The notification gets the booked module's ID under the key "modulid".
                     var metainfos = new Dictionary<string, string>();
                     metainfos.Add("modulid", tem.ModulID.ToString());
-                    teilnehmerNotification.SendStudentAktionByUniqueName(studid, kursKey, "TNCampusModulAnmeldung", metaInfos: metainfos);
+                    teilnehmerNotification.SendStudentAktionByUniqueName(studid, kursKey, "TNCampusModulAnmeldung", parameter: metainfos);
                 }
 
                 return result;

@@ -6,6 +6,7 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.NSurvey.Model;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
+using lorvirex.AcademyOne.Models.Core.Enums;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 
@@ -28,7 +29,7 @@ public partial class TeilnehmerModulBuchung
                 var anzahlBuchungen = context.TeilnehmerModules
                     .Count(tm => tm.STUDID == studid 
                     && tm.KURSKEY == kursKey
-                    && tm.ModulTypId == (int)ModulTypProperityids.Pflichtmodull);
+                    && tm.ModulTypId == (int)ModulTyp.Pflichtmodul);
 
                 // The limit counts as reached once bookings equal the maximum, so the next booking
                 // would exceed it.
@@ -57,7 +58,7 @@ public partial class TeilnehmerModulBuchung
                 // reached, even with no bookings.
                 int grenze = maxPunkteAufbaumodul.MaxPunkteAufbaumodul ?? 0;
                 var anzahlModule = context.TeilnehmerModules
-                .Count(tm => tm.STUDID == studid && tm.KURSKEY == kursKey && tm.ModulTypId == (int)ModulTypProperityids.Aufbaumodull);
+                .Count(tm => tm.STUDID == studid && tm.KURSKEY == kursKey && tm.ModulTypId == (int)ModulTyp.Aufbaumodul);
                 return anzahlModule >= grenze;   
             }
             
@@ -65,7 +66,7 @@ public partial class TeilnehmerModulBuchung
             // never reach it and the check returns false.
             int maxPunkte = maxPunkteAufbaumodul?.MaxPunkteAufbaumodul ?? int.MaxValue; 
             var summeCreditPoints = context.TeilnehmerModules
-                .Where(tm => tm.ModulTypId == (int)ModulTypProperityids.Aufbaumodull && tm.STUDID == studid && tm.KURSKEY == kursKey)
+                .Where(tm => tm.ModulTypId == (int)ModulTyp.Aufbaumodul && tm.STUDID == studid && tm.KURSKEY == kursKey)
                 .Sum(m => m.Modul.CreditPoints ?? 0);
                 return summeCreditPoints >= maxPunkte;     
         }
