@@ -54,7 +54,11 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         Leistungen = 30,
         Informativ = 31,
         SEMINAR_TEILNEHMER_ANGEMELDET = 32,
-        NEWTEILHAUSARBEIT = 33
+        NEWTEILHAUSARBEIT = 33,
+        Systemprotokoll = 34,
+        ModuleBuchung = 35,
+        NEUMODULE = 36,
+        WWWTeilnehmerwebAnpassungManuellesLoeschenVonModulen = 37
     }
 
 }
