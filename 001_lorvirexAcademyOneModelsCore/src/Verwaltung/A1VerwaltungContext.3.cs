@@ -214,8 +214,8 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
                 }
                 else
                 {
-                    // A new enrolment is only linked to the protocol object created below. The
-                    // shown code does not add it to the context itself.
+                    // A new enrolment is only linked to the protocol object created below and is
+                    // added to the context together with it.
                     studkurs = new StudKursList
                     {
                         STUDID = studid,
@@ -232,6 +232,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
                         ProtokollArt = (int)protokollArt,
                         Studkurs = studkurs
                     };
+                    context.StudKursProtokoll.Add(protokoll);
                 }
 
                 var neusterProtokoll = new System.Text.StringBuilder();

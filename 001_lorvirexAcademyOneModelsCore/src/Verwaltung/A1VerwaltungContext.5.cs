@@ -21,7 +21,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             {
                 // The key is read from the entry after the save. Entries without a StudiengangKey
                 // property, or whose value is null or empty, are not logged.
-                var studiengangsKey = entry.EntryAfterSave.Property("StudiengangKey")?.CurrentValue as string;
+                var studiengangsKey = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("StudiengangKey", StringComparison.OrdinalIgnoreCase))?.CurrentValue as string;
                 if (String.IsNullOrEmpty(studiengangsKey))
                 {
                     return;
@@ -57,20 +57,20 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             // tuple-taking SaveChangesAsync overload.
             if (eintraege.Any())
             {
-                await this.SaveChangesAsync(eintraege.ToList());
+                await this.SaveChangesAsync(eintraege.Select(e => (e.kurskey, e.eintragsdatum, e.enumProtokollart, e.sachbearbeiter, e.wertVorher, e.wertNachher)).ToList());
             }
         }
         private async Task WriteKursProtokollChangesDBContext(List<SaveWithProtokollChanges> changes, string sachbearbeiter)
         {
-            // The field order here differs from the other Write methods. It must match what the
-            // SaveChangesAsync overload for this tuple shape expects.
+            // The field order here differs from the other Write methods. The save below puts the
+            // fields in the order of the SaveChangesAsync overload for this tuple shape.
             var eintraege = new HashSet<(DateTime eintragsdatum, ProtokollArt enumProtokollart, string wertVorher, string wertNachher, string kurskey, string sachbearbeiter)>();
 
             changes.ForEach(entry =>
             {
-                // The property name is "Kurskey" with a lower-case k. If the value is missing or
-                // not a string, the cast gives null and the entry is skipped.
-                var kurskey = entry.EntryAfterSave.Property("Kurskey")?.CurrentValue as string;
+                // The property name is matched ignoring case (KURSKEY, KursKey, Kurskey). If it is
+                // missing or not a string, the cast gives null and the entry is skipped.
+                var kurskey = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("Kurskey", StringComparison.OrdinalIgnoreCase))?.CurrentValue as string;
                 if (String.IsNullOrEmpty(kurskey))
                 {
                     return;
@@ -103,7 +103,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
 
             if (eintraege.Any())
             {
-                await this.SaveChangesAsync(eintraege.ToList());
+                await this.SaveChangesAsync(eintraege.Select(e => (e.eintragsdatum, e.enumProtokollart, e.kurskey, e.sachbearbeiter, e.wertVorher, e.wertNachher)).ToList());
             }
         }
         private async Task WriteTeilnehmerProtokollChangesDBContext(List<SaveWithProtokollChanges> changes, string sachbearbeiter)
@@ -114,8 +114,8 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             {
                 // "as int?" gives null when StudID is missing or is not an int, and such entries
                 // are skipped. Both StudID and Kurskey are required.
-                var studId = entry.EntryAfterSave.Property("StudID")?.CurrentValue as int?;
-                var kurskey = entry.EntryAfterSave.Property("Kurskey")?.CurrentValue as string;
+                var studId = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("StudID", StringComparison.OrdinalIgnoreCase))?.CurrentValue as int?;
+                var kurskey = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("Kurskey", StringComparison.OrdinalIgnoreCase))?.CurrentValue as string;
 
                 if (studId == null || String.IsNullOrEmpty(kurskey))
                 {
@@ -149,7 +149,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
 
             if (eintraege.Any())
             {
-                await this.SaveChangesAsync(eintraege.ToList());
+                await this.SaveChangesAsync(eintraege.Select(e => (e.kursStudIdbereich, e.kurskey, e.eintragsdatum, e.enumProtokollart, e.sachbearbeiter, e.wertVorher, e.wertNachher)).ToList());
             }
         }
         private async Task WriteModulProtokollChangesDBContext(List<SaveWithProtokollChanges> changes, string sachbearbeiter)
@@ -159,7 +159,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             changes.ForEach(entry =>
             {
                 // "as Guid?" gives null for a missing or non-Guid Id.
-                var modulId = entry.EntryAfterSave.Property("Id")?.CurrentValue as Guid?;
+                var modulId = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("Id", StringComparison.OrdinalIgnoreCase))?.CurrentValue as Guid?;
                 // Guid.Empty is treated the same as no id, so such modules are not logged.
                 if (modulId == null || Guid.Empty.Equals(modulId))
                 {
@@ -190,7 +190,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
 
             if (eintraege.Any())
             {
-                await this.SaveChangesAsync(eintraege.ToList());
+                await this.SaveChangesAsync(eintraege.Select(e => (e.moduleId, e.eintragsdatum, e.enumProtokollart, e.sachbearbeiter, e.wertVorher, e.wertNachher)).ToList());
             }
         }
         /// <summary>

@@ -71,6 +71,7 @@ public partial class A1VerwaltungContext : DbContext
 
         // Step 2: Group entries by modulGuid
         var groupedByGuid = eintraege.GroupBy(e => e.modulGuid);
+        var modulProtokolle = new List<(Guid, DateTime, ProtokollArt, string, string, string)>();
 
         foreach (var guidGroup in groupedByGuid)
         {
@@ -103,6 +104,11 @@ public partial class A1VerwaltungContext : DbContext
                     combinedNeu.Append("-----------");
                 }
             }
+
+            // Step 3: one module protocol row per module, dated with its first entry
+            modulProtokolle.Add((guid, firstDatum, entriesForGuid.First().art, sachbearbeiter, combinedAlt.ToString(), combinedNeu.ToString()));
         }
+
+        await SaveChangesAsync(modulProtokolle);
     }
 }

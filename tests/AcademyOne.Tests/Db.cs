@@ -1,0 +1,51 @@
+using AcademyOne.Stubs;
+using lorvirex.AcademyOne.Models.Core.Repositories;
+using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using Microsoft.EntityFrameworkCore;
+
+namespace AcademyOne.Tests;
+
+/// <summary>A fresh SQLite file per test, its schema created from the context's model.</summary>
+static class Db
+{
+    static readonly Dictionary<Type, string> Schemas = new();
+
+    public static string Connection(string file, bool foreignKeys = true) => $"Data Source={file};Pooling=False;Foreign Keys={foreignKeys}";
+
+    public static string NewFile() => Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+
+    /// <summary>A copy of a database that EnsureCreated made once per context type.</summary>
+    public static SqliteContextFactory<T> Create<T>(bool foreignKeys = true) where T : DbContext
+    {
+        string schema;
+        lock (Schemas)
+            if (!Schemas.TryGetValue(typeof(T), out schema))
+            {
+                Schemas[typeof(T)] = schema = NewFile();
+                using var context = new SqliteContextFactory<T>(Connection(schema)).CreateDbContext();
+                context.Database.EnsureCreated();
+            }
+        var file = NewFile();
+        File.Copy(schema, file);
+        return new SqliteContextFactory<T>(Connection(file, foreignKeys));
+    }
+
+    public static Institut Institut(int id, bool isDefault, string root = "") => new()
+    {
+        INSTITUTID = id, IsDefaultInstitut = isDefault, SVRootFolder = root, ProtokollFolder = "Protokolle",
+        Institut1 = "Akademie", InstKurz = "A1", InstitutTitel = "Akademie", CRMRootFolder = "", CRMDefaultFilePath = "",
+        DocRootFolder = "", DocRootVorlage = "", DocRootVorlagePDF = "", MSPickUpDirectory = ""
+    };
+
+    /// <summary>An administration database holding a default institute whose SVRootFolder is root.</summary>
+    public static (SqliteContextFactory<A1VerwaltungContext> factory, VerwaltungRepository repository) Verwaltung(string root = "")
+    {
+        var factory = Create<A1VerwaltungContext>();
+        using (var context = factory.CreateDbContext())
+        {
+            context.Instituts.AddRange(Institut(1, false), Institut(2, true, root));
+            context.SaveChanges();
+        }
+        return (factory, new VerwaltungRepository(factory));
+    }
+}
