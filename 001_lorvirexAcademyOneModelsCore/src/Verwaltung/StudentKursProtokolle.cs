@@ -3,6 +3,8 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
+#nullable disable
+
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
 
 [Table("StudentKursProtokolle")]
