@@ -145,30 +145,30 @@ public class ValueTextConverter
   }
 
   /// <summary>
-  /// Snaps an averaged grade to the nearest allowed step; 2.5 becomes 3.0 and 2.51 becomes 2.7.
+  /// Snaps an averaged grade to the nearest allowed step; 2.5 becomes 2.3 and 2.51 becomes 2.7.
   /// Anything above 4, even 4.01, becomes 5.0.
   /// </summary>
   public static float GetRoundendHochschulNote(float note)
   {
     return note > 4
       ? 5.0f
-      : note >= 3.86
+      : note >= 3.86f
         ? 4.0f
-        : note >= 3.51
+        : note >= 3.51f
           ? 3.7f
-          : note >= 3.16
+          : note >= 3.16f
             ? 3.3f
-            : note >= 2.86
+            : note >= 2.86f
               ? 3.0f
-              : note >= 2.51
+              : note >= 2.51f
                 ? 2.7f
-                : note >= 2.16
+                : note >= 2.16f
                   ? 2.3f
-                  : note >= 1.86
+                  : note >= 1.86f
                     ? 2.0f
-                    : note >= 1.51
+                    : note >= 1.51f
                       ? 1.7f
-                      : note >= 1.16
+                      : note >= 1.16f
                         ? 1.3f
                         : 1.0f;
   }
