@@ -71,6 +71,6 @@ namespace AcademyOne.Stubs
 
         public SqliteContextFactory(string connectionString) => options = SqlServerOnSqlite.Options<T>(connectionString);
 
-        public T CreateDbContext() => (T)Activator.CreateInstance(typeof(T), options);
+        public T CreateDbContext() => (T)Activator.CreateInstance(typeof(T), options)!;
     }
 }
