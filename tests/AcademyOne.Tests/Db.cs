@@ -9,10 +9,28 @@ namespace AcademyOne.Tests;
 static class Db
 {
     static readonly Dictionary<Type, string> Schemas = new();
+    static readonly string Dir = Path.Combine(Path.GetTempPath(), $"academyone-tests-{Environment.ProcessId}");
+
+    /// <summary>Removes what earlier test runs, whose process has ended, left behind.</summary>
+    static Db()
+    {
+        foreach (var old in Directory.GetDirectories(Path.GetTempPath(), "academyone-tests-*"))
+            if (int.TryParse(old[(old.LastIndexOf('-') + 1)..], out var pid) && !Running(pid))
+                Directory.Delete(old, true);
+        Directory.CreateDirectory(Dir);
+    }
+
+    static bool Running(int pid)
+    {
+        try { return !System.Diagnostics.Process.GetProcessById(pid).HasExited; }
+        catch (ArgumentException) { return false; }
+    }
+
+    public static string NewFolder() => Directory.CreateDirectory(Path.Combine(Dir, Guid.NewGuid().ToString())).FullName;
 
     public static string Connection(string file, bool foreignKeys = true) => $"Data Source={file};Pooling=False;Foreign Keys={foreignKeys}";
 
-    public static string NewFile() => Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+    public static string NewFile() => Path.Combine(Dir, Guid.NewGuid() + ".db");
 
     /// <summary>A copy of a database that EnsureCreated made once per context type.</summary>
     public static SqliteContextFactory<T> Create<T>(bool foreignKeys = true) where T : DbContext

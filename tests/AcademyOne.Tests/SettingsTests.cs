@@ -68,7 +68,7 @@ public class SettingsTests
     [Fact]
     public void J02_Folders_lie_under_SVRootFolder_and_CopyFile_puts_a_file_where_GetFile_finds_it()
     {
-        var root = Directory.CreateTempSubdirectory().FullName;
+        var root = Db.NewFolder();
         var folders = Db.Verwaltung(root).repository.A1Folders;
         var source = Path.Combine(root, "Leitfaden.pdf");
         File.WriteAllText(source, "Inhalt");
@@ -88,7 +88,7 @@ public class SettingsTests
     [InlineData(DokumentPoolTypen.Anmeldung, "Sonstige Dokumente")]
     public void CopyFile_creates_the_folder_of_each_type(DokumentPoolTypen type, string folder)
     {
-        var root = Directory.CreateTempSubdirectory().FullName;
+        var root = Db.NewFolder();
         var folders = Db.Verwaltung(root).repository.A1Folders;
         var source = Path.Combine(root, "a.txt");
         File.WriteAllText(source, "a");
@@ -100,7 +100,7 @@ public class SettingsTests
     [Fact]
     public void CopyFile_refuses_an_existing_target_unless_overwrite_and_a_copy_onto_itself()
     {
-        var root = Directory.CreateTempSubdirectory().FullName;
+        var root = Db.NewFolder();
         var folders = Db.Verwaltung(root).repository.A1Folders;
         var source = Path.Combine(root, "a.txt");
         File.WriteAllText(source, "neu");
