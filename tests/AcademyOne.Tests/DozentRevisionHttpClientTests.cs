@@ -6,9 +6,10 @@ using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Dozenten;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Revision;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
 using WebApiStandIn;
+using AcademyOne.Tests.ClientCalls;
 using Xunit;
 
-namespace AcademyOne.Tests
+namespace AcademyOne.Tests.ClientCalls
 {
     /// <summary>Short forms for the HTTP client tests: answers set on the stand-in and the requests it received.</summary>
     internal static class StandInCalls
@@ -29,7 +30,10 @@ namespace AcademyOne.Tests
 
         public static string B64(string text) => "\"" + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(text)) + "\"";
     }
+}
 
+namespace AcademyOne.Tests
+{
     [Collection("WebApiStandIn")]
     public class DozentRevisionHttpClientTests(WebApiStandInFixture standIn)
     {

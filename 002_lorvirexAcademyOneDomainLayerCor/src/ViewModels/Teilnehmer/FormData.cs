@@ -1,10 +1,11 @@
-using System.Text.Json.Serialization;
+using Newtonsoft.Json;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 
 /// <summary>
 /// Request body of the proctoring service: the students or exams to create, named like the
-/// arrays of its StudentsResponse and ExamsResponse.
+/// arrays of its StudentsResponse and ExamsResponse. PruefsterHttpClient posts it through
+/// PostAsJsonAsync of System.Net.Http, which writes with Newtonsoft: the unset array is left out.
 /// </summary>
 public class FormData
 {
@@ -18,10 +19,10 @@ public class FormData
         this.exams = exams;
     }
 
-    [JsonIgnore(Condition = JsonIgnoreCondition.WhenWritingNull)]
+    [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
     public FormDataStudenten[]? students { get; set; }
 
-    [JsonIgnore(Condition = JsonIgnoreCondition.WhenWritingNull)]
+    [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
     public FormDataPruefungen[]? exams { get; set; }
 }
 
