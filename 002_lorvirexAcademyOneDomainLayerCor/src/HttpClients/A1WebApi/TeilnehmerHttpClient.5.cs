@@ -295,7 +295,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1WebApi
 
         public async Task<(HttpResponseMessage response, List<HochschulstatistikListBaseViewModel>? items)> GetHochschulstatistikAbschlussBerechtigungen()
         {
-            var response = await http.PostAsync($"api/teilnehmer/GetHochschulstatistikAuslandsAufenthalt", null);
+            var response = await http.PostAsync($"api/teilnehmer/GetHochschulstatistikAbschlussBerechtigungen", null);
             if (response.IsSuccessStatusCode)
             {
                 var viewModel = await response.Content.ReadFromJsonAsync<List<HochschulstatistikListBaseViewModel>>();
