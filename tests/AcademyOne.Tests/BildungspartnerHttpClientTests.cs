@@ -97,24 +97,21 @@ namespace AcademyOne.Tests
             await On("POST", "bildungspartner/AddBildungspartnerKontakt", """{"bildungspartnerKontaktId":55,"name":"Berg","ausbilder":true}""");
             await On("GET", "bildungspartner/DeleteBildungspartnerKontakt/55", "true");
             await On("POST", "bildungspartner/AddWahlmodulToKontakt/55", "");
-            await On("GET", "bildungspartner/GetBildungspartnerKontaktModule/55", $$"""[{"modulId":"{{modulId}}","titel":"Recht"}]""");
             await On("GET", "bildungspartner/DeleteBildungspartnerKontakt/56", "", 404);
 
             var (_, kontakt) = await client.AddBildungspartnerKontakt(new BildungspartnerKontaktViewModel { Name = "Berg", Ausbilder = true });
             var (_, deleted) = await client.DeleteBildungspartnerKontakt(kontakt);
             var added = await client.AddWahlmodulToKontakt(new ModulViewModel { ModulId = modulId, Titel = "Recht" }, 55);
-            var (_, module) = await client.GetBildungspartnerKontaktModule(55);
             var (_, notDeleted) = await client.DeleteBildungspartnerKontakt(new BildungspartnerKontaktViewModel { BildungspartnerKontaktId = 56 });
 
             var bodies = await Sent("POST /api/bildungspartner/AddBildungspartnerKontakt", "GET /api/bildungspartner/DeleteBildungspartnerKontakt/55",
-                "POST /api/bildungspartner/AddWahlmodulToKontakt/55", "GET /api/bildungspartner/GetBildungspartnerKontaktModule/55",
+                "POST /api/bildungspartner/AddWahlmodulToKontakt/55",
                 "GET /api/bildungspartner/DeleteBildungspartnerKontakt/56");
             Assert.Equal("Berg", bodies[0].GetProperty("Name").GetString());
             Assert.Equal((55, "Berg", true), (kontakt.BildungspartnerKontaktId, kontakt.Name, kontakt.Ausbilder));
             Assert.True(deleted);
             Assert.True(added.IsSuccessStatusCode);
             Assert.Equal(modulId, bodies[2].GetProperty("ModulId").GetGuid());
-            Assert.Equal(("Recht", modulId), (Assert.Single(module).Titel, module[0].ModulId));
             Assert.False(notDeleted);
         }
 

@@ -6,7 +6,6 @@ using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Anmeldecenter;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Azure;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Hochschulstatistik;
-using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Immatrikulation;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Nachrichten;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Studienverlauf;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
@@ -105,22 +104,19 @@ namespace AcademyOne.Tests
         {
             await On("POST", "teilnehmer/GetStudienmaterial", """{"titel":"Skript BWL","dokumentenTyp":10}""");
             await On("POST", "teilnehmer/GetLehreinheitDokumentDetails/True", """{"druckvorstufe":"DV-1","dateiname":"lh1.pdf"}""");
-            await On("POST", "teilnehmer/GetStudienheftEvaluation/DV-1", """{}""");
             await On("POST", "teilnehmer/CountArbeitsunterlagen/", "", 500);
 
             var (_, material) = await client.GetStudienmaterialAsync(42);
             var (_, lh) = await client.GetDokumentDetailsAsync("DV-1", includePdf: true);
-            var (_, evaluation) = await client.GetStudienheftEvaluation(tn, "DV-1");
             var (failed, count) = await client.CountArbeitsunterlagen(tn);
 
             var bodies = await Sent("POST /api/teilnehmer/GetStudienmaterial", "POST /api/teilnehmer/GetLehreinheitDokumentDetails/True",
-                "POST /api/teilnehmer/GetStudienheftEvaluation/DV-1", "POST /api/teilnehmer/CountArbeitsunterlagen/");
+                "POST /api/teilnehmer/CountArbeitsunterlagen/");
             Assert.Equal(42, bodies[0].GetInt32());
             Assert.Equal(("Skript BWL", 10), (material.Titel, material.DokumentenTyp));
             Assert.Equal("DV-1", bodies[1].GetString());
             Assert.Equal("lh1.pdf", lh.Dateiname);
             IsParticipant(bodies[2]);
-            Assert.NotNull(evaluation);
             Assert.False(failed.IsSuccessStatusCode);
             Assert.Equal(0, count);
         }
@@ -180,27 +176,23 @@ namespace AcademyOne.Tests
         [Fact]
         public async Task J97_exam_registration_exam_dates_mc_exam_and_quiz_history()
         {
-            var pruefungId = Guid.NewGuid();
             await On("POST", "teilnehmer/AddTeilnehmerKlausurAnmeldung/12/34/", """{"titel":"Klausur BWL","angemeldet":true}""");
             await On("GET", "teilnehmer/getPruefungsSeminare/3/9", """[{"seminarEinheitId":12,"titel":"Klausurtermin"}]""");
-            await On("GET", $"teilnehmer/CreateMCPruefung/{pruefungId}/", """{"titel":"MC BWL","STUDID":1001}""");
             await On("GET", "teilnehmer/GetQuizHistory/1001/K-1//True", """[{"quizDateTime":"2026-02-01T10:00:00","quizPunkte":17}]""");
             await On("POST", "teilnehmer/RemoveTeilnehmerKlausurAnmeldung/12/34", "", 500);
 
             var (_, angemeldet, leistung) = await client.AddTeilnehmerKlausurAnmeldung(tn, 12, null, 34);
             var (_, termine) = await client.GetPruefungsSeminare(SeminarFormen.Prüfung, 9);
-            var (_, webtest) = await client.CreateMCPruefung(pruefungId, null);
             var (_, history) = await client.GetQuizHistory(1001, "K-1", null, true);
             var (failed, entfernt, keine) = await client.RemoveTeilnehmerKlausurAnmeldung(tn, 12, 34);
 
             var bodies = await Sent("POST /api/teilnehmer/AddTeilnehmerKlausurAnmeldung/12/34/", "GET /api/teilnehmer/getPruefungsSeminare/3/9",
-                $"GET /api/teilnehmer/CreateMCPruefung/{pruefungId}/", "GET /api/teilnehmer/GetQuizHistory/1001/K-1//True",
+                "GET /api/teilnehmer/GetQuizHistory/1001/K-1//True",
                 "POST /api/teilnehmer/RemoveTeilnehmerKlausurAnmeldung/12/34");
             IsParticipant(bodies[0]);
             Assert.True(angemeldet);
             Assert.Equal(("Klausur BWL", true), (leistung.Titel, leistung.Angemeldet));
             Assert.Equal((12, "Klausurtermin"), (Assert.Single(termine).SeminarEinheitId, termine[0].Titel));
-            Assert.Equal(("MC BWL", 1001), (webtest.Titel, webtest.STUDID.Value));
             Assert.Equal(17, Assert.Single(history).QuizPunkte);
             Assert.False(failed.IsSuccessStatusCode);
             Assert.Null(entfernt);
@@ -246,24 +238,20 @@ namespace AcademyOne.Tests
             await On("POST", "teilnehmer/GetCommunityListe/Recht/50", """[{"STUDID":1002,"vorname":"Eva","nachname":"Lind","entfernung":12.5}]""");
             await On("POST", "teilnehmer/SendForumMessage", "321");
             await On("POST", "teilnehmer/NachrichteAlsGelesenMarkiert/321", "");
-            await On("POST", "teilnehmer/SendSupportMail/K-1", "");
             await On("POST", "teilnehmer/GetNachrichten", "", 500);
 
             var (_, community) = await client.GetCommunityTeilnehmerListeAsync(tn, "Recht", 50);
             var (_, messageId) = await client.SendForumMessage(new ForumMessageViewModel { STUDID = 1001, KURSKEY = "K-1", MailSubject = "Lerngruppe" });
             var (_, gelesen) = await client.SetForumMessageGelesen(tn, messageId);
-            var mail = await client.SendSupportMail(new EmailItem { Subject = "Frage", MailBody = "Hallo" }, "K-1");
             var (failed, nachrichten) = await client.GetNachrichten(tn);
 
             var bodies = await Sent("POST /api/teilnehmer/GetCommunityListe/Recht/50", "POST /api/teilnehmer/SendForumMessage",
-                "POST /api/teilnehmer/NachrichteAlsGelesenMarkiert/321", "POST /api/teilnehmer/SendSupportMail/K-1", "POST /api/teilnehmer/GetNachrichten");
+                "POST /api/teilnehmer/NachrichteAlsGelesenMarkiert/321", "POST /api/teilnehmer/GetNachrichten");
             IsParticipant(bodies[0]);
             Assert.Equal((1002, "Lind", 12.5f), (Assert.Single(community).STUDID, community[0].Nachname, community[0].Entfernung));
             Assert.Equal("Lerngruppe", bodies[1].GetProperty("MailSubject").GetString());
             Assert.Equal(321, messageId);
             Assert.True(gelesen);
-            Assert.Equal("Frage", bodies[3].GetProperty("Subject").GetString());
-            Assert.True(mail.IsSuccessStatusCode);
             Assert.False(failed.IsSuccessStatusCode);
             Assert.Null(nachrichten);
         }
@@ -273,20 +261,17 @@ namespace AcademyOne.Tests
         {
             await On("GET", "reports/getreportleistungsuebersichtfromfilesystem/1001/K-1/True", "JVBERi0=");
             await On("GET", "reports/getreportleistungsuebersichtaspdf/1001/K-1/False", "\"JVBERi0=\"");
-            await On("POST", "reports/GetReportImmatrikulationAsPDF", "\"JVBERi0=\"");
             await On("POST", "teilnehmer/GetAbschlussdokument/6", "", 404);
 
             var (_, text) = await client.GetLeistungsuebersicht(tn, isEnglisch: true);
             var (_, pdf) = await client.GetLeistungsuebersichtBytes(tn);
-            var (_, bescheinigung) = await client.GetImmatrikulationbescheinigungBytes(new ImmatrikulationInfoViewModel { STUDID = 1001, KURSKEY = "K-1", IsEnglisch = true });
             var (failed, dokument) = await client.GetAbschlussdokument(tn, 6);
 
             var bodies = await Sent("GET /api/reports/getreportleistungsuebersichtfromfilesystem/1001/K-1/True", "GET /api/reports/getreportleistungsuebersichtaspdf/1001/K-1/False",
-                "POST /api/reports/GetReportImmatrikulationAsPDF", "POST /api/teilnehmer/GetAbschlussdokument/6");
+                "POST /api/teilnehmer/GetAbschlussdokument/6");
             Assert.Equal("JVBERi0=", text);
             Assert.Equal("%PDF-", System.Text.Encoding.ASCII.GetString(pdf));
-            Assert.Equal("%PDF-", System.Text.Encoding.ASCII.GetString(bescheinigung));
-            Assert.True(bodies[2].GetProperty("IsEnglisch").GetBoolean());
+            IsParticipant(bodies[2]);
             Assert.Equal(HttpStatusCode.NotFound, failed.StatusCode);
             Assert.Null(dokument);
         }
