@@ -50,7 +50,7 @@ public class IcalManager
                 Class = "PUBLIC",
                 Sequence = 0,
                 Summary = betreff,
-                Created = new CalDateTime(DateTime.Now)
+                Created = new CalDateTime(DateTime.UtcNow)
             };
 
             // Both properties mark the slot as free, so accepting the invitation does not block

@@ -177,31 +177,31 @@ public class Notenberechnung
         if (note > 4)
             return 5;
 
-        if (note >= 3.86)
+        if (note >= 3.86f)
             return 4;
 
-        if (note >= 3.51)
+        if (note >= 3.51f)
             return 3.7f;
 
-        if (note >= 3.16)
+        if (note >= 3.16f)
             return 3.3f;
 
-        if (note >= 2.86)
+        if (note >= 2.86f)
             return 3;
 
-        if (note >= 2.51)
+        if (note >= 2.51f)
             return 2.7f;
 
-        if (note >= 2.16)
+        if (note >= 2.16f)
             return 2.3f;
 
-        if (note >= 1.86)
+        if (note >= 1.86f)
             return 2;
 
-        if (note >= 1.51)
+        if (note >= 1.51f)
             return 1.7f;
 
-        if (note >= 1.16)
+        if (note >= 1.16f)
             return 1.3f;
 
         return 1;
