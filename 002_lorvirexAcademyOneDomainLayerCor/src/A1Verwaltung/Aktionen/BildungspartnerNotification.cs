@@ -230,7 +230,6 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
                     platzhalter.Add("Vorname", bpkontakt.Vorname);
                     platzhalter.Add("Nachname", bpkontakt.Name);
                     platzhalter.Add("Anrede", bpkontakt.FormelleAnrede);
-                    platzhalter.Add("Anrede", bpkontakt.FormelleAnrede);
                     platzhalter.Add("InFormelleAnrede", bpkontakt.InformelleAnredeNachname);
                     platzhalter.Add("InFormelleAnredeVorUndNachname", bpkontakt.InformelleAnredeVorUndNachname);
                     platzhalter.Add("InFormellerVorUndNachname", bpkontakt.InformellerVorUndNachname);
