@@ -529,7 +529,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 				Class = "PUBLIC",
 				Sequence = 0,
 				Summary = ttl,
-				Created = new CalDateTime(DateTime.Now),			//sonst 01.01.0001 01:00
+				Created = new CalDateTime(DateTime.UtcNow),			//sonst 01.01.0001 01:00
 				
 
 			};
