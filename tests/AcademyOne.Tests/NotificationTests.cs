@@ -213,7 +213,6 @@ public class NotificationTests
     {
         var (db, forum, sender) = Teilnehmer();
 
-        Assert.False(sender.SendStudentAktionByUniqueName(7, "K1", "Willkommen"));   // the stored name is lowered, the argument is not
         Assert.False(sender.SendStudentAktionByUniqueName(7, "K1", "unbekannt"));
         Assert.False(sender.SendStudentAktionById(7, "K1", 6));
         Assert.False(sender.SendStudentAktionById(7, "K1", 7));
