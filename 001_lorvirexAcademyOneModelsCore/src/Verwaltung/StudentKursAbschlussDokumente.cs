@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
+#nullable disable
+
 namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
 
 [Table("StudentKursAbschlussDokumente")]

@@ -1,0 +1,213 @@
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Webtest;
+using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using lorvirex.AcademyOne.NSurvey.Model;
+using Microsoft.EntityFrameworkCore;
+
+namespace AcademyOne.Tests;
+
+/// <summary>Study plan, synchronisation, attendance, event booking, online tests and payments of one participant (see Tn).</summary>
+public class TeilnehmerSyncTests
+{
+    const int S = Tn.Studid;
+    const string K = Tn.Kurs;
+
+    static TeilnehmerSynchronizer Synchronizer(Tn tn) => new(tn.Repo, tn.V, tn.D, tn.P);
+
+    [Fact]
+    public async Task J74_Studienverlauf_puts_module_seminars_into_the_plan_of_a_module_course_and_saves_addresses()
+    {
+        Guid modul = Guid.NewGuid(), skript = Guid.NewGuid();
+        var tn = new Tn(c =>
+        {
+            c.Kurs.Local.Single().UseModules = true;
+            c.Lehrforms.Add(new Lehrform { LehrformID = "b", Lehrform1 = "Buch" });
+            c.Moduls.Add(new Modul { IDModul = modul, ModulName = "M" });
+            c.TemplateStudiengangModules.Add(new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = modul, ModulTypId = 1 });
+            c.ModulLehreinheitTemplates.Add(new ModulLehreinheitTemplate { IDModulLehreinheit = skript, LehrformID = "b", Bezeichnung = "Skript", Aktuell = true });
+            c.StudiumLHModuls.Add(new StudiumLHModul { STUDID = S, KURSKEY = K, ModulID = modul, ModulLehreinheitTemplateID = skript, Versanddatum = new DateTime(2026, 2, 1) });
+            c.Seminars.Add(new lorvirex.AcademyOne.Models.Core.Verwaltung.Seminar { SemID = 1, SeminarTitel = "Praxistag" });
+            c.ModulSeminares.Add(new ModulSeminare { ModulID = modul, TemplateSeminarID = 1 });
+            c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, SeminarTemplateID = 1 });
+            c.Adresses.Add(new Adresse { AID = 40 });
+        });
+        var verlauf = new TeilnehmerStudienverlauf(tn.V);
+
+        var plan = await verlauf.Studienverlauf(S, K);
+        var modulItem = Assert.Single(plan.Modulplan);
+        Assert.Equal(("Skript", "Buch"), (modulItem.LHBezeichnung, modulItem.Lehrform));
+        Assert.Equal("Praxistag", Assert.Single(plan.Studiengangplan).LHBezeichnung);
+
+        modulItem.Adr_AID = 40;
+        Assert.True(await verlauf.SaveStudienverlauf(plan.Modulplan));
+        Assert.Equal(40, tn.Read(c => c.StudiumLHModuls.Single().Adresse));
+    }
+
+    [Fact]
+    public async Task J75_SynchronizeStudiumLHWithKursrichtlinieLHAsync_adds_missing_reschedules_and_drops_unsent_letters()
+    {
+        DateTime d1 = new(2026, 2, 1), d2 = new(2026, 3, 1);
+        var tn = new Tn(c =>
+        {
+            c.LHs.AddRange(new LH { LHID = 1, templ_LHID = 101, Aktuell = true }, new LH { LHID = 2, templ_LHID = 102, Aktuell = true },
+                new LH { LHID = 3, templ_LHID = 103, Aktuell = false }, new LH { LHID = 4, templ_LHID = 104, Aktuell = false });
+            c.KursrichtlinieLHs.AddRange(new KursrichtlinieLH { KRLHID = 1, KURSKEY = K, LHID = 1, regVersanddatum = d1 }, new KursrichtlinieLH { KRLHID = 2, KURSKEY = K, LHID = 2, regVersanddatum = d2 },
+                new KursrichtlinieLH { KRLHID = 3, KURSKEY = K, LHID = 3 }, new KursrichtlinieLH { KRLHID = 4, KURSKEY = K, LHID = 4 });
+            c.Adresses.Add(new Adresse { AID = 40 });
+            c.StudiumLHs.AddRange(new StudiumLH { STUDID = S, KURSKEY = K, KRLHID = 2, Versanddatum = d1 },
+                new StudiumLH { STUDID = S, KURSKEY = K, KRLHID = 3, Versanddatum = d1, Adresse = 40, online = true },
+                new StudiumLH { STUDID = S, KURSKEY = K, KRLHID = 4, Versanddatum = d1, verschicktDat = d1 });
+        });
+        var synchronizer = Synchronizer(tn);
+        Assert.False(await synchronizer.CheckKursrichtlinieLHSynchronizeStatusAsync(S, K));
+
+        var result = await synchronizer.SynchronizeStudiumLHWithKursrichtlinieLHAsync(S, K, "Sachbearbeiter");
+
+        Assert.True(result.Success, result.Exception?.ToString());
+        Assert.Equal([(1, d1, 40, true), (2, d2, (int?)null, false), (4, d1, null, false)],
+            tn.Read(c => c.StudiumLHs.OrderBy(l => l.KRLHID).AsEnumerable().Select(l => (l.KRLHID, l.Versanddatum.Value, l.Adresse, l.online ?? false)).ToList()));
+    }
+
+    [Fact]
+    public async Task J75_CheckKursrichtlinieSeminarSynchronizeStatusAsync_compares_the_current_plan_seminars()
+    {
+        var tn = new Tn(c =>
+        {
+            c.KursrichtlinieSems.AddRange(new KursrichtlinieSem { KRSEMID = 1, KURSKEY = K, Aktuell = true }, new KursrichtlinieSem { KRSEMID = 2, KURSKEY = K, Aktuell = false });
+            c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 1 });
+        });
+        Assert.True(await Synchronizer(tn).CheckKursrichtlinieSeminarSynchronizeStatusAsync(S, K));
+        Tn.Save(tn.V, c => c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 2 }));
+        Assert.False(await Synchronizer(tn).CheckKursrichtlinieSeminarSynchronizeStatusAsync(S, K));
+    }
+
+    [Fact]
+    public async Task J76_SynchronizeModuleWithTemplate_adds_the_missing_standard_modules_only()
+    {
+        Guid vorhanden = Guid.NewGuid(), fehlt = Guid.NewGuid(), wahl = Guid.NewGuid();
+        var tn = new Tn(c =>
+        {
+            c.Moduls.AddRange(new Modul { IDModul = vorhanden, ModulName = "A" }, new Modul { IDModul = fehlt, ModulName = "B" }, new Modul { IDModul = wahl, ModulName = "C" });
+            c.TemplateStudiengangModules.AddRange(new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = vorhanden, ModulTypId = 1 },
+                new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = fehlt, ModulTypId = 1, Praxisbericht = true },
+                new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = wahl, ModulTypId = 3 });
+            c.TeilnehmerModules.Add(new TeilnehmerModule { STUDID = S, KURSKEY = K, ModulID = vorhanden });
+        });
+
+        await Synchronizer(tn).SynchronizeModuleWithTemplate(S, K, new DateTime(2026, 4, 1));
+
+        var neu = tn.Read(c => c.TeilnehmerModules.Single(m => m.ModulID != vorhanden));
+        Assert.Equal((fehlt, new DateTime(2026, 4, 1), 1, true), (neu.ModulID, neu.StartDatum.Value, neu.ModulTypId.Value, neu.HasPraxisbericht.Value));
+    }
+
+    [Fact]
+    public async Task J77_SynchronizeByStudid_loads_the_participant_and_saves()
+    {
+        var tn = new Tn();
+        var result = await Synchronizer(tn).SynchronizeByStudid(S, K, "Sachbearbeiter");
+        Assert.True(result.Success, result.Exception?.ToString());
+        Assert.Equal((S, K), (result.Studid, result.KursKey));
+    }
+
+    [Fact]
+    public async Task J78_SynchronizeTeilnehmerAbschlussdokumenteAsync_follows_the_programme_documents()
+    {
+        var tn = new Tn(c =>
+        {
+            c.TemplateStudiengangs.Local.Single().Zeugnis = true;
+            c.StudentKursAbschlussDokumentes.AddRange(new StudentKursAbschlussDokumente { STUDID = S, KURSKEY = K, Herkunft = 1, Typ = 6, Name = "Diplom" },
+                new StudentKursAbschlussDokumente { STUDID = S, KURSKEY = K, Herkunft = 1, Typ = 2, Name = "Lizenz", Druckdatum = new DateTime(2026, 1, 1) });
+        });
+
+        var result = await Synchronizer(tn).SynchronizeTeilnehmerAbschlussdokumenteAsync([], S, K, false, true, null);
+
+        Assert.True(result.Success, result.Exception?.ToString());
+        Assert.Equal(["Lizenz", "Zeugnis"], tn.Read(c => c.StudentKursAbschlussDokumentes.OrderBy(d => d.Name).Select(d => d.Name).ToList()));
+        Assert.Equal(1, tn.Read(c => c.StudentKursNotes.Count()));
+    }
+
+    [Fact]
+    public async Task J79_GetTeilnehmerTeilnahmeUebersicht_lists_the_booked_participants_by_name()
+    {
+        var tn = new Tn(c =>
+        {
+            c.SeminarDozs.Add(new SeminarDoz { SemDozID = 3, Nachname = "Dozentin" });
+            c.SeminarEinheits.Add(new SeminarEinheit { SemEinheitID = 10, SeminarTitel = "Praxistag", DozentID = 3, DatumVon = new DateTime(2026, 5, 4) });
+            c.People.AddRange(new Person { PID = 1, Nachname = "Zander" }, new Person { PID = 2, Nachname = "Adam" }, new Person { PID = 3, Nachname = "Nur" }, new Person { PID = 4, Nachname = "Gekuendigt" });
+            c.Students.Local.Single().PID = 1;
+            for (int studid = 8; studid <= 10; studid++)
+            {
+                c.Students.Add(new Student { STUDID = studid, PID = studid - 6 });
+                c.StudentKurs.Add(new StudentKur { STUDID = studid, KURSKEY = K, StatusID = studid == 10 ? "k" : "a" });
+            }
+            for (int studid = 7; studid <= 10; studid++)
+                c.StudentSeminars.Add(new StudentSeminar { STUDID = studid, KURSKEY = K, SeminarEinheit = 10, NurUnterlagen = studid == 9 });
+        });
+        var uebersicht = await new TeilnehmerTeilnahmeUebersicht(tn.V, tn.Lernziele, tn.Repo).GetTeilnehmerTeilnahmeUebersicht(10);
+
+        Assert.Equal(["Adam", "Zander"], uebersicht.TeilnehmerListe.Select(t => t.Nachname));
+        Assert.Equal(("Praxistag", "Dozentin", new DateTime(2026, 5, 4)), (uebersicht.SeminarTitel, uebersicht.DozentName, uebersicht.SeminarDatum.Value));
+    }
+
+    [Fact]
+    public async Task J80_BuchbareTerminAnmeldung_books_a_unit_of_the_course_plan_and_refuses_others()
+    {
+        var tn = new Tn(c =>
+        {
+            c.SeminarEinheits.AddRange(new SeminarEinheit { SemEinheitID = 10, IDSeminarTemplate = 1, SeminarFormID = 1, SeminarTitel = "Praxistag" },
+                new SeminarEinheit { SemEinheitID = 11, IDSeminarTemplate = 2, SeminarFormID = 1, SeminarTitel = "Fremd" });
+            c.KursrichtlinieSems.Add(new KursrichtlinieSem { KURSKEY = K, Aktuell = true, SeminarTemplateID = 1 });
+            c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, SeminarTemplateID = 1 });
+        });
+        var anmeldung = new TeilnehmerVeranstaltungsanmeldung(tn.Repo, tn.V, tn.P, tn.Notification);
+
+        Assert.True(await anmeldung.BuchbareTerminAnmeldung(S, K, 10, false, false, false, false, "Sachbearbeiter"));
+        Assert.False(await anmeldung.BuchbareTerminAnmeldung(S, K, 11, false, false, false, false, "Sachbearbeiter"));
+
+        var gebucht = tn.Read(c => c.StudiumSems.Include(s => s.StudentSeminar).Single());
+        Assert.Equal((10, true, true), (gebucht.StudentSeminar.SeminarEinheit.Value, gebucht.bestaetigt.Value, gebucht.StudentSeminar.bestaetigt.Value));
+    }
+
+    [Theory]
+    [InlineData(1, 3)]
+    [InlineData(2, 1)]
+    [InlineData(3, 2)]
+    [InlineData(9, 0)]
+    public async Task J81_GetTeilnehmerWebtestScoreAsync_scores_the_answers_by_the_rating_scheme(int schema, int punkte)
+    {
+        var tn = new Tn();
+        Tn.Save(tn.N, c => c.vts_tbAnswer.AddRange(Enumerable.Range(1, 6).Select(id => new vts_tbAnswer { AnswerId = id, QuestionId = 1, Selected = id is 1 or 2 or 4 or 6 })));
+        static WebtestAntwortViewModel A(int id, bool checkedByTn) => new() { AntwortId = id, AntwortChecked = checkedByTn };
+        var test = new TeilnehmerWebtestViewModel
+        {
+            BewertungsSchema = schema,
+            // right, right, wrong | wrong, wrong (scheme 3 gives -2, counted as 0) | right
+            Fragen = [new WebtestFrageViewModel { Antworten = [A(1, true), A(2, true), A(3, true)] }, new WebtestFrageViewModel { Antworten = [A(4, false), A(5, true)] },
+                new WebtestFrageViewModel { Antworten = [A(6, true)] }]
+        };
+
+        Assert.Equal(punkte, await new TeilnehmerWebtest(tn.Repo, new LernblitzManager(tn.Repo), tn.V, tn.N).GetTeilnehmerWebtestScoreAsync(test));
+    }
+
+    /// <summary>
+    /// Zahlungsverlauf, HasOffenePruefungsgebuehr and the balance part of HasOffenePosten sum decimal columns in SQL,
+    /// which the SQLite provider refuses (SQL Server only); the due-date check and the RADatum rule run here.
+    /// </summary>
+    [Fact]
+    public async Task J82_CheckMahndaten_and_HasOffenePosten_flag_overdue_payments_and_a_set_RADatum()
+    {
+        var tn = new Tn(c =>
+        {
+            c.StudentKurs.Local.Single().RADatum = new DateTime(2026, 3, 1);
+            c.Zahlungs.AddRange(new Zahlung { ZahlungID = 1, STUDID = S, KURSKEY = K, FaelligkeitDat = DateTime.Today.AddDays(-14) },
+                new Zahlung { ZahlungID = 2, STUDID = S, KURSKEY = K, ZahlDatSoll = DateTime.Today.AddDays(-13) });
+        }, ("TageVerzugZE", 14));
+        var zahlungen = new TeilnehmerZahlungsverlauf(tn.V, tn.Repo);
+
+        Assert.True(await zahlungen.HasOffenePosten(S, K));
+        Assert.True(await zahlungen.CheckMahndaten(S, K));
+        Tn.Save(tn.V, c => c.Zahlungs.Remove(c.Zahlungs.Find(1)));
+        Assert.False(await zahlungen.CheckMahndaten(S, K));
+    }
+}
