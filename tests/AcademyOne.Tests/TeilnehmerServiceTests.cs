@@ -149,6 +149,23 @@ public class TeilnehmerServiceTests
         Assert.False(await service.IsModulBestandenFromSemEinheitId(S, K, 12));
     }
 
+    [Theory]
+    [InlineData(2, 10, 3)]
+    [InlineData(1, 10, 7)]
+    public async Task J67_GetTeilnehmerSeminarEinheit_shows_the_booked_unit_with_its_cancellation_deadline_per_form(int form, int tag, int frist)
+    {
+        var tn = new Tn(c =>
+        {
+            c.TemplateStudiengangs.Local.Single().Anmeldefrist = 5;
+            c.SeminarEinheits.Add(new SeminarEinheit { SemEinheitID = 10, SeminarFormID = form, SeminarTitel = "Praxistag", DatumVon = new DateTime(2026, 6, 10, 9, 0, 0), DatumBis = new DateTime(2026, 6, 10, 17, 0, 0) });
+            c.StudentSeminars.Add(new StudentSeminar { STUDID = S, KURSKEY = K, SeminarEinheit = 10, bestaetigt = true });
+        }, ("MinFristTageAbmeldungWebinar", 3), ("MinFristTageAbmeldungSeminar", 7));
+
+        var einheit = await tn.Service.GetTeilnehmerSeminarEinheit(S, K, 10);
+        Assert.Equal(("Praxistag", true, 5, false), (einheit.Titel, einheit.Angemeldet, einheit.AnmeldeFristInTagen, einheit.IsModulFromSeminarBestanden));
+        Assert.Equal(new DateTime(2026, 6, tag - frist, 9, 0, 0), einheit.AblaufDatum);
+    }
+
     [Fact]
     public async Task J68_GetModulInfosAsync_lists_started_or_recognised_unblocked_modules_by_start_date()
     {
@@ -165,6 +182,15 @@ public class TeilnehmerServiceTests
         var module = await tn.Service.GetModulInfosAsync(S, K);
         Assert.Equal([("A", new DateTime(2026, 1, 1)), ("B", new DateTime(2026, 3, 1))], module.Select(m => (m.ModulTitel, m.ModulStartDatum)));
         Assert.Equal(("SG", new DateTime(2026, 1, 1)), ((await tn.Service.GetKurs(K)).StudiengangKey, (await tn.Service.GetKurs(K)).Beginn));
+    }
+
+    [Fact]
+    public async Task J68_GetTeilnehmerVariante_prefers_the_participants_variant_over_the_programme_standard()
+    {
+        var tn = new Tn(c => c.TemplateStudiengangVariantens.AddRange(new TemplateStudiengangVarianten { Id = 3, STUDGANGKEY = "SG" }, new TemplateStudiengangVarianten { Id = 4, STUDGANGKEY = "SG", IstStandard = true }));
+        Assert.Equal(4, await tn.Service.GetTeilnehmerVariante(S, K));
+        Tn.Save(tn.V, c => c.StudentKurs.Single().StudiengangVariante = 3);
+        Assert.Equal(3, await tn.Service.GetTeilnehmerVariante(S, K));
     }
 
     [Fact]
