@@ -4,6 +4,8 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore;
 
+#nullable disable
+
 namespace lorvirex.AcademyOne.NSurvey.Model
 {
     /// <summary>

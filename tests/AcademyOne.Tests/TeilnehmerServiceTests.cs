@@ -5,6 +5,7 @@ using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Module;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.Common;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.NSurvey;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.Forum.Model;
 using lorvirex.AcademyOne.Models.Core.Dokumente;
@@ -234,6 +235,33 @@ public class TeilnehmerServiceTests
         Assert.True(await service.InsertOrUpdatePushSetting(setting));
         Assert.Equal((false, null), tn.Read(c => c.PushSettings.Select(p => new { p.Active, p.ActiveDate }).AsEnumerable().Select(p => (p.Active, p.ActiveDate)).Single()));
         Assert.False(await service.InsertOrUpdatePushSetting(new TeilnehmerPushItem { PushSettingId = 99, TeilnehmerSettingActive = true }));
+    }
+
+    [Fact]
+    public async Task J71_Practice_answers_are_kept_on_one_voter_and_read_back_per_library()
+    {
+        var tn = new Tn();
+        Tn.Save(tn.N, c =>
+        {
+            c.vts_tbQuestion.AddRange(new vts_tbQuestion { QuestionId = 1, LibraryId = 1, QuestionText = "Frage 1" }, new vts_tbQuestion { QuestionId = 2, LibraryId = 2, QuestionText = "Frage 2" });
+            c.vts_tbAnswer.AddRange(new vts_tbAnswer { AnswerId = 1, QuestionId = 1, Selected = true }, new vts_tbAnswer { AnswerId = 2, QuestionId = 1 }, new vts_tbAnswer { AnswerId = 3, QuestionId = 2 });
+        });
+        static TeilnehmerQuizFragenViewModel Quiz(bool first) => new()
+        {
+            STUDID = S, KURSKEY = K, LibraryId = 1,
+            Fragen = [new FragenViewModel { Antworten = [new AntwortViewModel { AntwortId = 1, IsChecked = first }, new AntwortViewModel { AntwortId = 2, IsChecked = true }] },
+                new FragenViewModel { Antworten = [new AntwortViewModel { AntwortId = 3 }] }]
+        };
+        var service = tn.Service;
+
+        Assert.True(await service.UpdateUebungsfragenErgebnisse(Quiz(false)));
+        Assert.True(await service.UpdateUebungsfragenErgebnisse(Quiz(true)));
+
+        var frage = Assert.Single(await service.GetFragen(Quiz(true)));
+        Assert.Equal(("Frage 1", 1), (frage.Frage, frage.LibraryId));
+        Assert.Equal([(true, true), (true, false)], frage.Antworten.Select(a => (a.IsChecked, a.Richtig.Value)));
+        using var c = tn.N.CreateDbContext();
+        Assert.Equal(1, c.vts_tbVoter.Count());
     }
 
     [Fact]
