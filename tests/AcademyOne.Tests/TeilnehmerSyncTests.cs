@@ -190,6 +190,32 @@ public class TeilnehmerSyncTests
         Assert.Equal(punkte, await new TeilnehmerWebtest(tn.Repo, new LernblitzManager(tn.Repo), tn.V, tn.N).GetTeilnehmerWebtestScoreAsync(test));
     }
 
+    [Theory]
+    [InlineData(2, 50, true, null)]
+    [InlineData(1, 25, false, 2)]
+    public async Task J81_SaveTeilnehmerWebtest_stores_the_answers_and_rates_the_module_achievement_in_percent(int angekreuzt, int bewertung, bool bestanden, int? versuch)
+    {
+        var tn = new Tn(c =>
+        {
+            c.TemplateStudiengangs.Local.Single().Notenschluessel = 2;
+            c.StudiumLZModules.Add(new StudiumLZModule { STUDID = S, KURSKEY = K, ModulLZDetailID = 5 });
+        });
+        var test = new TeilnehmerWebtestViewModel
+        {
+            STUDID = S, KURSKEY = K, ModulLZDetailId = 5,
+            Fragen = [new WebtestFrageViewModel { Ranking = 1, Antworten = [new() { AntwortId = 1, AntwortChecked = true }, new() { AntwortId = 2 }] },
+                new WebtestFrageViewModel { Ranking = 2, Antworten = [new() { AntwortId = 3, AntwortChecked = angekreuzt == 2 }, new() { AntwortId = 4 }] }]
+        };
+
+        var voterId = await new TeilnehmerWebtest(tn.Repo, new LernblitzManager(tn.Repo), tn.V, tn.N).SaveTeilnehmerWebtest(test);
+
+        using (var c = tn.N.CreateDbContext())
+            Assert.Equal(4, c.vts_tbVoterAnswers.Count(a => a.VoterID == voterId));
+        var lz = tn.Read(c => c.StudiumLZModules.Include(m => m.StudiumLZModuleVersuches).Single());
+        Assert.Equal((voterId, bewertung, bestanden, true, versuch), (lz.VoterID.Value, lz.Bewertung.Value, lz.Bestanden, lz.Teilnahme, lz.Versuch));
+        Assert.Equal(versuch, lz.StudiumLZModuleVersuches.SingleOrDefault()?.Versuch);
+    }
+
     /// <summary>
     /// Zahlungsverlauf, HasOffenePruefungsgebuehr and the balance part of HasOffenePosten sum decimal columns in SQL,
     /// which the SQLite provider refuses (SQL Server only); the due-date check and the RADatum rule run here.
