@@ -174,14 +174,18 @@ public class TeilnehmerServiceTests
         {
             c.Moduls.AddRange(new Modul { IDModul = Guid.Parse("00000000-0000-0000-0000-000000000001"), ModulName = "B" }, new Modul { IDModul = Guid.Parse("00000000-0000-0000-0000-000000000002"), ModulName = "A" });
             c.TeilnehmerModules.AddRange(
-                new TeilnehmerModule { STUDID = S, KURSKEY = K, ModulID = Guid.Parse("00000000-0000-0000-0000-000000000001"), StartDatum = new DateTime(2026, 3, 1) },
+                new TeilnehmerModule { STUDID = S, KURSKEY = K, ModulID = Guid.Parse("00000000-0000-0000-0000-000000000001"), StartDatum = new DateTime(2026, 3, 1), HasPraxisbericht = true },
                 new TeilnehmerModule { STUDID = S, KURSKEY = K, ModulID = Guid.Parse("00000000-0000-0000-0000-000000000002"), Anerkannt = true },
                 new TeilnehmerModule { STUDID = S, KURSKEY = K, ModulID = Guid.Parse("00000000-0000-0000-0000-000000000002"), StartDatum = new DateTime(2026, 2, 1), Gesperrt = true },
                 new TeilnehmerModule { STUDID = S, KURSKEY = K, ModulID = Guid.Parse("00000000-0000-0000-0000-000000000002") });
-        });
+        }, ("UsePraxisberichte", true), ("OnlineEditorBaseUrl", "https://editor.example/"));
 
         var module = await tn.Service.GetModulInfosAsync(S, K);
         Assert.Equal([("A", new DateTime(2026, 1, 1)), ("B", new DateTime(2026, 3, 1))], module.Select(m => (m.ModulTitel, m.ModulStartDatum)));
+        // an open practice report gets an editor link carrying studid_kurskey_module encrypted
+        Assert.Null(module[0].PraxisBerichtEditorUrl);
+        var link = module[1].PraxisBerichtEditorUrl["https://editor.example/".Length..];
+        Assert.Equal($"{S}_{K}_{module[1].TeilnehmerModulId}", new EncryptionService("12345678").Decrypt(Uri.UnescapeDataString(link)));
         Assert.Equal(("SG", new DateTime(2026, 1, 1)), ((await tn.Service.GetKurs(K)).StudiengangKey, (await tn.Service.GetKurs(K)).Beginn));
     }
 
