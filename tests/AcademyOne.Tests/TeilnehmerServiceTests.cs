@@ -22,7 +22,7 @@ namespace AcademyOne.Tests;
 /// The participant services built as a host would build them, on SQLite files. Foreign keys are off,
 /// so a test only adds the rows its query joins through.
 /// </summary>
-sealed class Tn
+sealed class TeilnehmerDb
 {
     public readonly SqliteContextFactory<A1VerwaltungContext> V = Db.Create<A1VerwaltungContext>(foreignKeys: false);
     public readonly SqliteContextFactory<A1_ProtokollContext> P = Db.Create<A1_ProtokollContext>(foreignKeys: false);
@@ -34,7 +34,7 @@ sealed class Tn
     public const string Kurs = "K1";
 
     /// <summary>A default institute, the given settings rows, one participant on course K1 of programme SG, and what seed adds.</summary>
-    public Tn(Action<A1VerwaltungContext> seed = null, params (string name, object value)[] settings)
+    public TeilnehmerDb(Action<A1VerwaltungContext> seed = null, params (string name, object value)[] settings)
     {
         Save(V, c =>
         {
@@ -76,13 +76,13 @@ sealed class Tn
 
 public class TeilnehmerServiceTests
 {
-    const int S = Tn.Studid;
-    const string K = Tn.Kurs;
+    const int S = TeilnehmerDb.Studid;
+    const string K = TeilnehmerDb.Kurs;
 
     [Fact]
     public void J64_GetDefaultTeilnehmer_takes_its_defaults_from_the_settings()
     {
-        var tn = new Tn(null, ("TeilnehmerStatusAfterCreation", "i"), ("DefaultOnlineFunktionenValue", true), ("RechnungPerPost", true));
+        var tn = new TeilnehmerDb(null, ("TeilnehmerStatusAfterCreation", "i"), ("DefaultOnlineFunktionenValue", true), ("RechnungPerPost", true));
         var neu = tn.Service.GetDefaultTeilnehmer();
 
         Assert.Equal(("i", true, true, false, DateTime.Today), (neu.StatusID, neu.Online, neu.RechnungPerPost, neu.Lerngruppe, neu.AnmDat));
@@ -94,7 +94,7 @@ public class TeilnehmerServiceTests
     public async Task J65_GetTeilnehmerStudienmaterial_lists_released_module_material_with_its_documents()
     {
         Guid buch = Guid.NewGuid(), seminar = Guid.NewGuid(), spaet = Guid.NewGuid();
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.Lehrforms.AddRange(new Lehrform { LehrformID = "b", Lehrform1 = "Buch" }, new Lehrform { LehrformID = "s", Lehrform1 = "Seminar" });
             c.ModulLehreinheitTemplates.AddRange(
@@ -117,7 +117,7 @@ public class TeilnehmerServiceTests
     [Fact]
     public async Task J66_CountBuchbareTeilnehmerEventsAsync_counts_open_seminars_of_current_templates()
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.Seminars.AddRange(new Seminar { SemID = 1, Aktuell = true, SeminarformID = 1 }, new Seminar { SemID = 2, Aktuell = false, SeminarformID = 1 }, new Seminar { SemID = 3, Aktuell = true, SeminarformID = 8 });
             c.StudiumSems.AddRange(
@@ -136,7 +136,7 @@ public class TeilnehmerServiceTests
     public async Task J67_IsModulBestandenFromSemEinheitId_is_true_once_the_module_of_the_unit_has_credit_points()
     {
         Guid bestanden = Guid.NewGuid();
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.SeminarEinheits.AddRange(new SeminarEinheit { SemEinheitID = 10, IDSeminarTemplate = 1 }, new SeminarEinheit { SemEinheitID = 11, IDSeminarTemplate = 2 }, new SeminarEinheit { SemEinheitID = 12 });
             c.TeilnehmerModules.AddRange(new TeilnehmerModule { TeilnehmerModulID = bestanden, STUDID = S, KURSKEY = K, CreditPoints = 5 }, new TeilnehmerModule { STUDID = S, KURSKEY = K });
@@ -155,7 +155,7 @@ public class TeilnehmerServiceTests
     [InlineData(1, 10, 7)]
     public async Task J67_GetTeilnehmerSeminarEinheit_shows_the_booked_unit_with_its_cancellation_deadline_per_form(int form, int tag, int frist)
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.TemplateStudiengangs.Local.Single().Anmeldefrist = 5;
             c.SeminarEinheits.Add(new SeminarEinheit { SemEinheitID = 10, SeminarFormID = form, SeminarTitel = "Praxistag", DatumVon = new DateTime(2026, 6, 10, 9, 0, 0), DatumBis = new DateTime(2026, 6, 10, 17, 0, 0) });
@@ -170,7 +170,7 @@ public class TeilnehmerServiceTests
     [Fact]
     public async Task J68_GetModulInfosAsync_lists_started_or_recognised_unblocked_modules_by_start_date()
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.Moduls.AddRange(new Modul { IDModul = Guid.Parse("00000000-0000-0000-0000-000000000001"), ModulName = "B" }, new Modul { IDModul = Guid.Parse("00000000-0000-0000-0000-000000000002"), ModulName = "A" });
             c.TeilnehmerModules.AddRange(
@@ -192,9 +192,9 @@ public class TeilnehmerServiceTests
     [Fact]
     public async Task J68_GetTeilnehmerVariante_prefers_the_participants_variant_over_the_programme_standard()
     {
-        var tn = new Tn(c => c.TemplateStudiengangVariantens.AddRange(new TemplateStudiengangVarianten { Id = 3, STUDGANGKEY = "SG" }, new TemplateStudiengangVarianten { Id = 4, STUDGANGKEY = "SG", IstStandard = true }));
+        var tn = new TeilnehmerDb(c => c.TemplateStudiengangVariantens.AddRange(new TemplateStudiengangVarianten { Id = 3, STUDGANGKEY = "SG" }, new TemplateStudiengangVarianten { Id = 4, STUDGANGKEY = "SG", IstStandard = true }));
         Assert.Equal(4, await tn.Service.GetTeilnehmerVariante(S, K));
-        Tn.Save(tn.V, c => c.StudentKurs.Single().StudiengangVariante = 3);
+        TeilnehmerDb.Save(tn.V, c => c.StudentKurs.Single().StudiengangVariante = 3);
         Assert.Equal(3, await tn.Service.GetTeilnehmerVariante(S, K));
     }
 
@@ -202,7 +202,7 @@ public class TeilnehmerServiceTests
     public async Task J69_Module_evaluation_asks_the_released_questions_and_closes_the_open_evaluation_once_saved()
     {
         var modul = Guid.NewGuid();
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.TemplateStudiengangs.Local.Single().FuerHochschulstatistik = true;
             c.ModulEvaluationWizardSteps.AddRange(new ModulEvaluationWizardStep { Id = 1, Aktiv = true, Titel = "Inhalt" }, new ModulEvaluationWizardStep { Id = 6, Aktiv = true, Titel = "Betrieb" });
@@ -227,7 +227,7 @@ public class TeilnehmerServiceTests
     [Fact]
     public async Task J70_Push_settings_are_inserted_updated_and_merged_with_the_push_types()
     {
-        var tn = new Tn(c => c.Pushs.AddRange(new Push { PushId = 1, Name = "Noten", Active = true }, new Push { PushId = 2, Name = "Termine", Active = true }, new Push { PushId = 3, Name = "Alt", Active = false }));
+        var tn = new TeilnehmerDb(c => c.Pushs.AddRange(new Push { PushId = 1, Name = "Noten", Active = true }, new Push { PushId = 2, Name = "Termine", Active = true }, new Push { PushId = 3, Name = "Alt", Active = false }));
         var service = tn.Service;
 
         Assert.True(await service.InsertOrUpdatePushSetting(new TeilnehmerPushItem { Studid = S, PushId = 1, TeilnehmerSettingActive = true }));
@@ -244,8 +244,8 @@ public class TeilnehmerServiceTests
     [Fact]
     public async Task J71_Practice_answers_are_kept_on_one_voter_and_read_back_per_library()
     {
-        var tn = new Tn();
-        Tn.Save(tn.N, c =>
+        var tn = new TeilnehmerDb();
+        TeilnehmerDb.Save(tn.N, c =>
         {
             c.vts_tbQuestion.AddRange(new vts_tbQuestion { QuestionId = 1, LibraryId = 1, QuestionText = "Frage 1" }, new vts_tbQuestion { QuestionId = 2, LibraryId = 2, QuestionText = "Frage 2" });
             c.vts_tbAnswer.AddRange(new vts_tbAnswer { AnswerId = 1, QuestionId = 1, Selected = true }, new vts_tbAnswer { AnswerId = 2, QuestionId = 1 }, new vts_tbAnswer { AnswerId = 3, QuestionId = 2 });
@@ -271,8 +271,8 @@ public class TeilnehmerServiceTests
     [Fact]
     public async Task J71_Quiz_results_are_reset_per_exam_and_the_rating_scheme_defaults_to_1()
     {
-        var tn = new Tn(c => c.TemplateStudiengangPruefungs.Add(new TemplateStudiengangPruefung { TemplateStudgangPruefungId = 5, Bewertungsschema = 2 }));
-        Tn.Save(tn.N, c => c.vts_tbVoter.AddRange(
+        var tn = new TeilnehmerDb(c => c.TemplateStudiengangPruefungs.Add(new TemplateStudiengangPruefung { TemplateStudgangPruefungId = 5, Bewertungsschema = 2 }));
+        TeilnehmerDb.Save(tn.N, c => c.vts_tbVoter.AddRange(
             new vts_tbVoter { STUDID = S, KURSKEY = K, TemplateStudiengangPruefungId = 5 },
             new vts_tbVoter { STUDID = S, KURSKEY = K, TemplateStudiengangPruefungId = 6 },
             new vts_tbVoter { STUDID = 8, KURSKEY = K, TemplateStudiengangPruefungId = 5 }));
@@ -289,7 +289,7 @@ public class TeilnehmerServiceTests
     [InlineData(true, 0)]
     public async Task J72_DeleteStudentKurs_removes_the_enrolment_and_on_request_the_person(bool deleteStudent, int adressenLeft)
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.Students.Local.Single().PID = 30;
             c.People.Add(new Person { PID = 30 });
@@ -308,7 +308,7 @@ public class TeilnehmerServiceTests
     [Fact]
     public async Task J73_setCampusActive_logs_the_visit_and_with_a_time_span_only_once_in_six_hours()
     {
-        var tn = new Tn();
+        var tn = new TeilnehmerDb();
         var service = tn.Service;
         await service.setCampusActive(S, K, "s1", noTimeSpan: false);
         await service.setCampusActive(S, K, "s2", noTimeSpan: false);

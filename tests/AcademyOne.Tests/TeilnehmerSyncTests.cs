@@ -7,19 +7,19 @@ using Microsoft.EntityFrameworkCore;
 
 namespace AcademyOne.Tests;
 
-/// <summary>Study plan, synchronisation, attendance, event booking, online tests and payments of one participant (see Tn).</summary>
+/// <summary>Study plan, synchronisation, attendance, event booking, online tests and payments of one participant (see TeilnehmerDb).</summary>
 public class TeilnehmerSyncTests
 {
-    const int S = Tn.Studid;
-    const string K = Tn.Kurs;
+    const int S = TeilnehmerDb.Studid;
+    const string K = TeilnehmerDb.Kurs;
 
-    static TeilnehmerSynchronizer Synchronizer(Tn tn) => new(tn.Repo, tn.V, tn.D, tn.P);
+    static TeilnehmerSynchronizer Synchronizer(TeilnehmerDb tn) => new(tn.Repo, tn.V, tn.D, tn.P);
 
     [Fact]
     public async Task J74_Studienverlauf_puts_module_seminars_into_the_plan_of_a_module_course_and_saves_addresses()
     {
         Guid modul = Guid.NewGuid(), skript = Guid.NewGuid();
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.Kurs.Local.Single().UseModules = true;
             c.Lehrforms.Add(new Lehrform { LehrformID = "b", Lehrform1 = "Buch" });
@@ -48,7 +48,7 @@ public class TeilnehmerSyncTests
     public async Task J75_SynchronizeStudiumLHWithKursrichtlinieLHAsync_adds_missing_reschedules_and_drops_unsent_letters()
     {
         DateTime d1 = new(2026, 2, 1), d2 = new(2026, 3, 1);
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.LHs.AddRange(new LH { LHID = 1, templ_LHID = 101, Aktuell = true }, new LH { LHID = 2, templ_LHID = 102, Aktuell = true },
                 new LH { LHID = 3, templ_LHID = 103, Aktuell = false }, new LH { LHID = 4, templ_LHID = 104, Aktuell = false });
@@ -72,39 +72,44 @@ public class TeilnehmerSyncTests
     [Fact]
     public async Task J75_CheckKursrichtlinieSeminarSynchronizeStatusAsync_compares_the_current_plan_seminars()
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.KursrichtlinieSems.AddRange(new KursrichtlinieSem { KRSEMID = 1, KURSKEY = K, Aktuell = true }, new KursrichtlinieSem { KRSEMID = 2, KURSKEY = K, Aktuell = false });
             c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 1 });
         });
         Assert.True(await Synchronizer(tn).CheckKursrichtlinieSeminarSynchronizeStatusAsync(S, K));
-        Tn.Save(tn.V, c => c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 2 }));
+        TeilnehmerDb.Save(tn.V, c => c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 2 }));
         Assert.False(await Synchronizer(tn).CheckKursrichtlinieSeminarSynchronizeStatusAsync(S, K));
     }
 
     [Fact]
-    public async Task J76_SynchronizeModuleWithTemplate_adds_the_missing_standard_modules_only()
+    public async Task J76_SynchronizeModuleWithTemplate_adds_the_missing_standard_modules_once_and_a_versioned_one_in_its_version()
     {
-        Guid vorhanden = Guid.NewGuid(), fehlt = Guid.NewGuid(), wahl = Guid.NewGuid();
-        var tn = new Tn(c =>
+        Guid vorhanden = Guid.NewGuid(), fehlt = Guid.NewGuid(), wahl = Guid.NewGuid(), stamm = Guid.NewGuid(), version = Guid.NewGuid();
+        var tn = new TeilnehmerDb(c =>
         {
-            c.Moduls.AddRange(new Modul { IDModul = vorhanden, ModulName = "A" }, new Modul { IDModul = fehlt, ModulName = "B" }, new Modul { IDModul = wahl, ModulName = "C" });
+            c.Moduls.AddRange(new Modul { IDModul = vorhanden, ModulName = "A" }, new Modul { IDModul = fehlt, ModulName = "B" }, new Modul { IDModul = wahl, ModulName = "C" },
+                new Modul { IDModul = stamm, ModulName = "D" }, new Modul { IDModul = version, ModulName = "D 2" });
+            c.ModulVersions.Add(new ModulVersion { StammModulId = stamm, VersionModulId = version, Version = 2 });
             c.TemplateStudiengangModules.AddRange(new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = vorhanden, ModulTypId = 1 },
                 new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = fehlt, ModulTypId = 1, Praxisbericht = true },
-                new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = wahl, ModulTypId = 3 });
+                new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = wahl, ModulTypId = 3 },
+                new TemplateStudiengangModule { STUDGANGKEY = "SG", ModulID = stamm, VersionModulId = version, ModulTypId = 1 });
             c.TeilnehmerModules.Add(new TeilnehmerModule { STUDID = S, KURSKEY = K, ModulID = vorhanden });
         });
 
         await Synchronizer(tn).SynchronizeModuleWithTemplate(S, K, new DateTime(2026, 4, 1));
+        await Synchronizer(tn).SynchronizeModuleWithTemplate(S, K, new DateTime(2026, 5, 1));
 
-        var neu = tn.Read(c => c.TeilnehmerModules.Single(m => m.ModulID != vorhanden));
-        Assert.Equal((fehlt, new DateTime(2026, 4, 1), 1, true), (neu.ModulID, neu.StartDatum.Value, neu.ModulTypId.Value, neu.HasPraxisbericht.Value));
+        var neu = tn.Read(c => c.TeilnehmerModules.Where(m => m.ModulID != vorhanden).OrderBy(m => m.Modul.ModulName).AsEnumerable()
+            .Select(m => (m.ModulID, m.StartDatum.Value, m.HasPraxisbericht.Value)).ToList());
+        Assert.Equal([(fehlt, new DateTime(2026, 4, 1), true), (version, new DateTime(2026, 4, 1), false)], neu);
     }
 
     [Fact]
     public async Task J77_SynchronizeByStudid_loads_the_participant_and_saves()
     {
-        var tn = new Tn();
+        var tn = new TeilnehmerDb();
         var result = await Synchronizer(tn).SynchronizeByStudid(S, K, "Sachbearbeiter");
         Assert.True(result.Success, result.Exception?.ToString());
         Assert.Equal((S, K), (result.Studid, result.KursKey));
@@ -113,7 +118,7 @@ public class TeilnehmerSyncTests
     [Fact]
     public async Task J78_SynchronizeTeilnehmerAbschlussdokumenteAsync_follows_the_programme_documents()
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.TemplateStudiengangs.Local.Single().Zeugnis = true;
             c.StudentKursAbschlussDokumentes.AddRange(new StudentKursAbschlussDokumente { STUDID = S, KURSKEY = K, Herkunft = 1, Typ = 6, Name = "Diplom" },
@@ -130,7 +135,7 @@ public class TeilnehmerSyncTests
     [Fact]
     public async Task J79_GetTeilnehmerTeilnahmeUebersicht_lists_the_booked_participants_by_name()
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.SeminarDozs.Add(new SeminarDoz { SemDozID = 3, Nachname = "Dozentin" });
             c.SeminarEinheits.Add(new SeminarEinheit { SemEinheitID = 10, SeminarTitel = "Praxistag", DozentID = 3, DatumVon = new DateTime(2026, 5, 4) });
@@ -153,7 +158,7 @@ public class TeilnehmerSyncTests
     [Fact]
     public async Task J80_BuchbareTerminAnmeldung_books_a_unit_of_the_course_plan_and_refuses_others()
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.SeminarEinheits.AddRange(new SeminarEinheit { SemEinheitID = 10, IDSeminarTemplate = 1, SeminarFormID = 1, SeminarTitel = "Praxistag" },
                 new SeminarEinheit { SemEinheitID = 11, IDSeminarTemplate = 2, SeminarFormID = 1, SeminarTitel = "Fremd" });
@@ -176,8 +181,8 @@ public class TeilnehmerSyncTests
     [InlineData(9, 0)]
     public async Task J81_GetTeilnehmerWebtestScoreAsync_scores_the_answers_by_the_rating_scheme(int schema, int punkte)
     {
-        var tn = new Tn();
-        Tn.Save(tn.N, c => c.vts_tbAnswer.AddRange(Enumerable.Range(1, 6).Select(id => new vts_tbAnswer { AnswerId = id, QuestionId = 1, Selected = id is 1 or 2 or 4 or 6 })));
+        var tn = new TeilnehmerDb();
+        TeilnehmerDb.Save(tn.N, c => c.vts_tbAnswer.AddRange(Enumerable.Range(1, 6).Select(id => new vts_tbAnswer { AnswerId = id, QuestionId = 1, Selected = id is 1 or 2 or 4 or 6 })));
         static WebtestAntwortViewModel A(int id, bool checkedByTn) => new() { AntwortId = id, AntwortChecked = checkedByTn };
         var test = new TeilnehmerWebtestViewModel
         {
@@ -195,7 +200,7 @@ public class TeilnehmerSyncTests
     [InlineData(1, 25, false, 2)]
     public async Task J81_SaveTeilnehmerWebtest_stores_the_answers_and_rates_the_module_achievement_in_percent(int angekreuzt, int bewertung, bool bestanden, int? versuch)
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.TemplateStudiengangs.Local.Single().Notenschluessel = 2;
             c.StudiumLZModules.Add(new StudiumLZModule { STUDID = S, KURSKEY = K, ModulLZDetailID = 5 });
@@ -223,7 +228,7 @@ public class TeilnehmerSyncTests
     [Fact]
     public async Task J82_CheckMahndaten_and_HasOffenePosten_flag_overdue_payments_and_a_set_RADatum()
     {
-        var tn = new Tn(c =>
+        var tn = new TeilnehmerDb(c =>
         {
             c.StudentKurs.Local.Single().RADatum = new DateTime(2026, 3, 1);
             c.Zahlungs.AddRange(new Zahlung { ZahlungID = 1, STUDID = S, KURSKEY = K, FaelligkeitDat = DateTime.Today.AddDays(-14) },
@@ -233,7 +238,7 @@ public class TeilnehmerSyncTests
 
         Assert.True(await zahlungen.HasOffenePosten(S, K));
         Assert.True(await zahlungen.CheckMahndaten(S, K));
-        Tn.Save(tn.V, c => c.Zahlungs.Remove(c.Zahlungs.Find(1)));
+        TeilnehmerDb.Save(tn.V, c => c.Zahlungs.Remove(c.Zahlungs.Find(1)));
         Assert.False(await zahlungen.CheckMahndaten(S, K));
     }
 }
