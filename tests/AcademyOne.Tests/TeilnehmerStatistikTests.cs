@@ -1,7 +1,12 @@
 using System.Collections.Specialized;
 using System.Text;
 using AcademyOne.Stubs;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Module;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
+using lorvirex.AcademyOne.DomainLayer.Core.Common;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Hochschulstatistik;
 using lorvirex.AcademyOne.Models.Core.Protokoll;
 using lorvirex.AcademyOne.Models.Core.Repositories;
@@ -53,6 +58,32 @@ static class Tln
         c.AddRange(entities);
         Save(c);
     }
+}
+
+/// <summary>The participant services built as a host would build them, over one administration database.</summary>
+sealed class Services
+{
+    public readonly SqliteContextFactory<A1VerwaltungContext> Verwaltung;
+    public readonly SqliteContextFactory<A1_ProtokollContext> Protokoll = Db.Create<A1_ProtokollContext>();
+    public readonly SqliteContextFactory<lorvirex.AcademyOne.Models.Core.Dokumente.A1DokumenteContext> Dokumente = Db.Create<lorvirex.AcademyOne.Models.Core.Dokumente.A1DokumenteContext>();
+    public readonly VerwaltungRepository Repository;
+    public readonly TeilnehmerNotification Notification;
+    public readonly TeilnehmerLernziele Lernziele;
+    public readonly TeilnehmerPrüfungsanmeldung Pruefungsanmeldung;
+
+    public Services(SqliteContextFactory<A1VerwaltungContext> verwaltung, VerwaltungRepository repository)
+    {
+        (Verwaltung, Repository) = (verwaltung, repository);
+        Notification = new TeilnehmerNotification(verwaltung, Db.Create<lorvirex.AcademyOne.Forum.Model.A1ForumContext>(), repository);
+        Lernziele = new TeilnehmerLernziele(repository, verwaltung, Dokumente, new EncryptionService(), new TeilnehmerProctorio(verwaltung),
+            new TeilnehmerZahlungsverlauf(verwaltung, repository), new VeranstaltungService(repository, verwaltung));
+        Pruefungsanmeldung = new TeilnehmerPrüfungsanmeldung(repository, verwaltung, Protokoll, Notification);
+    }
+
+    public TeilnehmerService Teilnehmer() => new(Repository, Verwaltung, Protokoll, new VeranstaltungService(Repository, Verwaltung),
+        new ModulService(Verwaltung, Repository, new LernblitzManager(Repository)), Lernziele, Notification, new EncryptionService(), Db.Create<lorvirex.AcademyOne.NSurvey.Model.A1NSurveyContext>());
+
+    public TeilnehmerRuhezeit Ruhezeit() => new(Repository, Verwaltung, Protokoll, Pruefungsanmeldung);
 }
 
 public class TeilnehmerStatistikTests
@@ -117,5 +148,151 @@ public class TeilnehmerStatistikTests
         Assert.Empty(await statistik.BerechneSchluesselwerte(studid + 1, Tln.Kurs, new List<string> { "EF001" }, false, false));
         using var c = factory.CreateDbContext();
         Assert.Empty(c.Hochschulstatistiks);
+    }
+
+    [Fact]
+    public async Task J50_Enrolment_certificate_in_English_counts_semesters_without_leave()
+    {
+        var (factory, _, studid) = Tln.Create(tk =>
+        {
+            tk.KURSKEYNavigation.STUDGANGKEYNavigation.Lehrgangsform = 8;
+            tk.Urlaubssemesters.Add(new Urlaubssemester { Von = new DateTime(2025, 4, 1), Bis = new DateTime(2025, 9, 30) });
+        });
+        var immatrikulation = new TeilnehmerImmatrikulation(factory);
+
+        var vm = await immatrikulation.Immatrikulation(studid, Tln.Kurs, new DateTime(2025, 10, 1), Language.Englisch);
+        Assert.Equal(("Ms.", "10/01/24", "Haupthörer"), (vm.Anrede, vm.Vertragsbeginn, vm.HoererStatus));
+        Assert.Equal("6-semesters (full-time-study)", vm.Studientyp);
+        Assert.Equal((1, false, 2), (vm.UrlaubsSemester, vm.AktuellImUrlaubssemester, vm.AnzahlSemester));
+
+        Assert.Equal(1, (await immatrikulation.Exmatrikulation(studid, Tln.Kurs)).UrlaubsSemester);
+        Assert.Single(await immatrikulation.GetUrlaubssemester(studid, Tln.Kurs));
+        Assert.Null((await immatrikulation.Exmatrikulation(studid + 1, Tln.Kurs)).Vorname);
+    }
+
+    [Fact]
+    public async Task J51_Transcript_lists_achievements_and_modules_with_grade_average()
+    {
+        Guid statistik = Guid.NewGuid(), ethik = Guid.NewGuid();
+        var (factory, repository, studid) = Tln.Create(tk =>
+        {
+            tk.KURSKEYNavigation.STUDGANGKEYNavigation.BereichNavigation = new TemplateStudiengangBereich { Bereich = "Gesundheit" };
+            tk.TeilnehmerModules.Add(new TeilnehmerModule { ModulID = statistik, ModulTypId = 1, Note = 1.74, CreditPoints = 5, StartDatum = new DateTime(2025, 5, 1) });
+            tk.TeilnehmerModules.Add(new TeilnehmerModule { ModulID = ethik, ModulTypId = 2, Note = 2.0, CreditPoints = 10, StartDatum = new DateTime(2025, 11, 3) });
+        });
+        var detail = new ModulLZDetail { Bezeichnung = "Hausarbeit 1", ModulLZ = new ModulLZ { ModulID = statistik, LZFormID = 15, Endnote = true } };
+        Tln.Add(factory, new Modul { IDModul = statistik, ModulName = "Statistik", ModulCode = "M1" }, new Modul { IDModul = ethik, ModulName = "Ethik" }, detail);
+        Tln.Add(factory, new StudiumLZModule
+        {
+            STUDID = studid, KURSKEY = Tln.Kurs, ModulLZDetailID = detail.IDModulLZDetail, Bewertung = 40, EinreichungDatum = new DateTime(2025, 6, 2),
+            StudiumLZModuleVersuches = { new() { Versuch = 1, Note = 30 }, new() { Versuch = 2, Note = 40 } }
+        });
+        var uebersicht = new TeilnehmerLeistungsuebersicht(factory, new Services(factory, repository).Lernziele, repository);
+
+        var vm = await uebersicht.Leistungsuebersicht(studid, Tln.Kurs);
+
+        Assert.Equal(("Frau Jörg Muster", "Gesundheit"), (vm.VollerName, vm.Bereich));
+        Assert.Equal((1.9m, false), (vm.Durchschnittsnote, vm.AllePruefungenBestanden));
+        var arbeit = Assert.Single(vm.Leistungen, l => l.Titel == "Hausarbeit 1");
+        Assert.Equal(("Statistik", "02.06.2025", "SS 25", 3), (arbeit.Art, arbeit.Datum, arbeit.Semester, arbeit.Versuch));
+        Assert.Equal((40, "endgültig nicht bestanden"), (arbeit.Bewertung, arbeit.Status));
+        var modul = Assert.Single(vm.Leistungen, l => l.Titel == "Ethik");
+        Assert.Equal(("2.0", "bestanden", "WS 25/26", 10.0), (modul.Note, modul.Status, modul.Semester, modul.Bonus));
+    }
+
+    [Fact]
+    public void J60_Start_link_carries_participant_course_and_event_in_base64()
+    {
+        var proctorio = new TeilnehmerProctorio(null);
+        string B64(string s) => Convert.ToBase64String(Encoding.UTF8.GetBytes(s));
+        var key = Convert.ToBase64String(Encoding.UTF8.GetBytes(Tln.Kurs).Concat(new byte[] { 0, 1, 0 }).ToArray());
+
+        Assert.Equal($"/proctorio/welcome/{B64("4711")}/{key}/{B64("12")}", proctorio.GetProctorioStartLink(4711, Tln.Kurs, 12));
+        Assert.Equal($"/proctorio/welcome/{B64("4711")}/{key}/{B64("12")}/{B64("3")}", proctorio.GetProctorioStartLink(4711, Tln.Kurs, 12, 3));
+    }
+
+    [Fact]
+    public void J61_Signature_base_encodes_per_RFC_3986_and_sorts_the_parameters()
+    {
+        Assert.Equal("a%20b%21%2A%27%28%29~-._", "a b!*'()~-._".ToRfc3986EncodedString());
+
+        // RFC 5849 3.4.1.3.2: parameters sorted by name; the signature itself is left out.
+        var parameters = new NameValueCollection { { "user_id", "7" }, { "launch_url", "https://editor2.example/proctorio/exam/a b" }, { "oauth_signature", "x" }, { "exam_tag", "" } };
+        Assert.Equal("exam_tag=&launch_url=https%3A%2F%2Feditor2.example%2Fproctorio%2Fexam%2Fa%20b&user_id=7",
+            parameters.ToNormalizedString(new[] { "oauth_signature" }));
+    }
+
+    [Fact]
+    public void J62_Rest_period_moves_open_dates_from_its_start_by_its_months()
+    {
+        var (factory, repository, studid) = Tln.Create(tk =>
+        {
+            tk.Zahlungs.Add(new Zahlung { ZahlDatSoll = new DateTime(2026, 3, 1) });
+            tk.Zahlungs.Add(new Zahlung { ZahlDatSoll = new DateTime(2026, 1, 1) });
+            tk.Zahlungs.Add(new Zahlung { ZahlDatSoll = new DateTime(2026, 4, 1), ZahlDatIST = new DateTime(2026, 1, 5) });
+            tk.StudiumLHModuls.Add(new StudiumLHModul { ModulLehreinheitTemplateID = Guid.NewGuid(), Versanddatum = new DateTime(2026, 3, 15) });
+            tk.TeilnehmerModules.Add(new TeilnehmerModule { ModulID = Guid.NewGuid(), StartDatum = new DateTime(2026, 4, 1) });
+        });
+
+        // 15.02. to 10.05.: February counts, May too as it is entered past its first day: 4 months.
+        new Services(factory, repository).Ruhezeit().SetTeilnehmerRuhezeit(new StudentKur { STUDID = studid, KURSKEY = Tln.Kurs }, new DateTime(2026, 2, 15), new DateTime(2026, 5, 10));
+
+        using var c = factory.CreateDbContext();
+        Assert.Equal(new[] { new DateTime(2026, 1, 1), new DateTime(2026, 4, 1), new DateTime(2026, 7, 1) }, c.Zahlungs.Select(z => z.ZahlDatSoll.Value).OrderBy(d => d));
+        Assert.Equal(new DateTime(2026, 7, 15), c.StudiumLHModuls.Single().Versanddatum);
+        Assert.Equal(new DateTime(2026, 8, 1), c.TeilnehmerModules.Single().StartDatum);
+        Assert.Equal((new DateTime(2026, 2, 15), new DateTime(2026, 5, 10)), c.Ruhezeitens.Select(r => new { r.Beginn, r.Ende }).AsEnumerable().Select(r => (r.Beginn, r.Ende)).Single());
+    }
+
+    [Fact]
+    public void J63_Current_payment_prefers_this_month_then_the_next_future_then_the_latest_past()
+    {
+        var ruhezeit = new TeilnehmerRuhezeit(null, null, null, null);
+        var monat = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+        Zahlung Z(DateTime d, int? adresse = 1) => new() { ZahlDatSoll = d, Adresse = adresse };
+        var diesen = Z(monat); var kuenftig = Z(monat.AddMonths(2)); var frueher = Z(monat.AddMonths(-3)); var spaeter = Z(monat.AddMonths(-1));
+
+        Assert.Same(diesen, ruhezeit.GetCurrentZahlung(new StudentKur { Zahlungs = { kuenftig, diesen, frueher } }));
+        Assert.Same(kuenftig, ruhezeit.GetCurrentZahlung(new StudentKur { Zahlungs = { Z(monat, null), kuenftig, frueher } }));
+        Assert.Same(spaeter, ruhezeit.GetCurrentZahlung(new StudentKur { Zahlungs = { frueher, spaeter, Z(monat.AddMonths(1), null) } }));
+        Assert.Null(ruhezeit.GetCurrentZahlung(new StudentKur()));
+    }
+
+    [Fact]
+    public void J63_Support_period_adds_a_payment_like_the_current_one_and_opens_the_participant()
+    {
+        var (factory, repository, studid) = Tln.Create(tk =>
+        {
+            tk.StatusID = "o";
+            tk.Zahlungs.Add(new Zahlung { ZahlDatSoll = DateTime.Today, Adresse = 7, SepaLastschriftArt = 2 });
+            tk.StudiumDokumentes.Add(new StudiumDokumente { DatumVon = new DateTime(2025, 1, 1), DatumBis = new DateTime(2025, 12, 31) });
+        });
+        DateTime von = new(2026, 1, 1), bis = new(2026, 12, 31), umsatz = new(2026, 1, 15);
+
+        using (var c = factory.CreateDbContext())
+        {
+            var tk = c.StudentKurs.Include(t => t.Zahlungs).Include(t => t.StudiumDokumentes).Include(t => t.STUD).Single();
+            new Services(factory, repository).Ruhezeit().SetTeilnehmerBetreuungszeitraum(tk, von, bis, umsatz, true, 99m, repository);
+            c.SaveChanges();
+        }
+
+        using var check = factory.CreateDbContext();
+        var tn = check.StudentKurs.Include(t => t.StatusVerlaufs).Single();
+        Assert.Equal(("p", von, bis), (tn.StatusID, tn.BetreuungBeginn.Value, tn.BetreuungEnde.Value));
+        Assert.Equal("p", Assert.Single(tn.StatusVerlaufs).StatusID);
+        var neu = check.Zahlungs.Single(z => z.BetragSoll == 99m);
+        Assert.Equal((umsatz, umsatz, 7, 2, 14), (neu.ZahlDatSoll.Value, neu.FaelligkeitDat.Value, neu.Adresse.Value, neu.SepaLastschriftArt.Value, neu.GebuehrArtID.Value));
+        Assert.Equal(bis, check.StudiumDokumentes.Single().DatumBis);
+    }
+
+    [Fact]
+    public void J63_Booking_period_recurs_every_year()
+    {
+        var service = new Services(Tln.Create().factory, Tln.Create().repository).Teilnehmer();
+        var jahr = new Buchungszeitraum { Von = new DateTime(2000, 1, 1), Bis = new DateTime(2000, 12, 31, 23, 59, 0) };
+        var neujahr = new Buchungszeitraum { Von = new DateTime(2000, 1, 1), Bis = new DateTime(2000, 1, 1) };
+
+        Assert.True(service.IsInBuchungszeitraum(new List<Buchungszeitraum> { neujahr, jahr }));
+        Assert.False(service.IsInBuchungszeitraum(new List<Buchungszeitraum> { neujahr }));
     }
 }

@@ -49,6 +49,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     HttpUtility.UrlDecode(value).ToRfc3986EncodedString()));
             }
 
+            // OAuth 1.0 (RFC 5849 3.4.1.3.2) signs the parameters sorted by name, then by value.
+            items = items.OrderBy(i => i.Key, StringComparer.Ordinal).ThenBy(i => i.Value, StringComparer.Ordinal).ToList();
+
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, string> item in items)
             {

@@ -51,7 +51,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     .Include(t => t.StudiumLZModules)
                     .Include(t => t.Zahlungs)
                     .Include(t => t.StudiumLZs)
-                    .Include(t => t.StudiumLZModules)
+                    .Include(t => t.StudiumLHModuls)
                     .Include(t => t.TeilnehmerModules)
                     .Single(sk => sk.STUDID == teilnehmer.STUDID && sk.KURSKEY == teilnehmer.KURSKEY);
 
@@ -148,16 +148,15 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 teilnehmer.Zahlungs.Add(zahlung);
             }
 
-            // Status "o" becomes "p". A status history entry starting now is linked through the
-            // navigation property, so it is saved with the participant.
+            // Status "o" becomes "p". A status history entry starting now is added to the
+            // participant's StatusVerlaufs, so it is saved with the participant.
             if (teilnehmer.StatusID == "o")
             {
                 StatusVerlauf verlauf = new StatusVerlauf();
 
-                verlauf.ID = IDGenerator.GenerateNextShallowID();
                 verlauf.Beginn = DateTime.Now;
                 verlauf.StatusID = "p";
-                verlauf.StudentKur = teilnehmer;
+                teilnehmer.StatusVerlaufs.Add(verlauf);
 
                 teilnehmer.StatusID = "p";
             }
