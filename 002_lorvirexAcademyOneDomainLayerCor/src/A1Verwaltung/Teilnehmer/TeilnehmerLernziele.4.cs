@@ -36,7 +36,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             }
 
             // prüfen ob Voraussetzungen erfüllt sind
-            bool vorbedingungErfuellt = await CheckModulVoraussetzungen(tnModulnotenBerechnung.TeilnehmerModulId, tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey);
+            bool vorbedingungErfuellt = await CheckModulVoraussetzungen(tnModulnotenBerechnung.ModulId, tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey);
             // Prerequisites are checked before any criteria are loaded, so a learner without them
             // gets no attendance or grade result.
             if (!vorbedingungErfuellt)

@@ -39,7 +39,7 @@ public partial class TeilnehmerLernziele
                 ModulId = tn.ModulID,
                 Studid = tn.STUDID,
                 KursKey = tn.KURSKEY,
-                HatEmail = (tn.StudentKur.STUD.PIDNavigation.PrimaerKontaktdaten.EmailPriv??"") != ""
+                HatEmail = (tn.StudentKur.STUD.PIDNavigation.Kontaktdatens.Select(k => k.EmailPriv).FirstOrDefault()??"") != ""
             }).FirstOrDefault();
 
 
