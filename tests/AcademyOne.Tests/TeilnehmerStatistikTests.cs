@@ -171,6 +171,15 @@ public class TeilnehmerStatistikTests
     }
 
     [Fact]
+    public async Task Enrolment_of_a_withdrawn_participant_counts_up_to_the_semester_start_before_the_withdrawal()
+    {
+        var (factory, _, studid) = Tln.Create(tk => (tk.StatusID, tk.KuendDat, tk.Vertragbeginn) = ("k", new DateTime(2025, 2, 15), new DateTime(2023, 10, 1)));
+
+        var vm = await new TeilnehmerImmatrikulation(factory).Immatrikulation(studid, Tln.Kurs, new DateTime(2026, 4, 1), Language.Deutsch);
+        Assert.Equal(("WS 2024/2025", 3), (vm.AktuellesSemester, vm.AnzahlSemester));
+    }
+
+    [Fact]
     public async Task J51_Transcript_lists_achievements_and_modules_with_grade_average()
     {
         Guid statistik = Guid.NewGuid(), ethik = Guid.NewGuid();

@@ -201,7 +201,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 // requested semester, counting stops at the semester before the withdrawal instead
                 // of running on to the requested date.
                 DateTime tempSemester = data.StatusID == "k" && data.KuendDat is not null && data.KuendDat < semester ?
-                    DateTime.Parse(CalculateSemester.GetVorherSemesterBeginnDatum((DateTime)data.KuendDat)) :
+                    DateTime.ParseExact(CalculateSemester.GetVorherSemesterBeginnDatum((DateTime)data.KuendDat), "dd.MM.yyyy", CultureInfo.InvariantCulture) :
                     semester;
 
                 string aktuellesSemester = CalculateSemester.GetAktuellesSemesterText(tempSemester);

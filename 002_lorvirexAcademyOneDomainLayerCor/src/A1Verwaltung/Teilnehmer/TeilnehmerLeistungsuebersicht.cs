@@ -368,7 +368,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 			leistungsuebersicht.InstitutAdresse = $"{institut.Strasse}{Environment.NewLine}{institut.PLZ} {institut.Ort}";
 			// Without a cancellation date the semester count runs to today. Otherwise it runs to
 			// the start of the semester before the cancellation.
-			DateTime kuenddat = ktneu.KuendDat == null ? DateTime.Today : DateTime.Parse(CalculateSemester.GetVorherSemesterBeginnDatum(ktneu.KuendDat.Value));
+			DateTime kuenddat = ktneu.KuendDat == null ? DateTime.Today : DateTime.ParseExact(CalculateSemester.GetVorherSemesterBeginnDatum(ktneu.KuendDat.Value), "dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture);
 			leistungsuebersicht.Fachsemester = CalculateSemester.GetFachsemester(ktneu.Vertragbeginn == null ? DateTime.Today : ktneu.Vertragbeginn.Value, ktneu.Urlaubssemester, kuenddat);
 			leistungsuebersicht.Name = $"{ktneu.Vorname} {ktneu.Nachname}";
 			string anrede = ktneu.Anrede switch
