@@ -53,7 +53,7 @@ public partial class RevisionService {
                 x.TeilnehmerModulId,
                 x.Kurskey,
                 EndnotenRelevanzDokument = x!.Dokument!.StudiumLZ!.KRLZ!.LZDetail!.LZ!.Endnote ?? false,
-                EndnotenRelevanzModulDokument = x!.StudiumLZModule!.ModulLZDetail.ModulLZ!.Endnote,
+                EndnotenRelevanzModulDokument = (bool?)x!.StudiumLZModule!.ModulLZDetail.ModulLZ!.Endnote ?? false,
                 IsAusbildungsnachweis = x!.Dokument!.StudiumLZ!.KRLZ!.LZDetail!.LZ!.LZForm == (int)Lernzielform.Ausbildungsnachweis
             })
             .FirstOrDefaultAsync();

@@ -1,0 +1,302 @@
+using AcademyOne.Stubs;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Bildungspartner;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Module;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Rechnungswesen;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Revision;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
+using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
+using lorvirex.AcademyOne.DomainLayer.Core.Common;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
+using lorvirex.AcademyOne.Forum.Model;
+using lorvirex.AcademyOne.Models.Core.Dokumente;
+using lorvirex.AcademyOne.Models.Core.Enums;
+using lorvirex.AcademyOne.Models.Core.Protokoll;
+using lorvirex.AcademyOne.Models.Core.Repositories;
+using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using Microsoft.EntityFrameworkCore;
+
+namespace AcademyOne.Tests;
+
+/// <summary>
+/// Administration services (J38–J42) on SQLite. Foreign keys are off where the lookup rows of a
+/// participant would only be filler; Seed gives NOT NULL text and byte columns an empty value.
+/// </summary>
+public class AdministrationTests
+{
+    internal static void Seed<T>(IDbContextFactory<T> factory, params object[] rows) where T : DbContext
+    {
+        using var context = factory.CreateDbContext();
+        context.AddRange(rows);
+        foreach (var entry in context.ChangeTracker.Entries())
+            foreach (var property in entry.Properties)
+                if (!property.Metadata.IsNullable && property.CurrentValue is null)
+                    property.CurrentValue = property.Metadata.ClrType == typeof(string) ? "" : property.Metadata.ClrType == typeof(byte[]) ? Array.Empty<byte>() : null;
+        context.SaveChanges();
+    }
+
+    /// <summary>An administration database without foreign keys, its default institute writing mails into a pickup folder.</summary>
+    internal static (SqliteContextFactory<A1VerwaltungContext> factory, VerwaltungRepository repository, string root) Verwaltung()
+    {
+        var root = Db.NewFolder();
+        var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
+        var institut = Db.Institut(2, true, root);
+        institut.UseMSPickUp = true;
+        institut.MSPickUpDirectory = Directory.CreateDirectory(Path.Combine(root, "pickup")).FullName;
+        institut.EmailTemplateFile = Path.Combine(root, "template.html");
+        File.WriteAllText(institut.EmailTemplateFile, "<html><+HeadLine+>|<+Placeholder+></html>");
+        Seed(factory, institut);
+        return (factory, new VerwaltungRepository(factory), root);
+    }
+
+    static string[] Mails(string root) => Directory.GetFiles(Path.Combine(root, "pickup"), "*.eml").Select(File.ReadAllText).ToArray();
+
+    [Fact]
+    public async Task J38_GetStudiengaengeForMatchingtool_lists_active_online_training_programmes_of_area_9()
+    {
+        var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
+        TemplateStudiengang Programm(string key, int bereich, bool ausbildung) => new()
+        {
+            STUDGANGKEY = key, Studiengang = "Titel " + key, Bereich = bereich, UseAnmeldungsmanagement = true, Aktiv = true, Anm_Online = true,
+            TemplateStudiengangVariantens = { new TemplateStudiengangVarianten { Ausbildungsstudiengang = ausbildung } }
+        };
+        Seed(factory, Programm("A", 9, true), Programm("B", 9, false), Programm("C", 5, true));
+
+        var list = await new BildungspartnerMatching(factory).GetStudiengaengeForMatchingtool();
+
+        Assert.Equal(("A", "Titel A"), (list.Single().StudiengangKey, list.Single().Titel));
+    }
+
+    [Fact]
+    public async Task J39_ModulService_lists_a_participants_units_lecturers_documents_and_dates()
+    {
+        var (factory, repository, _) = Verwaltung();
+        var (modul, skript, video) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+        Seed(factory,
+            new ModulLehreinheitTemplate { IDModulLehreinheit = skript, Bezeichnung = "Skript", LehrformID = "l" },
+            new ModulLehreinheitTemplate { IDModulLehreinheit = video, Bezeichnung = "Video", LehrformID = "v" },
+            new ModulLehreinheiten { ModulID = modul, ModulLehreinheitTemplateID = skript },
+            new StudiumLHModul { STUDID = 7, KURSKEY = "K1", ModulID = modul, ModulLehreinheitTemplateID = skript },
+            new StudiumLHModul { STUDID = 7, KURSKEY = "K1", ModulID = modul, ModulLehreinheitTemplateID = video },
+            new SeminarDoz { SemDozID = 3, Nachname = "Aktuell", Aktuell = true },
+            new SeminarDoz { SemDozID = 4, Nachname = "Ehemalig", Aktuell = false },
+            new ModulDozent { ModulId = modul, SemDozId = 3, Rank = 1 },
+            new ModulDozent { ModulId = modul, SemDozId = 4, Rank = 2 },
+            new SeminarDozModulDokumente { ModulId = modul, SeminarDozId = 3, FileName = "folien.pdf", Titel = "Folien" });
+        var service = new ModulService(factory, repository, new LernblitzManager(repository));
+        var details = new TeilnehmerModulDetailsViewModel { Studid = 7, KursKey = "K1", ModulId = modul };
+
+        Assert.Equal("Skript", (await service.GetModulLehreinheiten(new ModulViewModel { ModulId = modul })).Single().Name);
+        Assert.Equal("Skript", (await service.GetTeilnehmerModulLehreinheiten(7, "K1", modul)).Single().Name);
+        Assert.Equal(1, await service.CountTeilnehmerModulLehreinheiten(details, "v"));
+        Assert.Equal("Aktuell", (await service.GetTeilnehmerModulDozentenAsync(details)).Single().Nachname);
+        Assert.Equal(1, await service.CountTeilnehmerModulDozentenAsync(modul));
+        Assert.Equal("folien.pdf", (await service.GetModulDozentDokumente(modul)).Single().Dateiname);
+        Assert.Equal(1, await service.CountModulDozentDokumente(modul));
+        Assert.Empty(await service.GetModulTeilnehmerTermineAsync(details));
+    }
+
+    [Fact]
+    public async Task J40_VeranstaltungService_lists_the_units_details_with_venue_and_its_participants()
+    {
+        var (factory, repository, _) = Verwaltung();
+        Seed(factory,
+            new SeminarOrt { SemOrtID = 5, Ort = "Hamburg", Aktuell = true },
+            new SeminarEinheit { SemEinheitID = 10, SeminarTitel = "Klausur", DatumBestaetigt = true },
+            new SeminarEinheitDetail { SEDID = 11, SEID = 10, OrtID = 5, Titel = "Termin", Von = DateTime.Today },
+            new Person { PID = 1, Vorname = "Ada", Nachname = "Berg" },
+            new Student { STUDID = 7, PID = 1 },
+            new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = "a" },
+            new StudentSeminar { ID = 20, STUDID = 7, KURSKEY = "K1", SeminarEinheit = 10, teilgenommen = true },
+            new StudentSeminar { ID = 21, STUDID = 7, KURSKEY = "K1", SeminarEinheit = 10, NurUnterlagen = true });
+        var service = new VeranstaltungService(repository, factory);
+
+        var detail = (await service.GetSeminarEinheitDetailsAsync(new() { 10 })).Single();
+        Assert.Equal(("Termin", true, "Hamburg"), (detail.Titel, detail.DatumBestaetigt, detail.SeminarOrt.Ort));
+        var teilnehmer = (await service.GetTeilnehmerListeViewModel(10, SeminarFormen.Seminar)).Single();
+        Assert.Equal((1, "Berg", true), (teilnehmer.Nummer, teilnehmer.Nachname, teilnehmer.Teilgenommen));
+        Assert.Equal(1, await service.CountTeilnehmer(10, SeminarFormen.Online));
+    }
+
+    // GetMahnungsItems sums decimal amounts in SQL, which SQLite can't (SQL Server can): no test here.
+    [Fact]
+    public async Task J41_GetRechnungsItems_lists_the_months_uninvoiced_items_per_address()
+    {
+        var (factory, repository, _) = Verwaltung();
+        Seed(factory,
+            new Kur { KURSKEY = "K1", STUDGANGKEY = "S1", Institut = 2, Studgangbez = "Kurs" },
+            new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Kurs" },
+            new Person { PID = 1, Vorname = "Ada", Nachname = "Berg" },
+            new Student { STUDID = 7, PID = 1 },
+            new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = "a" },
+            new Adresse { AID = 3, PID = 1, Ort = "Hamburg" },
+            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 100, BetragIST = 40, ZahlDatSoll = new DateTime(2026, 3, 10), Rechnung = true },
+            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 50, ZahlDatSoll = new DateTime(2026, 5, 10), Rechnung = true });
+        var service = new ReweService(repository, factory);
+
+        var rechnung = (await service.GetRechnungsItems(new DateTime(2026, 3, 17), DateTime.MinValue, false)).Single();
+        Assert.Equal(("Hamburg", 100.0), (rechnung.Ort, (double)rechnung.Zahlungs.Single().BetragSoll));
+    }
+
+    // J42: a revision of the module exam M (detail 30), of a document D (StudiumLZ 40) and of a practical report.
+    sealed class Revisionen
+    {
+        public readonly SqliteContextFactory<A1VerwaltungContext> Factory;
+        public readonly SqliteContextFactory<A1DokumenteContext> Dokumente = Db.Create<A1DokumenteContext>(foreignKeys: false);
+        public readonly SqliteContextFactory<A1_ProtokollContext> Protokoll = Db.Create<A1_ProtokollContext>(foreignKeys: false);
+        public readonly VerwaltungRepository Repository;
+        public readonly string Root;
+        public readonly RevisionService Service;
+
+        public Revisionen(int notenschluessel, bool endnote = true, int lzForm = 1)
+        {
+            (Factory, Repository, Root) = Verwaltung();
+            Seed(Factory,
+                new Benutzer { id = 9, Benutzername = "korrektor" },
+                new TemplateStudiengangBereich { id = 1, EMail = "bereich@akademie.example", Institut = 2 },
+                new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Kurs", Bereich = 1, Notenschluessel = notenschluessel },
+                new Kur { KURSKEY = "K1", STUDGANGKEY = "S1" },
+                new Person { PID = 1, Vorname = "Ada", Nachname = "Berg", Anrede = 1, Kontaktdatens = { new Kontaktdaten { EmailPriv = "ada@example.org" } } },
+                new Student { STUDID = 7, PID = 1 },
+                new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = "a" },
+                new ModulLZ { IDModulLZ = 31, Endnote = endnote, Bezeichnung = "Klausur" },
+                new ModulLZDetail { IDModulLZDetail = 30, ModulLZID = 31, Bezeichnung = "Modulklausur" },
+                new StudiumLZModule { STUDID = 7, KURSKEY = "K1", ModulLZDetailID = 30, Angemeldet = true, EinreichungDatum = DateTime.Today },
+                new LZ { ID = 43, LZForm = lzForm, Endnote = endnote },
+                new LZDetail { ID = 42, LZID = 43, Bez = "Hausarbeit" },
+                new KursrichtlinieLZ { KRLZID = 41, KURSKEY = "K1", LZDetailID = 42 },
+                new StudiumLZ { ID = 40, STUDID = 7, Kurskey = "K1", KRLZID = 41 },
+                new StudiumLZDatum { ID = 44, StudiumLZID = 40, EinreichungDatum = DateTime.Today },
+                new Modul { IDModul = Guid.Empty, ModulName = "Praxis" },
+                new TeilnehmerModule { STUDID = 7, KURSKEY = "K1", TeilnehmerModulID = Guid.Parse("00000000-0000-0000-0000-000000000050"), EingereichtDatum = DateTime.Today },
+                new Revision { RevisionID = 1, KorrektorID = 9, Studid = 7, Kurskey = "K1", ModulLzDetailId = 30 },
+                new Revision { RevisionID = 2, KorrektorID = 9, Studid = 7, Kurskey = "K1", DokumentID = 44 },
+                new Revision { RevisionID = 3, KorrektorID = 9, Studid = 7, Kurskey = "K1", TeilnehmerModulId = Guid.Parse("00000000-0000-0000-0000-000000000050") });
+            var forum = Db.Create<A1ForumContext>(foreignKeys: false);
+            var teilnehmerNotification = new TeilnehmerNotification(Factory, forum, Repository);
+            var veranstaltung = new VeranstaltungService(Repository, Factory);
+            var lernziele = new TeilnehmerLernziele(Repository, Factory, Dokumente, new EncryptionService(), new TeilnehmerProctorio(Factory),
+                new TeilnehmerZahlungsverlauf(Factory, Repository), veranstaltung);
+            Service = new RevisionService(Factory, Dokumente, Protokoll, Repository, teilnehmerNotification, new BildungspartnerNotification(Factory, Repository),
+                lernziele, new TeilnehmerPrüfungsanmeldung(Repository, Factory, Protokoll, teilnehmerNotification));
+        }
+
+        public void Aktion(int typ, string uniqueName, string text) => Seed(Factory,
+            new lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen { UniqueName = uniqueName, AktionsTypId = typ, Aktiv = true, EMailBetreff = "Betreff", EMailText = text });
+    }
+
+    [Fact]
+    public async Task J42_RevisionAbschliessen_grades_a_failed_module_exam_and_opens_a_new_attempt_with_the_file_copied()
+    {
+        var r = new Revisionen((int)Notenschlüssel.IHK);
+        var folder = Directory.CreateDirectory(r.Repository.A1Folders.LZDokumenteTeilnehmer).FullName;
+        File.WriteAllText(Path.Combine(folder, "M_7_K1_30.pdf"), "abgabe");
+        Seed(r.Dokumente, new ModulLzDokumente { Studid = 7, Kurskey = "K1", ModulLzDetailId = 30, Dokument = new byte[] { 1 }, KorrektorId = 9 });
+
+        Assert.True(await r.Service.RevisionAbschließen(1, 9, bewertung: 40));
+
+        using var context = r.Factory.CreateDbContext();
+        var modul = context.StudiumLZModules.Include(m => m.StudiumLZModuleVersuches).Single();
+        var versuch = modul.StudiumLZModuleVersuches.Single();
+        Assert.Equal((40, false, false, (int?)1), (modul.Bewertung, modul.Bestanden, modul.Angemeldet, modul.Versuch));
+        Assert.True(File.Exists(Path.Combine(folder, $"M_7_K1_30_{versuch.IDVersuch}.pdf")));
+        Assert.DoesNotContain(context.Revisions, x => x.RevisionID == 1);
+        using var dokumente = r.Dokumente.CreateDbContext();
+        Assert.Empty(dokumente.ModulLzDokumente);
+        Assert.Equal(versuch.IDVersuch, dokumente.ModulLzDokumenteVersuche.Single().StudiumLzmoduleVersucheId);
+        using var protokoll = r.Protokoll.CreateDbContext();
+        var eintrag = protokoll.RevisionProtocol.Single();
+        Assert.Equal(("Modulklausur wurde mit 40 bewertet", "korrektor"), (eintrag.ProtocolMessage, eintrag.ExecutedByUser));
+    }
+
+    [Theory]
+    [InlineData((int)Notenschlüssel.IHK, 50, 50, true)]
+    [InlineData((int)Notenschlüssel.IHK, 49, 49, false)]
+    [InlineData(0, 5, 5, true)]
+    [InlineData(0, 4, 4, false)]
+    public async Task J42_a_graded_document_passes_above_the_threshold_of_its_grading_key(int notenschluessel, int bewertung, int gespeichert, bool bestanden)
+    {
+        var r = new Revisionen(notenschluessel);
+
+        Assert.True(await r.Service.RevisionAbschließen(2, 9, bewertung: bewertung));
+
+        using var context = r.Factory.CreateDbContext();
+        var lz = context.StudiumLZs.Single();
+        Assert.Equal((gespeichert, bestanden, true), (lz.Bewertung, lz.Bestanden, lz.Teilnahme));
+        Assert.Equal(bewertung.ToString(), context.Revisions.Single(x => x.RevisionID == 2).EndNote);
+    }
+
+    [Fact]
+    public async Task J42_points_key_converts_the_points_before_the_threshold()
+    {
+        var r = new Revisionen((int)Notenschlüssel.Punktebewertung);
+        int note = Notenberechnung.GetErgebnisFromPunkte(30);
+
+        Assert.True(await r.Service.RevisionAbschließen(2, 9, bewertung: 30));
+
+        using var context = r.Factory.CreateDbContext();
+        Assert.Equal((note, note > 4), (context.StudiumLZs.Single().Bewertung, context.StudiumLZs.Single().Bestanden));
+    }
+
+    [Fact]
+    public async Task J42_without_grade_or_flag_or_for_an_unknown_revision_nothing_is_closed()
+    {
+        var r = new Revisionen(0);
+
+        Assert.False(await r.Service.RevisionAbschließen(2, 9));
+        Assert.False(await r.Service.RevisionAbschließen(99, 9, bestanden: true));
+        using var context = r.Factory.CreateDbContext();
+        Assert.Null(context.StudiumLZs.Single().Bestanden);
+    }
+
+    [Fact]
+    public async Task J42_a_rejected_document_returns_to_unsubmitted_and_its_revision_is_deleted()
+    {
+        var r = new Revisionen(0, endnote: false);
+
+        Assert.True(await r.Service.RevisionAbschließen(2, 9, bestanden: false));
+
+        using var context = r.Factory.CreateDbContext();
+        var dokument = context.StudiumLZData.Single();
+        Assert.Null(dokument.EinreichungDatum);
+        Assert.True(dokument.AbgabeDat > DateTime.Today);
+        Assert.DoesNotContain(context.Revisions, x => x.RevisionID == 2);
+        using var protokoll = r.Protokoll.CreateDbContext();
+        Assert.Equal("Hausarbeit wurde abgelehnt", protokoll.RevisionProtocol.Single().ProtocolMessage);
+    }
+
+    [Fact]
+    public async Task J42_a_rejected_practical_report_is_reset_and_the_participant_gets_the_mail()
+    {
+        var r = new Revisionen(0);
+        r.Aktion(1, StudentAktionUniqueNames.PraxisberichtZurueckRevision, "##Anrede##, Ihr Praxisbericht wurde zurückgegeben.");
+
+        Assert.True(await r.Service.RevisionAbschließen(3, 9, bestanden: false));
+
+        using var context = r.Factory.CreateDbContext();
+        var modul = context.TeilnehmerModules.Single();
+        Assert.Equal((false, (DateTime?)null), (modul.PraxisberichtBestanden, modul.EingereichtDatum));
+        var mail = Assert.Single(Mails(r.Root));
+        Assert.Contains("To: ada@example.org", mail);
+        Assert.Contains("From: bereich@akademie.example", mail);
+    }
+
+    [Fact]
+    public async Task J42_a_rejected_training_record_keeps_the_remark_and_tells_the_education_partner()
+    {
+        var r = new Revisionen(0, endnote: false, lzForm: (int)Lernzielform.Ausbildungsnachweis);
+        r.Aktion(4, StudentAktionUniqueNames.AusbildungsnachweisZurueckRevision, "Zurück: ##Bemerkung##");
+        Seed(r.Factory,
+            new Bildungspartner { BPID = 5, Email = "bp@betrieb.example", FachbereichID = 1 },
+            new BildungspartnerStudentKur { STUDID = 7, KURSKEY = "K1", BPID = 5 });
+
+        Assert.True(await r.Service.RevisionAbschließen(2, 9, bestanden: false, bemerkung: "Unterschrift fehlt"));
+
+        using var context = r.Factory.CreateDbContext();
+        Assert.Equal(("Unterschrift fehlt", (DateTime?)null), (context.StudiumLZs.Single().Bemerkung, context.StudiumLZData.Single().EinreichungDatum));
+        var mail = Assert.Single(Mails(r.Root));
+        Assert.Contains("To: bp@betrieb.example", mail);
+    }
+}
