@@ -520,6 +520,7 @@ public class TeilnehmerAnmeldung
         List<Rabattpartner> rabattPartners = await a1Context.Rabattpartners
             .Include(a => a.RabattpartnerKursstarts)
             .Include(a => a.RabattpartnerStudiengaenges)
+            .Include(a => a.RabattpartnerFachbereiches)
             .Where(p => p.Aktuell == true && p.Rabattcode == rabattCode &&
                         (p.GueltigVon.HasValue ? p.GueltigVon <= DateTime.Today : true) &&
                         (p.GueltigBis.HasValue ? p.GueltigBis >= DateTime.Today : true))
