@@ -53,6 +53,10 @@ public class AdministrationTests
 
     static string[] Mails(string root) => Directory.GetFiles(Path.Combine(root, "pickup"), "*.eml").Select(File.ReadAllText).ToArray();
 
+    /// <summary>The Base64 body of a single-part mail, decoded.</summary>
+    static string Body(string eml) => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
+        new string(eml[(eml.IndexOf("\r\n\r\n") + 4)..].Where(c => !char.IsWhiteSpace(c)).ToArray())));
+
     [Fact]
     public async Task J38_GetStudiengaengeForMatchingtool_lists_active_online_training_programmes_of_area_9()
     {
@@ -169,8 +173,8 @@ public class AdministrationTests
                 new KursrichtlinieLZ { KRLZID = 41, KURSKEY = "K1", LZDetailID = 42 },
                 new StudiumLZ { ID = 40, STUDID = 7, Kurskey = "K1", KRLZID = 41 },
                 new StudiumLZDatum { ID = 44, StudiumLZID = 40, EinreichungDatum = DateTime.Today },
-                new Modul { IDModul = Guid.Empty, ModulName = "Praxis" },
-                new TeilnehmerModule { STUDID = 7, KURSKEY = "K1", TeilnehmerModulID = Guid.Parse("00000000-0000-0000-0000-000000000050"), EingereichtDatum = DateTime.Today },
+                new Modul { IDModul = Guid.Parse("00000000-0000-0000-0000-000000000051"), ModulName = "Praxis" },
+                new TeilnehmerModule { STUDID = 7, KURSKEY = "K1", ModulID = Guid.Parse("00000000-0000-0000-0000-000000000051"), TeilnehmerModulID = Guid.Parse("00000000-0000-0000-0000-000000000050"), EingereichtDatum = DateTime.Today },
                 new Revision { RevisionID = 1, KorrektorID = 9, Studid = 7, Kurskey = "K1", ModulLzDetailId = 30 },
                 new Revision { RevisionID = 2, KorrektorID = 9, Studid = 7, Kurskey = "K1", DokumentID = 44 },
                 new Revision { RevisionID = 3, KorrektorID = 9, Studid = 7, Kurskey = "K1", TeilnehmerModulId = Guid.Parse("00000000-0000-0000-0000-000000000050") });
@@ -251,6 +255,29 @@ public class AdministrationTests
         Assert.Null(context.StudiumLZs.Single().Bestanden);
     }
 
+    [Theory]
+    [InlineData(2, true, "Hausarbeit wurde angenommen")]
+    [InlineData(1, true, "Modulklausur wurde angenommen")]
+    [InlineData(1, false, "Modulklausur wurde abgelehnt")]
+    [InlineData(3, true, "Der Praxisbericht \"Praxis\" wurde angenommen")]
+    public async Task J42_items_without_final_grade_relevance_are_accepted_or_rejected_by_the_flag(int revisionId, bool bestanden, string protokoll)
+    {
+        var r = new Revisionen(0, endnote: false);
+
+        Assert.True(await r.Service.RevisionAbschließen(revisionId, 9, bestanden: bestanden));
+
+        using var context = r.Factory.CreateDbContext();
+        Assert.Equal(bestanden, context.Revisions.SingleOrDefault(x => x.RevisionID == revisionId)?.RevisionFinished is not null);
+        Assert.Equal(bestanden, revisionId switch
+        {
+            1 => context.StudiumLZModules.Single().Bestanden,
+            2 => context.StudiumLZs.Single().Bestanden == true,
+            _ => context.TeilnehmerModules.Single().PraxisberichtBestanden == true
+        });
+        using var protokolle = r.Protokoll.CreateDbContext();
+        Assert.Equal(protokoll, protokolle.RevisionProtocol.Single().ProtocolMessage);
+    }
+
     [Fact]
     public async Task J42_a_rejected_document_returns_to_unsubmitted_and_its_revision_is_deleted()
     {
@@ -298,5 +325,6 @@ public class AdministrationTests
         Assert.Equal(("Unterschrift fehlt", (DateTime?)null), (context.StudiumLZs.Single().Bemerkung, context.StudiumLZData.Single().EinreichungDatum));
         var mail = Assert.Single(Mails(r.Root));
         Assert.Contains("To: bp@betrieb.example", mail);
+        Assert.Contains("Zurück: Unterschrift fehlt", Body(mail));
     }
 }

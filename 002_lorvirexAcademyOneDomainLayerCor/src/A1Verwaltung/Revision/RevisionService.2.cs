@@ -99,7 +99,7 @@ public partial class RevisionService {
             (int? bpid, string? bpEmail) = await GetBildungspartnerEMail(original.Studid, original.Kurskey);
             if (bpid is int bpId)
                 a1BildungspartnerNotification.SendBildungspartnerAktionByUniqueName(bpId, StudentAktionUniqueNames.AusbildungsnachweisZurueckRevision, mailTo: bpEmail,
-                    parameter: new() { { "Bemerkung", bemerkung ?? string.Empty } });
+                    bpNvc: new() { { "Bemerkung", bemerkung ?? string.Empty } });
             return true;
         }
         return false;
