@@ -88,7 +88,13 @@ public class AdministrationTests
             new SeminarDoz { SemDozID = 4, Nachname = "Ehemalig", Aktuell = false },
             new ModulDozent { ModulId = modul, SemDozId = 3, Rank = 1 },
             new ModulDozent { ModulId = modul, SemDozId = 4, Rank = 2 },
-            new SeminarDozModulDokumente { ModulId = modul, SeminarDozId = 3, FileName = "folien.pdf", Titel = "Folien" });
+            new SeminarDozModulDokumente { ModulId = modul, SeminarDozId = 3, FileName = "folien.pdf", Titel = "Folien" },
+            new ModulSeminare { ModulSeminarID = Guid.NewGuid(), ModulID = modul, TemplateSeminarID = 60 },
+            new lorvirex.AcademyOne.Models.Core.Verwaltung.Seminar { SemID = 60, SeminarTitel = "Vorlage" },
+            new StudiumSem { ID = 61, STUDID = 7, KURSKEY = "K1", SeminarTemplateID = 60, StudentSeminarID = 62 },
+            new StudentSeminar { ID = 62, STUDID = 7, KURSKEY = "K1", SeminarEinheit = 63, teilgenommen = true },
+            new SeminarEinheit { SemEinheitID = 63, SeminarTitel = "Termin", OrtID = 5 },
+            new SeminarOrt { SemOrtID = 5, Ort = "Hamburg" });
         var service = new ModulService(factory, repository, new LernblitzManager(repository));
         var details = new TeilnehmerModulDetailsViewModel { Studid = 7, KursKey = "K1", ModulId = modul };
 
@@ -99,7 +105,8 @@ public class AdministrationTests
         Assert.Equal(1, await service.CountTeilnehmerModulDozentenAsync(modul));
         Assert.Equal("folien.pdf", (await service.GetModulDozentDokumente(modul)).Single().Dateiname);
         Assert.Equal(1, await service.CountModulDozentDokumente(modul));
-        Assert.Empty(await service.GetModulTeilnehmerTermineAsync(details));
+        var termin = (await service.GetModulTeilnehmerTermineAsync(details)).Single();
+        Assert.Equal(("Termin", "Hamburg", true, 63), (termin.Titel, termin.Ort, termin.Teilgenommen, termin.SeminarEinheitId));
     }
 
     [Fact]
@@ -122,6 +129,27 @@ public class AdministrationTests
         var teilnehmer = (await service.GetTeilnehmerListeViewModel(10, SeminarFormen.Seminar)).Single();
         Assert.Equal((1, "Berg", true), (teilnehmer.Nummer, teilnehmer.Nachname, teilnehmer.Teilgenommen));
         Assert.Equal(1, await service.CountTeilnehmer(10, SeminarFormen.Online));
+    }
+
+    [Fact]
+    public async Task J40_GetPruefungsSeminare_keeps_confirmed_dates_inside_the_registration_window_that_have_a_free_detail()
+    {
+        var (factory, repository, _) = Verwaltung();
+        SeminarEinheit Einheit(int id, int tage) => new()
+        {
+            SemEinheitID = id, SeminarTitel = "Klausur " + id, OrtID = 5, TerminBestaetigt = true, SeminarFormID = (int)SeminarFormen.Online,
+            MaxTeilnehmer = 10, DatumVon = DateTime.Today.AddDays(tage)
+        };
+        Seed(factory,
+            new SeminarOrt { SemOrtID = 5, Ort = "Hamburg", Aktuell = true },
+            // the window is 21 days (minimum) to 24 weeks ahead; 73 has no detail
+            Einheit(70, 30), Einheit(72, 10), Einheit(73, 40), Einheit(74, 24 * 7 + 1),
+            new SeminarEinheitDetail { SEDID = 71, SEID = 70 }, new SeminarEinheitDetail { SEDID = 75, SEID = 72 },
+            new SeminarEinheitDetail { SEDID = 76, SEID = 74 });
+
+        var termin = (await new VeranstaltungService(repository, factory).GetPruefungsSeminare(SeminarFormen.Online)).Single();
+
+        Assert.Equal((70, "Hamburg", 30 - 1 + 1 - 21), (termin.SeminarEinheitId, termin.SeminarOrt.Ort, termin.AnzahlTageBisAnmeldefristVorbei));
     }
 
     // GetMahnungsItems sums decimal amounts in SQL, which SQLite can't (SQL Server can): no test here.

@@ -123,6 +123,7 @@ public class RegistrationTests
         return factory;
     }
 
+    // GetAktenInformationen needs SQL APPLY (a nested collection with FirstOrDefault), which SQLite lacks: no test here.
     [Fact]
     public async Task J45_TeilnehmerAnmeldecenterService_shows_the_open_file_with_the_requirements_of_the_admission_route()
     {
