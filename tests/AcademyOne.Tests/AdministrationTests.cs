@@ -153,8 +153,8 @@ public class AdministrationTests
     }
 
     // GetMahnungsItems sums decimal amounts in SQL, which SQLite can't (SQL Server can): no test here.
-    [Fact]
-    public async Task J41_GetRechnungsItems_lists_the_months_uninvoiced_items_per_address()
+    static async Task<List<lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Rechnungswesen.RechnungsItem>> Rechnungen(int monat, bool verschickt = false,
+        bool useFaelligkeiten = false, string status = "a")
     {
         var (factory, repository, _) = Verwaltung();
         Seed(factory,
@@ -162,14 +162,30 @@ public class AdministrationTests
             new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Kurs" },
             new Person { PID = 1, Vorname = "Ada", Nachname = "Berg" },
             new Student { STUDID = 7, PID = 1 },
-            new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = "a" },
+            new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = status },
             new Adresse { AID = 3, PID = 1, Ort = "Hamburg" },
-            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 100, BetragIST = 40, ZahlDatSoll = new DateTime(2026, 3, 10), Rechnung = true },
-            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 50, ZahlDatSoll = new DateTime(2026, 5, 10), Rechnung = true });
-        var service = new ReweService(repository, factory);
+            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 100, ZahlDatSoll = new DateTime(2026, 3, 10), FaelligkeitDat = new DateTime(2026, 4, 10), Rechnung = true },
+            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 50, ZahlDatSoll = new DateTime(2026, 5, 10), Rechnung = true },
+            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 70, ZahlDatSoll = new DateTime(2026, 3, 20), Rechnung = false });
+        repository.Settings.UseFaelligkeiten = useFaelligkeiten;
+        return await new ReweService(repository, factory).GetRechnungsItems(new DateTime(2026, monat, 17), DateTime.MinValue, verschickt);
+    }
 
-        var rechnung = (await service.GetRechnungsItems(new DateTime(2026, 3, 17), DateTime.MinValue, false)).Single();
-        Assert.Equal(("Hamburg", 100.0), (rechnung.Ort, (double)rechnung.Zahlungs.Single().BetragSoll));
+    [Fact]
+    public async Task J41_GetRechnungsItems_lists_the_months_uninvoiced_billable_items_per_address()
+    {
+        var rechnung = (await Rechnungen(3)).Single();
+        Assert.Equal(("Hamburg", 100.0, new DateTime(2026, 3, 10)), (rechnung.Ort, (double)rechnung.Zahlungs.Single().BetragSoll, rechnung.DatVon));
+    }
+
+    [Theory]
+    [InlineData(3, true, false, "a", 0)]
+    [InlineData(3, false, true, "a", 0)]
+    [InlineData(4, false, true, "a", 1)]
+    [InlineData(3, false, false, "w", 0)]
+    public async Task J41_invoiced_items_due_date_setting_and_status_select_the_items(int monat, bool verschickt, bool useFaelligkeiten, string status, int anzahl)
+    {
+        Assert.Equal(anzahl, (await Rechnungen(monat, verschickt, useFaelligkeiten, status)).Count);
     }
 
     // J42: a revision of the module exam M (detail 30), of a document D (StudiumLZ 40) and of a practical report.

@@ -174,15 +174,8 @@ public class RegistrationDmsTests
     {
         await standIn.ResetAsync();
         await standIn.SetResponseAsync("POST", "/api/DMSController/GetStudiengangDokumentAsPDF", 200, "application/json", Pdf);
-        var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-        Seed(factory,
-            new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Fachwirt", Kursgebuehr = 1200, DauerMonate = 12, Rate = true, LCID = 1031 },
-            new Person { PID = 1, Vorname = "Ada", Nachname = "Berg", Kontaktdatens = { new Kontaktdaten { EmailPriv = "ada@example.org" } } },
-            new Student { STUDID = 7, PID = 1, Adresses = { new Adresse { AID = 3, Strasse = "Weg 1", Plz = "20095", Ort = "Hamburg", Land = "D" } } },
-            new TextRessourcen { Name = "Step1Widerrufbelehrungheadline", Text = "W" }, new TextRessourcen { Name = "Step1Widerrufbelehrung", Text = "W" },
-            new TextRessourcen { Name = "Step1WiderrufsfolgenHeadline", Text = "F" }, new TextRessourcen { Name = "Step1Widerrufsfolgen", Text = "F" });
 
-        var pdf = await new TeilnehmerAnmeldung(factory, Dms()).GenerateAnmeldebestaetigung(7, null, "S1", new DateTime(2026, 10, 1), null, null, "Bitte Rückruf");
+        var pdf = await new TeilnehmerAnmeldung(Anmeldung(), Dms()).GenerateAnmeldebestaetigung(7, null, "S1", new DateTime(2026, 10, 1), null, null, "Bitte Rückruf");
 
         Assert.Equal("%PDF-1.4", System.Text.Encoding.ASCII.GetString(pdf));
         var sent = JsonDocument.Parse(Assert.Single(await standIn.GetRequestsAsync()).Body).RootElement;
@@ -193,6 +186,30 @@ public class RegistrationDmsTests
         Assert.StartsWith("Gesamtgebühr: 1.200,00 €", felder.GetProperty("Gebuehren").GetString());
         Assert.Contains("Raten: 12 x 100,00 €", felder.GetProperty("Gebuehren").GetString());
         Assert.EndsWith("Ihre Bemerkung:\nBitte Rückruf", felder.GetProperty("Zusatztexte").GetString());
+    }
+
+    [Fact]
+    public async Task J44_a_failing_DMS_gives_null_and_a_contract_partner_not_found_still_sets_the_flag_only()
+    {
+        await standIn.ResetAsync();
+        await standIn.SetResponseAsync("POST", "/api/DMSController/GetStudiengangDokumentAsPDF", 500, null, null);
+
+        Assert.Null(await new TeilnehmerAnmeldung(Anmeldung(), Dms()).GenerateAnmeldebestaetigung(7, 99, "S1", DateTime.Today, null, null, ""));
+
+        var felder = JsonDocument.Parse(Assert.Single(await standIn.GetRequestsAsync()).Body).RootElement.GetProperty("layoutData");
+        Assert.Equal((1, false), (felder.GetProperty("ShowVertragspartner").GetInt32(), felder.TryGetProperty("VPName", out _)));
+    }
+
+    static SqliteContextFactory<A1VerwaltungContext> Anmeldung()
+    {
+        var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
+        Seed(factory,
+            new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Fachwirt", Kursgebuehr = 1200, DauerMonate = 12, Rate = true, LCID = 1031 },
+            new Person { PID = 1, Vorname = "Ada", Nachname = "Berg", Kontaktdatens = { new Kontaktdaten { EmailPriv = "ada@example.org" } } },
+            new Student { STUDID = 7, PID = 1, Adresses = { new Adresse { AID = 3, Strasse = "Weg 1", Plz = "20095", Ort = "Hamburg", Land = "D" } } },
+            new TextRessourcen { Name = "Step1Widerrufbelehrungheadline", Text = "W" }, new TextRessourcen { Name = "Step1Widerrufbelehrung", Text = "W" },
+            new TextRessourcen { Name = "Step1WiderrufsfolgenHeadline", Text = "F" }, new TextRessourcen { Name = "Step1Widerrufsfolgen", Text = "F" });
+        return factory;
     }
 
     static SqliteContextFactory<A1VerwaltungContext> Abschluss(bool mitDokument)
