@@ -264,6 +264,9 @@ public class AdministrationTests
     [InlineData((int)Notenschlüssel.IHK, 49, 49, false)]
     [InlineData(0, 5, 5, true)]
     [InlineData(0, 4, 4, false)]
+    // the points key converts percent to the 0-to-15 result first: 54 % gives 5, 53 % gives 4
+    [InlineData((int)Notenschlüssel.Punktebewertung, 54, 5, true)]
+    [InlineData((int)Notenschlüssel.Punktebewertung, 53, 4, false)]
     public async Task J42_a_graded_document_passes_above_the_threshold_of_its_grading_key(int notenschluessel, int bewertung, int gespeichert, bool bestanden)
     {
         var r = new Revisionen(notenschluessel);
@@ -273,19 +276,7 @@ public class AdministrationTests
         using var context = r.Factory.CreateDbContext();
         var lz = context.StudiumLZs.Single();
         Assert.Equal((gespeichert, bestanden, true), (lz.Bewertung, lz.Bestanden, lz.Teilnahme));
-        Assert.Equal(bewertung.ToString(), context.Revisions.Single(x => x.RevisionID == 2).EndNote);
-    }
-
-    [Fact]
-    public async Task J42_points_key_converts_the_points_before_the_threshold()
-    {
-        var r = new Revisionen((int)Notenschlüssel.Punktebewertung);
-        int note = Notenberechnung.GetErgebnisFromPunkte(30);
-
-        Assert.True(await r.Service.RevisionAbschließen(2, 9, bewertung: 30));
-
-        using var context = r.Factory.CreateDbContext();
-        Assert.Equal((note, note > 4), (context.StudiumLZs.Single().Bewertung, context.StudiumLZs.Single().Bestanden));
+        Assert.Equal(gespeichert.ToString(), context.Revisions.Single(x => x.RevisionID == 2).EndNote);
     }
 
     [Fact]
