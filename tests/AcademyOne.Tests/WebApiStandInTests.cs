@@ -14,7 +14,7 @@ namespace AcademyOne.Tests
         public WebApiStandInTests(WebApiStandInFixture standIn) => this.standIn = standIn;
 
         [Fact]
-        public async Task TexteHttpClient_GetA1TexteAsync_posts_the_key_and_reads_the_texts_answered()
+        public async Task J118_TexteHttpClient_GetA1TexteAsync_posts_the_key_and_reads_the_texts_answered()
         {
             await standIn.ResetAsync();
             var id = Guid.NewGuid();
@@ -41,6 +41,23 @@ namespace AcademyOne.Tests
             Assert.Equal("<b>Willkommen</b>", text.Text);
             Assert.True(text.IsHtml);
             Assert.Null(text.IsPublic);
+        }
+
+        [Fact]
+        public async Task TexteHttpClient_puts_each_key_in_the_query_and_gives_no_list_on_a_failed_status()
+        {
+            await standIn.ResetAsync();
+            await standIn.SetResponseAsync("GET", "/api/texte/gettexte", 200, "application/json", """[{"textKey":"a.b"},{"textKey":"c"}]""");
+            var client = new TexteHttpClient(new HttpClient { BaseAddress = standIn.BaseAddress });
+
+            var (_, texte) = await client.GetTexteFromTextKeyListAsync(["a.b", "c"]);
+            var (failed, keine) = await client.GetTexteAsync("Portal.Login");
+
+            var requests = await standIn.GetRequestsAsync();
+            Assert.Equal(["/api/texte/gettexte?textkey=a.b&textkey=c", "/api/texte/Portal.Login"], requests.Select(r => r.Path));
+            Assert.Equal(["a.b", "c"], texte!.Select(t => t.TextKey));
+            Assert.Equal(HttpStatusCode.NotFound, failed.StatusCode);
+            Assert.Null(keine);
         }
     }
 }
