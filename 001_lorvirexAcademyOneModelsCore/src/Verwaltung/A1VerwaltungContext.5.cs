@@ -11,6 +11,13 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
     public partial class A1VerwaltungContext : DbContext
     {
         #region Protokoll Methoden
+        /// <summary>
+        /// The current value of the entry's property of that name, matched ignoring case (the model
+        /// spells keys KURSKEY, KursKey or Kurskey); null when the entity has no such property.
+        /// </summary>
+        private static object? CurrentValueOf(EntityEntry entry, string name)
+            => entry.Properties.FirstOrDefault(p => p.Metadata.Name.Equals(name, StringComparison.OrdinalIgnoreCase))?.CurrentValue;
+
         private async Task WriteStudiengangProtokollChangesDBContext(List<SaveWithProtokollChanges> changes, string sachbearbeiter)
         {
             // A HashSet collapses tuples that are equal in every field. Entries that also share
@@ -21,7 +28,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             {
                 // The key is read from the entry after the save. Entries without a StudiengangKey
                 // property, or whose value is null or empty, are not logged.
-                var studiengangsKey = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("StudiengangKey", StringComparison.OrdinalIgnoreCase))?.CurrentValue as string;
+                var studiengangsKey = CurrentValueOf(entry.EntryAfterSave, "StudiengangKey") as string;
                 if (String.IsNullOrEmpty(studiengangsKey))
                 {
                     return;
@@ -70,7 +77,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             {
                 // The property name is matched ignoring case (KURSKEY, KursKey, Kurskey). If it is
                 // missing or not a string, the cast gives null and the entry is skipped.
-                var kurskey = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("Kurskey", StringComparison.OrdinalIgnoreCase))?.CurrentValue as string;
+                var kurskey = CurrentValueOf(entry.EntryAfterSave, "Kurskey") as string;
                 if (String.IsNullOrEmpty(kurskey))
                 {
                     return;
@@ -114,8 +121,8 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             {
                 // "as int?" gives null when StudID is missing or is not an int, and such entries
                 // are skipped. Both StudID and Kurskey are required.
-                var studId = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("StudID", StringComparison.OrdinalIgnoreCase))?.CurrentValue as int?;
-                var kurskey = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("Kurskey", StringComparison.OrdinalIgnoreCase))?.CurrentValue as string;
+                var studId = CurrentValueOf(entry.EntryAfterSave, "StudID") as int?;
+                var kurskey = CurrentValueOf(entry.EntryAfterSave, "Kurskey") as string;
 
                 if (studId == null || String.IsNullOrEmpty(kurskey))
                 {
@@ -159,7 +166,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             changes.ForEach(entry =>
             {
                 // "as Guid?" gives null for a missing or non-Guid Id.
-                var modulId = entry.EntryAfterSave.Properties.FirstOrDefault(p => p.Metadata.Name.Equals("Id", StringComparison.OrdinalIgnoreCase))?.CurrentValue as Guid?;
+                var modulId = CurrentValueOf(entry.EntryAfterSave, "Id") as Guid?;
                 // Guid.Empty is treated the same as no id, so such modules are not logged.
                 if (modulId == null || Guid.Empty.Equals(modulId))
                 {

@@ -7,6 +7,19 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Revision;
 
 public partial class RevisionService {
 
+    /// <summary>
+    /// The pass rule of RevisionAbschließen for a grade already converted there: the IHK key
+    /// passes above 49, any other key above 4.
+    /// </summary>
+    private static async Task<bool> IsBestanden(A1VerwaltungContext context, string kurskey, int bewertung)
+    {
+        int notenschluessel = await context.Kurs
+            .Where(s => s.KURSKEY == kurskey)
+            .Select(x => x.STUDGANGKEYNavigation.Notenschluessel)
+            .FirstOrDefaultAsync() ?? default;
+        return notenschluessel == (int)Notenschlüssel.IHK ? bewertung > 49 : bewertung > 4;
+    }
+
     private async Task<bool> RevisionDokumentAnnehmen(int revisionId, int korrektorId)
     {
         using A1VerwaltungContext context = a1VerwaltungContextFactory.CreateDbContext();
@@ -46,11 +59,7 @@ public partial class RevisionService {
                 .SingleOrDefault(r => r.RevisionID == revisionId);
 
         if (original?.Dokument?.StudiumLZ is not null) {
-            int notenschluessel = await context.Kurs
-                .Where(s => s.KURSKEY == original.Kurskey)
-                .Select(x => x.STUDGANGKEYNavigation.Notenschluessel)
-                .FirstOrDefaultAsync() ?? default;
-            bool bestanden = notenschluessel == (int)Notenschlüssel.IHK ? bewertung > 49 : bewertung > 4;
+            bool bestanden = await IsBestanden(context, original.Kurskey, bewertung);
 
             original.Dokument.KorrekturDat = DateTime.Now;
             original.Dokument.ZurueckDat = DateTime.Now;
@@ -176,11 +185,7 @@ public partial class RevisionService {
         if (original?.StudiumLZModule is not null) {
             StudiumLZModule modul = original.StudiumLZModule;
             string? lz = context.ModulLZDetails.Where(s => s.IDModulLZDetail == modul.ModulLZDetailID).Select(x => x.Bezeichnung).FirstOrDefault();
-            int notenschluessel = await context.Kurs
-                .Where(s => s.KURSKEY == original.Kurskey)
-                .Select(x => x.STUDGANGKEYNavigation.Notenschluessel)
-                .FirstOrDefaultAsync() ?? default;
-            bool bestanden = notenschluessel == (int)Notenschlüssel.IHK ? bewertung > 49 : bewertung > 4;
+            bool bestanden = await IsBestanden(context, original.Kurskey, bewertung);
 
             modul.KorrekturDatum = DateTime.Now;
             modul.ZurueckDatum = DateTime.Now;
