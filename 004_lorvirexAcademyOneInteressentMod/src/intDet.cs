@@ -1,5 +1,3 @@
-#nullable disable
-
 using System;
 
 namespace lorvirex.AcademyOne.Interessent.Model

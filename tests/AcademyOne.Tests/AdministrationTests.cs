@@ -238,7 +238,7 @@ public class AdministrationTests
     [Fact]
     public async Task J42_RevisionAbschliessen_grades_a_failed_module_exam_and_opens_a_new_attempt_with_the_file_copied()
     {
-        var r = new Revisionen((int)Notenschlüssel.IHK);
+        var r = new Revisionen((int)Notenschluessel.IHK);
         var folder = Directory.CreateDirectory(r.Repository.A1Folders.LZDokumenteTeilnehmer).FullName;
         File.WriteAllText(Path.Combine(folder, "M_7_K1_30.pdf"), "abgabe");
         Seed(r.Dokumente, new ModulLzDokumente { Studid = 7, Kurskey = "K1", ModulLzDetailId = 30, Dokument = new byte[] { 1 }, KorrektorId = 9 });
@@ -260,13 +260,13 @@ public class AdministrationTests
     }
 
     [Theory]
-    [InlineData((int)Notenschlüssel.IHK, 50, 50, true)]
-    [InlineData((int)Notenschlüssel.IHK, 49, 49, false)]
+    [InlineData((int)Notenschluessel.IHK, 50, 50, true)]
+    [InlineData((int)Notenschluessel.IHK, 49, 49, false)]
     [InlineData(0, 5, 5, true)]
     [InlineData(0, 4, 4, false)]
     // the points key converts percent to the 0-to-15 result first: 54 % gives 5, 53 % gives 4
-    [InlineData((int)Notenschlüssel.Punktebewertung, 54, 5, true)]
-    [InlineData((int)Notenschlüssel.Punktebewertung, 53, 4, false)]
+    [InlineData((int)Notenschluessel.Punktebewertung, 54, 5, true)]
+    [InlineData((int)Notenschluessel.Punktebewertung, 53, 4, false)]
     public async Task J42_a_graded_document_passes_above_the_threshold_of_its_grading_key(int notenschluessel, int bewertung, int gespeichert, bool bestanden)
     {
         var r = new Revisionen(notenschluessel);

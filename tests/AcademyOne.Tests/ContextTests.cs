@@ -20,7 +20,7 @@ public class ContextTests
         { typeof(OCTrackingContext), new EventTyp { IdeventTyp = 1, EventName = "Login" }, 1 },
         { typeof(A1CommonDataContext), new PLZ { ID = 1, PLZ1 = "53111", Ort = "Bonn" }, 1 },
         { typeof(A1NSurveyContext), new vts_tbEmail { EmailID = 1, Email = "teilnehmer@mail.example" }, 1 },
-        { typeof(A1InteressentContext), new NotizTyp { idNotizTyp = 1, NotizTyp1 = "Anruf" }, 1 },
+        { typeof(A1InteressentContext), new Kursart { id = 1 }, 1 }, // Kursart1 left NULL, as the migrations allow
     };
 
     [Theory]

@@ -17,10 +17,13 @@ public class ProtokollTests
     {
         var verwaltung = Db.Create<A1VerwaltungContext>(foreignKeys: false);
         var protokoll = Db.Create<A1_ProtokollContext>(foreignKeys: false);
+        var modulId = Guid.NewGuid();
+        TeilnehmerDb.Save(verwaltung, c => c.Moduls.Add(new Modul { IDModul = modulId, ModulName = "alt" }));
         using (var context = verwaltung.CreateDbContext())
         {
             context.StudentKurs.Add(new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = "a", Bemerkungen = "alt" });
             context.A1Settings.Add(new A1Setting { IDSetting = 1, SettingName = "UseWarteliste", SettingDataType = "System.Boolean", SettingValue = "False" });
+            context.TemplateStudiengangs.Add(new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "alt" });
             context.SaveChanges();
         }
 
@@ -31,6 +34,10 @@ public class ProtokollTests
             Assert.Equal(2, await context.SaveChangesAsync(protokoll.CreateDbContext(), ProtokollTyp.Teilnehmer, "Sachbearbeiter"));
             var eintrag = new ProtokollEintrag { STUDID = 7, Kurskey = "K1", Sachbearbeiter = "Sachbearbeiter", WertVorher = "alt", WertNachher = "neu", ProtokollArt = ProtokollArt.Stammdaten };
             await context.SaveChangesAsync(protokoll.CreateDbContext(), eintrag);
+            context.TemplateStudiengangs.Single().Studiengang = "neu";
+            await context.SaveChangesAsync(protokoll.CreateDbContext(), ProtokollTyp.Studiengang, "Sachbearbeiter");
+            context.Moduls.Single().ModulName = "neu";
+            await context.SaveChangesAsync(protokoll.CreateDbContext(), ProtokollTyp.Modul, "Sachbearbeiter");
         }
 
         using (var context = verwaltung.CreateDbContext())
@@ -39,6 +46,8 @@ public class ProtokollTests
             Assert.Equal((7, "K1", "Sachbearbeiter", (int)ProtokollArt.DatensatzGeaendert), (row.STUDID, row.KURSKEY, row.Sachbearbeiter, row.ProtokollArt));
             Assert.EndsWith("Bemerkungen: alt ~ ", row.WertVorher);
             Assert.EndsWith("Bemerkungen: neu ~ ", row.WertNachher);
+            Assert.Equal("S1", context.TemplateStudiengangProtokolles.Single().STUDGANGKEY);
+            Assert.Equal(modulId, context.ModulProtokolles.Single().ModulId);
         }
         using (var context = protokoll.CreateDbContext())
         {

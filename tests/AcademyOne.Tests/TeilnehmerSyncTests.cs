@@ -205,20 +205,26 @@ public class TeilnehmerSyncTests
             c.TemplateStudiengangs.Local.Single().Notenschluessel = 2;
             c.StudiumLZModules.Add(new StudiumLZModule { STUDID = S, KURSKEY = K, ModulLZDetailID = 5 });
         });
+        TeilnehmerDb.Save(tn.N, c => c.vts_tbQuestion.AddRange(Enumerable.Range(1, 2).Select(q => new vts_tbQuestion { QuestionId = q,
+            vts_tbAnswer = [new vts_tbAnswer { AnswerId = 2 * q - 1 }, new vts_tbAnswer { AnswerId = 2 * q }] })));
         var test = new TeilnehmerWebtestViewModel
         {
             STUDID = S, KURSKEY = K, ModulLZDetailId = 5,
-            Fragen = [new WebtestFrageViewModel { Ranking = 1, Antworten = [new() { AntwortId = 1, AntwortChecked = true }, new() { AntwortId = 2 }] },
-                new WebtestFrageViewModel { Ranking = 2, Antworten = [new() { AntwortId = 3, AntwortChecked = angekreuzt == 2 }, new() { AntwortId = 4 }] }]
+            Fragen = [new WebtestFrageViewModel { Ranking = 2, Antworten = [new() { AntwortId = 1, AntwortChecked = true }, new() { AntwortId = 2 }] },
+                new WebtestFrageViewModel { Ranking = 1, Antworten = [new() { AntwortId = 3, AntwortChecked = angekreuzt == 2 }, new() { AntwortId = 4 }] }]
         };
 
-        var voterId = await new TeilnehmerWebtest(tn.Repo, new LernblitzManager(tn.Repo), tn.V, tn.N).SaveTeilnehmerWebtest(test);
+        var webtest = new TeilnehmerWebtest(tn.Repo, new LernblitzManager(tn.Repo), tn.V, tn.N);
+        var voterId = await webtest.SaveTeilnehmerWebtest(test);
 
         using (var c = tn.N.CreateDbContext())
             Assert.Equal(4, c.vts_tbVoterAnswers.Count(a => a.VoterID == voterId));
         var lz = tn.Read(c => c.StudiumLZModules.Include(m => m.StudiumLZModuleVersuches).Single());
         Assert.Equal((voterId, bewertung, bestanden, true, versuch), (lz.VoterID.Value, lz.Bewertung.Value, lz.Bestanden, lz.Teilnahme, lz.Versuch));
         Assert.Equal(versuch, lz.StudiumLZModuleVersuches.SingleOrDefault()?.Versuch);
+        var details = await webtest.GetWebtestDetails(voterId, 0); // no achievement of studid 0: the survey side alone
+        Assert.Equal(angekreuzt, details.Punkte);
+        Assert.Equal([2, 1], details.Fragen.Select(f => f.FrageId));
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
         /// Starts at 1; 0 is not a grading key.
         /// </summary>
         IHK = 1,
-        Hochschule = 2
+        Hochschule = 2,
+        Punktebewertung = 3
     }
 }

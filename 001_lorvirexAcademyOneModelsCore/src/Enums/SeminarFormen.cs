@@ -33,8 +33,6 @@ namespace lorvirex.AcademyOne.Models.Core.Enums
 		Hybrid = 14,
 		Webcast = 15,
 		Praesenz = 16,
-		Pruefung = 17,
-		KeineAngabe = 18,
 		OnlineSeminar = 19,
 		Workshop_inVerbund = 20,
 		Seminar_inBlock = 21,

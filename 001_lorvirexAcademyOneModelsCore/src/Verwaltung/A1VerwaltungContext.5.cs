@@ -26,9 +26,9 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
 
             changes.ForEach(entry =>
             {
-                // The key is read from the entry after the save. Entries without a StudiengangKey
+                // The key is read from the entry after the save. Entries without a STUDGANGKEY
                 // property, or whose value is null or empty, are not logged.
-                var studiengangsKey = CurrentValueOf(entry.EntryAfterSave, "StudiengangKey") as string;
+                var studiengangsKey = CurrentValueOf(entry.EntryAfterSave, "STUDGANGKEY") as string;
                 if (String.IsNullOrEmpty(studiengangsKey))
                 {
                     return;
@@ -165,8 +165,9 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
 
             changes.ForEach(entry =>
             {
-                // "as Guid?" gives null for a missing or non-Guid Id.
-                var modulId = CurrentValueOf(entry.EntryAfterSave, "Id") as Guid?;
+                // The module's own IDModul, else the ModulId of a module's item; "as Guid?" gives
+                // null when neither is there.
+                var modulId = (CurrentValueOf(entry.EntryAfterSave, "IDModul") ?? CurrentValueOf(entry.EntryAfterSave, "ModulId")) as Guid?;
                 // Guid.Empty is treated the same as no id, so such modules are not logged.
                 if (modulId == null || Guid.Empty.Equals(modulId))
                 {

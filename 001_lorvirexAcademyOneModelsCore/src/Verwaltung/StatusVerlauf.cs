@@ -14,6 +14,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung;
 public partial class StatusVerlauf
 {
     [Key]
+    [DatabaseGenerated(DatabaseGeneratedOption.None)]
     public int ID { get; set; }
 
     public int STUDID { get; set; }

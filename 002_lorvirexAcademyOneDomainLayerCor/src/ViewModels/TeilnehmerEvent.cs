@@ -129,7 +129,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels
         /// The raw type id is cast without a range check, so unknown ids pass through as undefined
         /// enum values.
         /// </summary>
-        public Models.Core.Enums.SeminarFormen SeminarForm => (Models.Core.Enums.SeminarFormen?)SeminarTypId ?? Models.Core.Enums.SeminarFormen.KeineAngabe;
+        public Models.Core.Enums.SeminarFormen SeminarForm => (Models.Core.Enums.SeminarFormen?)SeminarTypId ?? Models.Core.Enums.SeminarFormen.Keine;
         public SeminarOrtViewModel SeminarOrt { get; set; }
         public string? Studiengang { get; set; }
         public string Titel { get; set; }

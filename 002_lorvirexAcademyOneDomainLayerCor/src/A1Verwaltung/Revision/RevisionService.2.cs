@@ -17,7 +17,7 @@ public partial class RevisionService {
             .Where(s => s.KURSKEY == kurskey)
             .Select(x => x.STUDGANGKEYNavigation.Notenschluessel)
             .FirstOrDefaultAsync() ?? default;
-        return notenschluessel == (int)Notenschlüssel.IHK ? bewertung > 49 : bewertung > 4;
+        return notenschluessel == (int)Notenschluessel.IHK ? bewertung > 49 : bewertung > 4;
     }
 
     private async Task<bool> RevisionDokumentAnnehmen(int revisionId, int korrektorId)

@@ -68,10 +68,10 @@ public partial class RevisionService {
 
             // With the points key the raw value is first converted to a grade via Notenberechnung;
             // the pass threshold below then applies to that converted value.
-            bewertung = notenschluessel == (int)Notenschlüssel.Punktebewertung ? Common.Notenberechnung.GetErgebnisFromPunkte(bewertung.Value) : bewertung;
+            bewertung = notenschluessel == (int)Notenschluessel.Punktebewertung ? Common.Notenberechnung.GetErgebnisFromPunkte(bewertung.Value) : bewertung;
             // IHK scale passes above 49, any other key passes above 4. A missing Kurs or
             // Notenschluessel yields 0, which takes the non-IHK threshold.
-            bestanden = notenschluessel == (int)Notenschlüssel.IHK ? bewertung > 49 : bewertung > 4;
+            bestanden = notenschluessel == (int)Notenschluessel.IHK ? bewertung > 49 : bewertung > 4;
         } else if (bestanden.HasValue) {
             bestanden = bestanden.Value;
         } else {

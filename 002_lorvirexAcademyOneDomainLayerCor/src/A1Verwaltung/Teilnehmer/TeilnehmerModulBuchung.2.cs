@@ -1,12 +1,33 @@
 using Ical.Net;
+using lorvirex.AcademyOne.Core.Anmeldungskopplung;
+using lorvirex.AcademyOne.DomainLayer.Core.Interessent;
+using lorvirex.AcademyOne.DomainLayer.Core.Models;
+using lorvirex.AcademyOne.DomainLayer.Core.Notification.Teilnehmer;
+using lorvirex.AcademyOne.DomainLayer.Core.Protocol;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Geld;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Interessent;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Seminarverwaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer.Riskturm;
+using lorvirex.AcademyOne.DomainLayer.Core.Web.BestehtCheck;
+using lorvirex.AcademyOne.Interessent.Core.ViewModels.MessePortal;
+using lorvirex.AcademyOne.Interessent.Core.ViewModels.Standardformular;
 using lorvirex.AcademyOne.Interessent.Model;
 using lorvirex.AcademyOne.Models.Core;
+using lorvirex.AcademyOne.Models.Core.Attributes;
 using lorvirex.AcademyOne.Models.Core.Enums;
+using lorvirex.AcademyOne.Models.Core.Exam;
+using lorvirex.AcademyOne.Models.Core.Features;
 using lorvirex.AcademyOne.Models.Core.Helper;
+using lorvirex.AcademyOne.Models.Core.StandardValues;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using lorvirex.AcademyOne.Models.Core.Web;
+using lorvirex.AcademyOne.Models.Core.Web.PlanVisualization;
+using lorvirex.AcademyOne.Models.ViewModels;
+using lorvirex.AcademyOne.Models.ViewModels.Riskturm;
+using lorvirex.AcademyOne.Models.ViewModels.TeilnehmerExamOverview;
+using lorvirex.AcademyOne.Models.ViewModels.Unterrichteinheit;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -25,6 +46,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using static lorvirex.AcademyOne.Models.Core.Gruppen.Group;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {
@@ -228,8 +250,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         teilnehmerNotification.SendStudentAktionByUniqueName(
                                 studid: teilnehmerModulbuchenViewModel.Studid,
                                 kurskey: teilnehmerModulbuchenViewModel.KursKey,
-                                uniqueName: "TNCampusModulAnmeldung",
-                                parameter: keyValuePairs
+                                uniquename: "TNCampusModulAnmeldung",
+                                strKeyValuePairs: keyValuePairs
                             );
                     }
                     return synchronizeResult;

@@ -1,5 +1,12 @@
+using lorvirex.A1.ModulDomain.Services;
+using lorvirex.AcademyOne.DomainLayer.Core.Extensions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Verwaltung;
+using lorvirex.AcademyOne.Infrastructure.Notifications;
+using lorvirex.AcademyOne.Interessent.Model.Models;
+using lorvirex.AcademyOne.ModulModel.Models;
+using lorvirex.AcademyOne.ModulModel.Services;
 using lorvirex.AcademyOne.Models.Core;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
@@ -122,7 +129,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 // entry together. Synchronisation runs only after this save, so it sees the booked
                 // module.
                 await context.SaveChangesAsync([
-                    (
+                    new(
                         studid,
                         kursKey,
                         DateTime.Now,
@@ -133,14 +140,14 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 ]);
 
                 // The synchronisation result is returned whether or not a mail is sent.
-                var result = await teilnehmerSynchronizer.SynchronizeTeilnehmerWithModulInhalten(studid, kursKey, sachbearbeiter: "Online-Campus");
+                var result = await teilnehmerSynchronizer.SynchronizeTeilnehmerWithModulInhalten(studid, kursKey, callerSource: "Online-Campus");
 
                 if (sendAutoMail)
                 {
                     // The notification gets the booked module's ID under the key "modulid".
                     var metainfos = new Dictionary<string, string>();
                     metainfos.Add("modulid", tem.ModulID.ToString());
-                    teilnehmerNotification.SendStudentAktionByUniqueName(studid, kursKey, "TNCampusModulAnmeldung", parameter: metainfos);
+                    teilnehmerNotification.SendStudentAktionByUniqueName(studid, kursKey, "TNCampusModulAnmeldung", metaInfos: metainfos);
                 }
 
                 return result;

@@ -2,11 +2,13 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using lorvirex.AcademyOne.Models.Core.Verwaltung.Enums;
 using Microsoft.EntityFrameworkCore;
+using static lorvirex.AcademyOne.Models.Core.Verwaltung.AnmeldungPruefungModul;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 {
-    public partial class TeilnehmerPrüfungsanmeldung
+    public class TeilnehmerPrüfungsanmeldung
     {
         public async Task AnmeldungAnPrüfungen(
             int studentSeminarId, string sachbearbeiter)

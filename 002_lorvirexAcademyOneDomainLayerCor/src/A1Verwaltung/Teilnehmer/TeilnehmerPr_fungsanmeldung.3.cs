@@ -1,4 +1,8 @@
+using lorvirex.AcademyOne.Core.Utilities;
+using lorvirex.AcademyOne.Data.Verwaltung.UOW;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
+using lorvirex.AcademyOne.Services.Verwaltung.GenericService;
+using lorvirex.AcademyOne.Services.Verwaltung.TeilnehmerService;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Hosting;

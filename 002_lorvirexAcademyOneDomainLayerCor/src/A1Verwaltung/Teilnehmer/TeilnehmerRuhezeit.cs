@@ -154,6 +154,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             {
                 StatusVerlauf verlauf = new StatusVerlauf();
 
+                verlauf.ID = IDGenerator.GenerateNextShallowID();
                 verlauf.Beginn = DateTime.Now;
                 verlauf.StatusID = "p";
                 teilnehmer.StatusVerlaufs.Add(verlauf);

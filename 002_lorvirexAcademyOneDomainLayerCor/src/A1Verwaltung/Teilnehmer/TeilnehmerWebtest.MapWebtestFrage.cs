@@ -7,7 +7,8 @@ public partial class TeilnehmerWebtest
 {
 	/// <summary>
 	/// Maps a survey question with its answer options to the view model. An option counts as
-	/// ticked when a voter answer with text "1" points to it; its ranking is that voter answer's.
+	/// ticked when a voter answer with text "1" points to it; its ranking is the question rank
+	/// that the save stores in that voter answer's SectionNumber.
 	/// </summary>
 	private WebtestFrageViewModel MapWebtestFrage(vts_tbQuestion frage)
 	{
@@ -23,7 +24,7 @@ public partial class TeilnehmerWebtest
 				FrageId = frage.QuestionId,
 				AntwortChecked = a.vts_tbVoterAnswers.Any(v => v.AnswerText == "1"),
 				MusterAntwortChecked = a.Selected ?? false,
-				Ranking = a.vts_tbVoterAnswers.Select(v => v.Ranking).FirstOrDefault()
+				Ranking = a.vts_tbVoterAnswers.Select(v => (int?)v.SectionNumber).FirstOrDefault()
 			}).ToList()
 		};
 	}

@@ -316,15 +316,15 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung
 
         public async Task<List<TeilnehmerSeminarEinheitViewModel>> GetPruefungsSeminare(SeminarFormen seminarForm, int? seminarTemplateId = null)
         {
-            // Every date must satisfy both zielDatum and dateMin. For SeminarFormen.Pruefung the
+            // Every date must satisfy both zielDatum and dateMin. For SeminarFormen.Prüfung the
             // effective lower bound is the later of the two minimum periods; for other forms both
             // bounds are the same Klausur value.
             DateTime zielDatum = DateTime.Today.AddDays(verwaltungRepository.Settings.MinFristAnmeldungKlausur);
-            DateTime dateMin = seminarForm == SeminarFormen.Pruefung ? DateTime.Today.AddDays(verwaltungRepository.Settings.MinFristAnmeldungPruefung) : DateTime.Today.AddDays(verwaltungRepository.Settings.MinFristAnmeldungKlausur);
+            DateTime dateMin = seminarForm == SeminarFormen.Prüfung ? DateTime.Today.AddDays(verwaltungRepository.Settings.MinFristAnmeldungPruefung) : DateTime.Today.AddDays(verwaltungRepository.Settings.MinFristAnmeldungKlausur);
             // The Max settings are multiplied by 7, so they are counted in weeks, while the Min
             // settings are added directly as days. For example, MaxFristAnmeldungPruefung 8 means
             // up to 56 days ahead.
-            DateTime dateMax = seminarForm == SeminarFormen.Pruefung ? DateTime.Today.AddDays(verwaltungRepository.Settings.MaxFristAnmeldungPruefung * 7) : DateTime.Today.AddDays(verwaltungRepository.Settings.MaxFristAnmeldungKlausur * 7);
+            DateTime dateMax = seminarForm == SeminarFormen.Prüfung ? DateTime.Today.AddDays(verwaltungRepository.Settings.MaxFristAnmeldungPruefung * 7) : DateTime.Today.AddDays(verwaltungRepository.Settings.MaxFristAnmeldungKlausur * 7);
             using A1VerwaltungContext verwaltungsContext = a1VerwaltungContextFactory.CreateDbContext();
             verwaltungsContext.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
             List<TeilnehmerSeminarEinheitViewModel> pruefungen = await verwaltungsContext.SeminarEinheits
@@ -332,7 +332,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung
                 .Where(s => s.DatumVon >= zielDatum && s.DatumVon >= dateMin && s.DatumVon <= dateMax)
                 .Where(s => s.SeminarFormID == (int)seminarForm)
                 .Where(s => seminarTemplateId.HasValue == false || s.IDSeminarTemplate == seminarTemplateId)
-                .Where(s => (int)seminarForm != (int)SeminarFormen.Pruefung || s.Ort.PruefungsOrt == true)
+                .Where(s => (int)seminarForm != (int)SeminarFormen.Prüfung || s.Ort.PruefungsOrt == true)
                 .Select(s => new TeilnehmerSeminarEinheitViewModel
                 {
                     AnzahlAngemeldet = s.StudentSeminars.Count(a => a.bestaetigt == true),
