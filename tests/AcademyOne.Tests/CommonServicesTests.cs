@@ -63,11 +63,12 @@ public class CommonServicesTests
 
         var repository = PickupRepository(pickup);
         var attachment = new Attachment(new MemoryStream(Encoding.UTF8.GetBytes("Anhang")), "notiz.txt");
-        MailManager.SendMail(repository, "info@akademie.example", "tn@mail.example", "Einladung", body, [attachment]);
+        MailManager.SendMail(repository, "info@akademie.example", "tn@mail.example", "Einladung", body, [attachment], "bcc@akademie.example");
 
         var eml = File.ReadAllText(Assert.Single(Directory.GetFiles(pickup, "*.eml")));
         Assert.Contains("From: info@akademie.example", eml);
         Assert.Contains("To: tn@mail.example", eml);
+        Assert.Contains("X-Receiver: bcc@akademie.example", eml);
         Assert.Contains("Subject: Einladung", eml);
         Assert.Contains("Content-Type: text/html; charset=utf-8", eml);
         Assert.Contains("<h1>Einladung</h1><div>Hallo Welt</div>", eml);
@@ -118,7 +119,8 @@ public class CommonServicesTests
 
     [Theory]
     [InlineData("<p>Hallo &amp; Welt</p><p>Zeile<br/>zwei<br></p>", "Hallo & Welt\nZeile\nzwei\n\n")]
-    [InlineData("<div>\n  <b>fett</b>\n</div>", "fett")]
+    [InlineData("<div>\n  <b>fett</b>\n</div>", " fett ")]
+    [InlineData("<p>Hallo Max,</p>\n<p>bis bald.</p>", "Hallo Max,\n bis bald.\n")]
     [InlineData("  ", "")]
     public void J14_HtmlToPlainText_strips_tags_and_keeps_line_breaks(string html, string text)
     {

@@ -69,6 +69,7 @@ public class HelperTests
 
         Assert.Equal(11, DateTimeFunctions.GetWerktageFromZeitraum(new DateTime(2024, 1, 1), new DateTime(2024, 1, 15), false));
         Assert.Equal(13, DateTimeFunctions.GetWerktageFromZeitraum(new DateTime(2024, 1, 1), new DateTime(2024, 1, 15), true));
+        Assert.Equal(10, DateTimeFunctions.GetWerktageFromZeitraum(new DateTime(2025, 3, 3), new DateTime(2025, 3, 14), false));
     }
 
     [Fact]

@@ -218,7 +218,7 @@ public class InteressentTests
         (bestaetigt.EintDat, bestaetigt.DoubleOptInVersandDatum, bestaetigt.DoubleOptIn) = (DateTime.Today.AddYears(-1), DateTime.Today.AddYears(-1), true);
         var interessenten = Interessenten(alt, unbestaetigt, ohnePost, bestaetigt);
 
-        new InteressentAnonymizer(interessenten).AnonymizeAllInteressenten();
+        Assert.Equal(2, new InteressentAnonymizer(interessenten).AnonymizeAllInteressenten());
 
         using var context = interessenten.CreateDbContext();
         var rows = context.interessent.OrderBy(i => i.INTID).ToList();

@@ -157,6 +157,9 @@ public class NotificationTests
             MailDb.Teilnehmer(context);
             MailDb.Teilnehmer(context, 8, email: null);
             context.Aktionens.AddRange(MailDb.Aktion(5, "willkommen"), MailDb.Aktion(6, "ruhend", aktiv: false), MailDb.Aktion(7, "partner", typ: 4), MailDb.Aktion(9, "variante"));
+            context.Aktionens.Local.Single(a => a.ID == 5).EMailText = "##Anrede##: ##InformellerTitelVorUndNachname##,\nIhr Login: ##Benutzername##";
+            context.lst_Titels.Add(new lst_Titel { ID = 1, Titel = "Dr." });
+            context.People.Local.Single(p => p.PID == 7).Titel = 1;
             context.AktionBausteins.AddRange(new AktionBaustein { AktionBausteinId = 1, AktionId = 5, Name = "MailFrom", Wert = "info@akademie.example" },
                 new AktionBaustein { AktionBausteinId = 2, AktionId = 5, Name = "Kurs", Wert = "Kurs K1" });
             context.AktionAnhangs.AddRange(new AktionAnhang { AktionAnhangId = 1, AktionId = 5, Aktiv = true, Name = "plan.txt", Anhang = "Plan"u8.ToArray() },
@@ -177,14 +180,14 @@ public class NotificationTests
 
         var mail = Assert.Single(db.Mails);
         Assert.Equal(("info@akademie.example", "anna@example.org", "Willkommen Anna"), (mail.Headers["From"], mail.Headers["To"], mail.Subject));
-        Assert.Contains("<div>Hallo Anna,<br>Ihr Login: amueller</div>", mail.Body);
+        Assert.Contains("<div>Frau Anna Müller: Liebe Dr. Anna Müller,<br>Ihr Login: amueller</div>", mail.Body);
         Assert.Equal(new[] { "anna@example.org", "archiv@akademie.example", "chef@akademie.example" }, mail.Receivers);
         Assert.Equal(("plan.txt", "Plan"), Assert.Single(mail.Attachments));
         using var forumContext = forum.CreateDbContext();
         var user = Assert.Single(forumContext.ForumUsers);
         var message = Assert.Single(forumContext.ForumPersonalMessages);
         Assert.Equal(("Anna Müller", "anna@example.org", 7, "K1"), (user.UserName, user.Email, user.Studid, user.Kurskey));
-        Assert.Equal((user.UserId, "Willkommen Anna", "Hallo Anna,<br>Ihr Login: amueller", true), (message.ToUserId, message.Subject, message.Body, message.New));
+        Assert.Equal((user.UserId, "Willkommen Anna", "Frau Anna Müller: Liebe Dr. Anna Müller,<br>Ihr Login: amueller", true), (message.ToUserId, message.Subject, message.Body, message.New));
         using var context = db.Factory.CreateDbContext();
         var log = Assert.Single(context.StudentAktionens);
         Assert.Equal((7, "K1", 5, true, false, null, message.MessageId, "v1"),

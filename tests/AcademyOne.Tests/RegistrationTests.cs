@@ -175,15 +175,16 @@ public class RegistrationDmsTests
         await standIn.ResetAsync();
         await standIn.SetResponseAsync("POST", "/api/DMSController/GetStudiengangDokumentAsPDF", 200, "application/json", Pdf);
 
-        var pdf = await new TeilnehmerAnmeldung(Anmeldung(), Dms()).GenerateAnmeldebestaetigung(7, null, "S1", new DateTime(2026, 10, 1), null, null, "Bitte Rückruf");
+        var pdf = await new TeilnehmerAnmeldung(Anmeldung(), Dms()).GenerateAnmeldebestaetigung(7, 1, "S1", new DateTime(2026, 10, 1), null, null, "Bitte Rückruf");
 
         Assert.Equal("%PDF-1.4", System.Text.Encoding.ASCII.GetString(pdf));
         var sent = JsonDocument.Parse(Assert.Single(await standIn.GetRequestsAsync()).Body).RootElement;
         Assert.Equal((50, "S1"), (sent.GetProperty("dmsid").GetInt32(), sent.GetProperty("studgangkey").GetString()));
         var felder = sent.GetProperty("layoutData");
-        Assert.Equal(("Hamburg", "ada@example.org", "12 Monate", 0), (felder.GetProperty("Ort").GetString(), felder.GetProperty("EMail").GetString(),
+        Assert.Equal(("Hamburg", "ada@example.org", "12 Monate", 1), (felder.GetProperty("Ort").GetString(), felder.GetProperty("EMail").GetString(),
             felder.GetProperty("Dauer").GetString(), felder.GetProperty("ShowVertragspartner").GetInt32()));
-        Assert.StartsWith("Gesamtgebühr: 1.200,00 €", felder.GetProperty("Gebuehren").GetString());
+        Assert.Equal(("Frau Dr. Ada Berg", "Frau Dr. Ada Berg"), (felder.GetProperty("Name").GetString(), felder.GetProperty("VPName").GetString()));
+        Assert.StartsWith("Gesamtgebühr: 1.200,00 € (inklusive 19% MwSt.)", felder.GetProperty("Gebuehren").GetString());
         Assert.Contains("Raten: 12 x 100,00 €", felder.GetProperty("Gebuehren").GetString());
         Assert.EndsWith("Ihre Bemerkung:\nBitte Rückruf", felder.GetProperty("Zusatztexte").GetString());
     }
@@ -204,8 +205,9 @@ public class RegistrationDmsTests
     {
         var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
         Seed(factory,
-            new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Fachwirt", Kursgebuehr = 1200, DauerMonate = 12, Rate = true, LCID = 1031 },
-            new Person { PID = 1, Vorname = "Ada", Nachname = "Berg", Kontaktdatens = { new Kontaktdaten { EmailPriv = "ada@example.org" } } },
+            new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Fachwirt", Kursgebuehr = 1200, DauerMonate = 12, Rate = true, LCID = 1031, MwSt = 19 },
+            new lst_Anrede { ID = 1, Anrede = "Frau" }, new lst_Titel { ID = 2, Titel = "Dr." },
+            new Person { PID = 1, Anrede = 1, Titel = 2, Vorname = "Ada", Nachname = "Berg", Kontaktdatens = { new Kontaktdaten { EmailPriv = "ada@example.org" } } },
             new Student { STUDID = 7, PID = 1, Adresses = { new Adresse { AID = 3, Strasse = "Weg 1", Plz = "20095", Ort = "Hamburg", Land = "D" } } },
             new TextRessourcen { Name = "Step1Widerrufbelehrungheadline", Text = "W" }, new TextRessourcen { Name = "Step1Widerrufbelehrung", Text = "W" },
             new TextRessourcen { Name = "Step1WiderrufsfolgenHeadline", Text = "F" }, new TextRessourcen { Name = "Step1Widerrufsfolgen", Text = "F" });

@@ -28,10 +28,10 @@ namespace lorvirex.AcademyOne.Models.Core.Helper
             int workdays = 0;
 
             // The loop runs from 0 to restDays inclusive, so restDays + 1 days are checked,
-            // counting forward from toDate.
+            // counting back from toDate.
             for (int s = 0; s <= restDays; s++)
             {
-                DateTime checkDate = toDate.AddDays(s);
+                DateTime checkDate = toDate.AddDays(-s);
 
                 if (countSaturdayAsWerktag)
                 {

@@ -257,7 +257,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 }
             }
             
-            return 0;
+            return anzAnonymisiert + anzDeleteEmail;
         }
 
 

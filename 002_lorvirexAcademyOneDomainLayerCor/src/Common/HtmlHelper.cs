@@ -36,7 +36,7 @@ public abstract partial class HtmlHelper
         text = WebUtility.HtmlDecode(text);
 
         // Replace tag whitespace and line breaks with a space.
-        text = tagWhiteSpaceRegex.Replace(text, " <");
+        text = tagWhiteSpaceRegex.Replace(text, "$1 <");
 
         // Ermöglicht das entfernen von `<p>` ohne die Elemente `<br>` und `<br />` zu verlieren
         text = text.Replace("</p>", "</p><br/>");

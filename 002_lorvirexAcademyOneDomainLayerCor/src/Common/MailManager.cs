@@ -55,6 +55,8 @@ public abstract class MailManager
 
         // To.Add takes only an address string, so exactly one recipient string is used.
         mailMessage.To.Add(to);
+        if (!string.IsNullOrEmpty(bcc))
+            mailMessage.Bcc.Add(bcc);
 
         smtp.Send(mailMessage);
     }

@@ -365,7 +365,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
             var nvc = new NameValueCollection();
             using (var context = a1VerwaltungContextFactory.CreateDbContext())
             {
-                var dpl = context.StudentKurs.Where(a => a.STUDID == studid && a.KURSKEY == kurskey).Select(s => new {
+                var dpl = context.StudentKurs.Where(a => a.STUDID == studid && a.KURSKEY == kurskey).Include(s => s.STUD.PIDNavigation.AnredeNavigation).Include(s => s.STUD.PIDNavigation.TitelNavigation).Select(s => new {
                     Bereich = s
                     .KURSKEYNavigation
                     .STUDGANGKEYNavigation

@@ -338,7 +338,7 @@ public class TeilnehmerAnmeldung
         try
         {
             using var a1DbContext = a1DbContextFactory.CreateDbContext();
-            var AnmeldungsteilnehmerInfo = await a1DbContext.Students.Where(a => a.STUDID == studid).Select(a => new
+            var AnmeldungsteilnehmerInfo = await a1DbContext.Students.Where(a => a.STUDID == studid).Include(a => a.PIDNavigation.AnredeNavigation).Include(a => a.PIDNavigation.TitelNavigation).Select(a => new
             {
                 Name = a.PIDNavigation!.VollerName,
                 Strasse = a.Adresses.FirstOrDefault()!.Strasse,
@@ -375,7 +375,7 @@ public class TeilnehmerAnmeldung
             string Gebuehren = "Gesamtgebühr: " + templateStudiengangInfo.Gebuehr.ToString("C", culture);
             if (templateStudiengangInfo.Mwst > 0)
             {
-                Gebuehren += " (inklusive " + templateStudiengangInfo.Mwst.ToString("C", culture) + "% MwSt.)";
+                Gebuehren += " (inklusive " + templateStudiengangInfo.Mwst.ToString(culture) + "% MwSt.)";
             }
             if (templateStudiengangInfo.Rate)
             {
@@ -441,7 +441,7 @@ public class TeilnehmerAnmeldung
 
             if (vpPersonId.HasValue)
             {
-                var VertragspartnerInfo = await a1DbContext.People.Where(a => a.PID == vpPersonId).Select(a => new
+                var VertragspartnerInfo = await a1DbContext.People.Where(a => a.PID == vpPersonId).Include(a => a.AnredeNavigation).Include(a => a.TitelNavigation).Select(a => new
                 {
                     Name = a.VollerName,
                     Strasse = a.Adresses.FirstOrDefault()!.Strasse,
