@@ -213,7 +213,7 @@ public class AdministrationTests
                 new ModulLZDetail { IDModulLZDetail = 30, ModulLZID = 31, Bezeichnung = "Modulklausur" },
                 new StudiumLZModule { STUDID = 7, KURSKEY = "K1", ModulLZDetailID = 30, Angemeldet = true, EinreichungDatum = DateTime.Today },
                 new LZ { ID = 43, LZForm = lzForm, Endnote = endnote },
-                new LZDetail { ID = 42, LZID = 43, Bez = "Hausarbeit" },
+                new LZDetail { ID = 42, LZID = 43, Bez = "Hausarbeit", templ_LZDetailID = 60 },
                 new KursrichtlinieLZ { KRLZID = 41, KURSKEY = "K1", LZDetailID = 42 },
                 new StudiumLZ { ID = 40, STUDID = 7, Kurskey = "K1", KRLZID = 41 },
                 new StudiumLZDatum { ID = 44, StudiumLZID = 40, EinreichungDatum = DateTime.Today },
@@ -270,12 +270,16 @@ public class AdministrationTests
     public async Task J42_a_graded_document_passes_above_the_threshold_of_its_grading_key(int notenschluessel, int bewertung, int gespeichert, bool bestanden)
     {
         var r = new Revisionen(notenschluessel);
+        // the document's template 60 leads to template 61, the follow-up goal StudiumLZ 47
+        Seed(r.Factory, new templ_LZDetail { ID = 60 }, new templ_LZDetail_Achievement { IDTemplateLZDetailBase = 60, IDLeadsToAchieveLZDetail = 61 },
+            new LZDetail { ID = 45, LZID = 43, templ_LZDetailID = 61 }, new KursrichtlinieLZ { KRLZID = 46, KURSKEY = "K1", LZDetailID = 45 }, new StudiumLZ { ID = 47, STUDID = 7, Kurskey = "K1", KRLZID = 46 });
 
         Assert.True(await r.Service.RevisionAbschließen(2, 9, bewertung: bewertung));
 
         using var context = r.Factory.CreateDbContext();
-        var lz = context.StudiumLZs.Single();
+        var lz = context.StudiumLZs.Single(x => x.ID == 40);
         Assert.Equal((gespeichert, bestanden, true), (lz.Bewertung, lz.Bestanden, lz.Teilnahme));
+        Assert.Equal(bestanden ? true : (bool?)null, context.StudiumLZs.Single(x => x.ID == 47).Bestanden);
         Assert.Equal(gespeichert.ToString(), context.Revisions.Single(x => x.RevisionID == 2).EndNote);
     }
 

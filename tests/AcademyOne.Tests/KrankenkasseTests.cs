@@ -24,7 +24,7 @@ public class KrankenkasseTests
 
     static Meldung_Krankenkassen Eingang(string kvnr, string nachname = "Müller") =>
         MeldungKrankenkasseGenerator.CreateMeldungKrankenkasse("Anna", nachname, null, null, "W", kvnr, new DateTime(2001, 2, 3),
-            "Weg", "1", null, "10115", "Berlin", Kasse, "1");
+            "Weg", "1", null, "10115", "Berlin", Kasse, "5002");
 
     static string Xml<T>(T value)
     {
@@ -128,7 +128,7 @@ public class KrankenkasseTests
         Assert.Equal(("Müller", "Anna", "W", "2001-02-03", "A111111111"), (m.Angaben_Student.Familienname.Text, m.Angaben_Student.Vorname.Text,
             m.Angaben_Student.Geschlecht.Text, m.Angaben_Student.Geburtsdatum.Text, m.Angaben_Student.KVNR.Text));
         Assert.Equal(("Weg", "10115", "Berlin"), (m.Angaben_Student.Anschrift.Strasse, m.Angaben_Student.Anschrift.Postleitzahl, m.Angaben_Student.Anschrift.Wohnort));
-        Assert.Equal((Kasse, "1"), (m.Kommunikationsdaten.Betriebsnummer_Krankenkasse.Text, m.Meldegrund_10_Versicherungsstatus));
+        Assert.Equal((Kasse, "5002", "1"), (m.Kommunikationsdaten.Betriebsnummer_Krankenkasse.Text, m.Kommunikationsdaten.Datensatz_ID.Text, m.Meldegrund_10_Versicherungsstatus));
         Assert.Equal("Meldung_Krankenkassen", KrankenkasseMeldungParser.GetMeldungKrankenkasseXMLDocument(file).DocumentElement!.LocalName);
     }
 

@@ -253,7 +253,7 @@ namespace AcademyOne.Tests
             var client = new ZoomHttpClient(http);
             await standIn.Answer("GET", "/v2/users/u-9/recordings", """
                 {"meetings":[{"id":1,"start_time":"2026-05-04T07:00:00Z","recording_files":[
-                  {"recording_start":"2026-05-04T08:55:00Z","recording_end":"2026-05-04T10:00:00Z"},
+                  {"id":"f-1","recording_start":"2026-05-04T08:55:00Z","recording_end":"2026-05-04T10:00:00Z","file_type":"MP4","file_size":3000000000,"play_url":"https://zoom.example/play/f-1"},
                   {"recording_start":"2026-05-04T07:00:00Z","recording_end":"2026-05-04T09:30:00Z"},
                   {"recording_start":"2026-05-04T07:00:00Z","recording_end":"2026-05-04T08:00:00Z"}]}]}
                 """);
@@ -269,6 +269,7 @@ namespace AcademyOne.Tests
             Assert.Equal("Bearer oauth-1", sent[0].Is("GET", "/v2/users/u-9/recordings?from=2026-05-03&to=2026-05-05").Headers["Authorization"]);
             sent[1].Is("GET", "/v2/users/u-9/token?type=zak");
             Assert.Equal([von.AddMinutes(-5), von.AddHours(-2)], dateien!.Select(d => d.recording_start!.Value.ToUniversalTime()));
+            Assert.Equal(("f-1", "MP4", 3000000000L, "https://zoom.example/play/f-1"), (dateien[0].id, dateien[0].file_type, dateien[0].file_size, dateien[0].play_url));
             Assert.Equal("https://us02web.zoom.us/s/123456789?zak=zak-x", link);
             Assert.Equal((HttpStatusCode.Unauthorized, (string?)null), (abgewiesen.StatusCode, keinLink));
         }

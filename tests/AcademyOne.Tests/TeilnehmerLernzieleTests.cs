@@ -86,18 +86,25 @@ public class TeilnehmerLernzieleTests
         var (s, studid, _, _) = Setup();
         var seminar = new Seminar { SeminarformID = (int)SeminarFormen.Seminar };
         StudiumSem Sem(bool teilgenommen) => new() { STUDID = studid, KURSKEY = Tln.Kurs, SeminarTemplate = seminar, StudentSeminar = new StudentSeminar { STUDID = studid, KURSKEY = Tln.Kurs, teilgenommen = teilgenommen } };
-        Tln.Add(s.Verwaltung, Sem(true), Sem(true), Sem(false));
+        // the container seminar: attended by this participant, not by another one
+        var container = new Seminar { SeminarformID = (int)SeminarFormen.DigitalesSeminar };
+        Tln.Add(s.Verwaltung, Sem(true), Sem(true), Sem(false), new StudiumSem { STUDID = studid + 1, KURSKEY = Tln.Kurs, SeminarTemplate = container },
+            new StudiumSem { STUDID = studid, KURSKEY = Tln.Kurs, SeminarTemplate = container, StudentSeminar = new StudentSeminar { STUDID = studid, KURSKEY = Tln.Kurs, teilgenommen = true } });
 
         Assert.Equal(66f, await s.Lernziele.CalculateVeranstaltungsTeilnahme(studid, Tln.Kurs, SeminarFormen.Seminar));
         Assert.Equal(100f, await s.Lernziele.CalculateVeranstaltungsTeilnahme(studid, Tln.Kurs, SeminarFormen.Webinar));
+        Assert.True(await s.Lernziele.CheckVeranstaltungsTeilnahme(studid, Tln.Kurs, new() { container.SemID }));
+        Assert.False(await s.Lernziele.CheckVeranstaltungsTeilnahme(studid, Tln.Kurs, new() { container.SemID, seminar.SemID }));
     }
 
     static TeilnehmerModulModulNotenberechnungViewModel Berechnung(int studid, Guid teilnehmerModul, int detail, int bewertung) => new()
     {
         ModulId = Modul, Modulname = "Statistik", ModulCreditPoints = 5, TeilnehmerModulId = teilnehmerModul, KursKey = Tln.Kurs, Studid = studid,
         Notenschluessel = Notenschluessel.Hochschule,
-        ModulLernziele = new() { new() { ModulLzId = 1, Endnote = true, Erforderlich = 1, ModulLzDetails = new() { new() { ModulLzDetailId = detail, Gewichtung = 100 } } } },
-        StudiumLzModule = new() { new() { ModulLzId = 1, ModulLzDetailId = detail, Bewertung = bewertung, Bestanden = true, StudiumLzModuleVersuche = new() } }
+        ModulLernziele = new() { new() { ModulLzId = 1, Endnote = true, Erforderlich = 1, ModulLzDetails = new() { new() { ModulLzDetailId = detail, Gewichtung = 100 } } },
+            new() { ModulLzId = 2, Endnote = false, Erforderlich = 1, ModulLzDetails = new() { new() { ModulLzDetailId = detail + 1 } } } },
+        StudiumLzModule = new() { new() { ModulLzId = 1, ModulLzDetailId = detail, Bewertung = bewertung, Bestanden = true, StudiumLzModuleVersuche = new() },
+            new() { ModulLzId = 2, ModulLzDetailId = detail + 1, Bestanden = true, StudiumLzModuleVersuche = new() } }
     };
 
     [Fact]

@@ -161,10 +161,17 @@ public class TeilnehmerSyncTests
         var tn = new TeilnehmerDb(c =>
         {
             c.SeminarEinheits.AddRange(new SeminarEinheit { SemEinheitID = 10, IDSeminarTemplate = 1, SeminarFormID = 1, SeminarTitel = "Praxistag" },
-                new SeminarEinheit { SemEinheitID = 11, IDSeminarTemplate = 2, SeminarFormID = 1, SeminarTitel = "Fremd" });
+                new SeminarEinheit { SemEinheitID = 11, IDSeminarTemplate = 2, SeminarFormID = 1, SeminarTitel = "Fremd" },
+                new SeminarEinheit { SemEinheitID = 12, IDSeminarTemplate = 1, SeminarFormID = 5, SeminarTitel = "Nachklausur" });
             c.KursrichtlinieSems.Add(new KursrichtlinieSem { KURSKEY = K, Aktuell = true, SeminarTemplateID = 1 });
             c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, SeminarTemplateID = 1 });
-        });
+            // an event fee, an exam fee, and an exam (LZForm 2) already linked to a unit
+            c.Seminars.Add(new Seminar { SemID = 1, Preis = 80 });
+            (c.TemplateStudiengangs.Local.Single().Pruefungsgebuehr, c.TemplateStudiengangs.Local.Single().GebuehrPruefung) = (true, 50);
+            c.StudentKurs.Local.Single().Vertragbeginn = new DateTime(2024, 10, 1);
+            c.StudiumLZs.Add(new StudiumLZ { ID = 40, STUDID = S, Kurskey = K, KRLZ = new KursrichtlinieLZ { KURSKEY = K, LZDetail = new LZDetail { LZ = new LZ { LZForm = 2 } } },
+                StudiumLZSemEinheit = new StudiumLZSemEinheit { StudentSeminar = 99 } });
+        }, ("UseKostenpflichtigeVeranstaltungen", true));
         var anmeldung = new TeilnehmerVeranstaltungsanmeldung(tn.Repo, tn.V, tn.P, tn.Notification);
 
         Assert.True(await anmeldung.BuchbareTerminAnmeldung(S, K, 10, false, false, false, false, "Sachbearbeiter"));
@@ -172,6 +179,10 @@ public class TeilnehmerSyncTests
 
         var gebucht = tn.Read(c => c.StudiumSems.Include(s => s.StudentSeminar).Single());
         Assert.Equal((10, true, true), (gebucht.StudentSeminar.SeminarEinheit.Value, gebucht.bestaetigt.Value, gebucht.StudentSeminar.bestaetigt.Value));
+
+        Assert.True(await anmeldung.BuchbareTerminAnmeldung(S, K, 12, false, true, false, false, "Sachbearbeiter"));
+        Assert.Equal([(0, 80m), (3, 50m)], tn.Read(c => c.Zahlungs.OrderBy(z => z.GebuehrArtID).Select(z => new { z.GebuehrArtID, z.BetragSoll }).ToList()).Select(z => (z.GebuehrArtID.Value, z.BetragSoll.Value)));
+        Assert.Equal(tn.Read(c => c.StudentSeminars.Single(s => s.SeminarEinheit == 12).ID), tn.Read(c => c.StudiumLZSemEinheits.Single().StudentSeminar));
     }
 
     [Theory]

@@ -45,7 +45,19 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels
 
     public class ZoomRecordingFile
     {
+        public string id { get; set; }
+        public string meeting_id { get; set; }
         public DateTime? recording_start { get; set; }
         public DateTime? recording_end { get; set; }
+        public string file_type { get; set; }
+        public string file_extension { get; set; }
+        /// <summary>
+        /// File size in bytes, which can exceed the int range.
+        /// </summary>
+        public long file_size { get; set; }
+        public string play_url { get; set; }
+        public string download_url { get; set; }
+        public string status { get; set; }
+        public string recording_type { get; set; }
     }
 }

@@ -198,7 +198,7 @@ public partial class RevisionService {
         using A1VerwaltungContext context = a1VerwaltungContextFactory.CreateDbContext();
         context.StudiumLZs
             .Where(sz => sz.STUDID == studid && sz.Kurskey == kurskey && sz.ID == studiumLzId)
-            .SelectMany(sz => sz.KRLZ.LZDetail.templ_LZDetail.templ_LZDetail_AchievementIDLeadsToAchieveLZDetailNavigations).ToList()
+            .SelectMany(sz => sz.KRLZ.LZDetail.templ_LZDetail.templ_LZDetail_AchievementIDTemplateLZDetailBaseNavigations).ToList()
         .ForEach(folgeziel => {
             StudiumLZ? studiumLZ = context.StudiumLZs
                 .Where(sz => sz.STUDID == studid && sz.Kurskey == kurskey)

@@ -119,16 +119,15 @@ public partial class TeilnehmerLernziele
     }
 
 
-    public async Task<bool> CheckVeranstaltungsTeilnahme(List<int> seminarTemplateIds)
+    public async Task<bool> CheckVeranstaltungsTeilnahme(int studid, string kursKey, List<int> seminarTemplateIds)
     {
         using A1VerwaltungContext verwaltungsContext = a1VerwaltungContextFactory.CreateDbContext();
             
         verwaltungsContext.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
 
-        // The condition is tested on every row of StudiumSems, not only the listed templates, and
-        // an empty table yields true.
-        return await verwaltungsContext.StudiumSems.AllAsync(s =>
-            s.SeminarTemplateID.HasValue && seminarTemplateIds.Contains(s.SeminarTemplateID.Value) &&
+        // A participant without rows for the listed templates yields true.
+        return await verwaltungsContext.StudiumSems.Where(s => s.STUDID == studid && s.KURSKEY == kursKey &&
+            s.SeminarTemplateID.HasValue && seminarTemplateIds.Contains(s.SeminarTemplateID.Value)).AllAsync(s =>
             s.StudentSeminarID.HasValue && (s.StudentSeminar.teilgenommen ?? false) == true);
     }
         

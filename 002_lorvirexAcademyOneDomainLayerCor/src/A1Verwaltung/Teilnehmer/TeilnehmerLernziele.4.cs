@@ -91,7 +91,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             // Without any template IDs the container check counts as met.
             if (abschlusskriterienViewModel.AbschlussContainerSeminarTeilnahmeTemplateId.Any())
             {
-                tnModulnotenBerechnung.AbschlussContainerSeminarTeilnahmen = await CheckVeranstaltungsTeilnahme(abschlusskriterienViewModel.AbschlussContainerSeminarTeilnahmeTemplateId);
+                tnModulnotenBerechnung.AbschlussContainerSeminarTeilnahmen = await CheckVeranstaltungsTeilnahme(tnModulnotenBerechnung.Studid, tnModulnotenBerechnung.KursKey, abschlusskriterienViewModel.AbschlussContainerSeminarTeilnahmeTemplateId);
             }
             else
             {
@@ -161,7 +161,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             foreach (ModulLzModulnotenberechnungViewModel modulLzViewModelItem in lernzielGruppenOhneEndnote)
             {
                 // prüfen ob auch alle TN-Lernziele angelegt wurden
-                if (tnModulnotenBerechnung.StudiumLzModule.Count != modulLzViewModelItem.ModulLzDetails.Count)
+                if (tnModulnotenBerechnung.StudiumLzModule.Where(slzm => slzm.ModulLzId == modulLzViewModelItem.ModulLzId).Count() != modulLzViewModelItem.ModulLzDetails.Count)
                 {
                     tnModulnotenBerechnung.Exception = new Exception($"Die Anzahl der Lernziele ({tnModulnotenBerechnung.StudiumLzModule.Count}) stimmt nicht mit der Anzahl an Lernzielen in den Modullernzielen ({modulLzViewModelItem.ModulLzDetails.Count}) überein. Der Teilnehmer sollte synchronisiert werden.");
                     return tnModulnotenBerechnung;

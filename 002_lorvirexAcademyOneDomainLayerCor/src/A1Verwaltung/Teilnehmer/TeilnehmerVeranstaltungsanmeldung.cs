@@ -107,7 +107,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             // The conditional inside the predicate treats exams without an LZ
                             // record as non-matching. Only exams of LZForm 2 for this student and
                             // course are marked as registered and tied to the new StudentSeminar.
-                            a1VerwaltungContext.StudiumLZs.Where(l => l.STUDID == studid && l.Kurskey == kurskey && l.KRLZ.LZDetail.LZ != null ? l.KRLZ.LZDetail.LZ.LZForm == 2 : false).ToList().ForEach(klausur =>
+                            a1VerwaltungContext.StudiumLZs.Include(l => l.StudiumLZSemEinheit).Where(l => l.STUDID == studid && l.Kurskey == kurskey && l.KRLZ.LZDetail.LZ != null ? l.KRLZ.LZDetail.LZ.LZForm == 2 : false).ToList().ForEach(klausur =>
                             {
                                 klausur.angemeldet = true;
                                 // Each exam holds at most one StudiumLZSemEinheit link. An
@@ -135,10 +135,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     if (studiengang.GebuehrPruefung != null)
                                     {
                                         // The latest GebuehrArtID 1 payment, by ZahlDatSoll with a
-                                        // missing date counted as the default, serves as the
+                                        // missing date last, serves as the
                                         // template for address, payment form and SEPA type of the
                                         // new fee.
-                                        var zahlung = a1VerwaltungContext.Zahlungs.Where(z => z.STUDID == studid && z.KURSKEY == kurskey && z.GebuehrArtID == 1).OrderByDescending(t => t.ZahlDatSoll.GetValueOrDefault()).FirstOrDefault();
+                                        var zahlung = a1VerwaltungContext.Zahlungs.Where(z => z.STUDID == studid && z.KURSKEY == kurskey && z.GebuehrArtID == 1).OrderByDescending(t => t.ZahlDatSoll).FirstOrDefault();
                                         var extraZahlung = new Zahlung()
                                         {
                                             BetragIST = 0,
@@ -194,7 +194,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 // Vertragbeginn create no fee.
                                 if (vertragbeginn != null && vertragbeginn > new DateTime(2019, 10, 15))
                                 {
-                                    var zahlung = a1VerwaltungContext.Zahlungs.Where(z => z.STUDID == studid && z.KURSKEY == kurskey && z.GebuehrArtID == 1).OrderByDescending(t => t.ZahlDatSoll.GetValueOrDefault()).FirstOrDefault();
+                                    var zahlung = a1VerwaltungContext.Zahlungs.Where(z => z.STUDID == studid && z.KURSKEY == kurskey && z.GebuehrArtID == 1).OrderByDescending(t => t.ZahlDatSoll).FirstOrDefault();
                                     var extraZahlung = new Zahlung()
                                     {
                                         BetragIST = 0,

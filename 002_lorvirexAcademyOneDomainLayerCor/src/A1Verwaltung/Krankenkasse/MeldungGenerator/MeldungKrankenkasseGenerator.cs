@@ -56,11 +56,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.Meldung
 
 			meldung.Kommunikationsdaten.Datum_Erstellung.Text = DateTime.UtcNow.ToString("s", System.Globalization.CultureInfo.InvariantCulture);
 			meldung.Kommunikationsdaten.Betriebsnummer_Krankenkasse.Text = betriebsnummerKrankenkasse;
-			// The sender numbers and the record ID are fixed values, and the datensatzID parameter
-			// is never read.
+			// The sender numbers are fixed values.
 			meldung.Kommunikationsdaten.Absendernummer_Hochschule.Text = "H1324567";
 			meldung.Kommunikationsdaten.Absendernummer_Dienstleister.Text = "H1324567";
-			meldung.Kommunikationsdaten.Datensatz_ID.Text = "123";
+			meldung.Kommunikationsdaten.Datensatz_ID.Text = datensatzID;
 
 			// Reason 10 is a plain string, unlike reasons 20 and 30, which are nested objects.
 			meldung.Meldegrund_10_Versicherungsstatus = "1";
