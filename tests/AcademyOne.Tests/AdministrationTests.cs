@@ -5,12 +5,9 @@ using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Module;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Rechnungswesen;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Revision;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
-using lorvirex.AcademyOne.DomainLayer.Core.Common;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.Forum.Model;
 using lorvirex.AcademyOne.Models.Core.Dokumente;
 using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Protokoll;
@@ -22,21 +19,10 @@ namespace AcademyOne.Tests;
 
 /// <summary>
 /// Administration services (J38–J42) on SQLite. Foreign keys are off where the lookup rows of a
-/// participant would only be filler; Seed gives NOT NULL text and byte columns an empty value.
+/// participant would only be filler; Db.Save gives NOT NULL text and byte columns an empty value.
 /// </summary>
 public class AdministrationTests
 {
-    internal static void Seed<T>(IDbContextFactory<T> factory, params object[] rows) where T : DbContext
-    {
-        using var context = factory.CreateDbContext();
-        context.AddRange(rows);
-        foreach (var entry in context.ChangeTracker.Entries())
-            foreach (var property in entry.Properties)
-                if (!property.Metadata.IsNullable && property.CurrentValue is null)
-                    property.CurrentValue = property.Metadata.ClrType == typeof(string) ? "" : property.Metadata.ClrType == typeof(byte[]) ? Array.Empty<byte>() : null;
-        context.SaveChanges();
-    }
-
     /// <summary>An administration database without foreign keys, its default institute writing mails into a pickup folder.</summary>
     internal static (SqliteContextFactory<A1VerwaltungContext> factory, VerwaltungRepository repository, string root) Verwaltung()
     {
@@ -47,7 +33,7 @@ public class AdministrationTests
         institut.MSPickUpDirectory = Directory.CreateDirectory(Path.Combine(root, "pickup")).FullName;
         institut.EmailTemplateFile = Path.Combine(root, "template.html");
         File.WriteAllText(institut.EmailTemplateFile, "<html><+HeadLine+>|<+Placeholder+></html>");
-        Seed(factory, institut);
+        Db.Save(factory, c => c.Add(institut));
         return (factory, new VerwaltungRepository(factory), root);
     }
 
@@ -66,7 +52,7 @@ public class AdministrationTests
             STUDGANGKEY = key, Studiengang = "Titel " + key, Bereich = bereich, UseAnmeldungsmanagement = true, Aktiv = true, Anm_Online = true,
             TemplateStudiengangVariantens = { new TemplateStudiengangVarianten { Ausbildungsstudiengang = ausbildung } }
         };
-        Seed(factory, Programm("A", 9, true), Programm("B", 9, false), Programm("C", 5, true));
+        Db.Save(factory, c => c.AddRange(Programm("A", 9, true), Programm("B", 9, false), Programm("C", 5, true)));
 
         var list = await new BildungspartnerMatching(factory).GetStudiengaengeForMatchingtool();
 
@@ -78,7 +64,7 @@ public class AdministrationTests
     {
         var (factory, repository, _) = Verwaltung();
         var (modul, skript, video) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
-        Seed(factory,
+        Db.Save(factory, c => c.AddRange(
             new ModulLehreinheitTemplate { IDModulLehreinheit = skript, Bezeichnung = "Skript", LehrformID = "l" },
             new ModulLehreinheitTemplate { IDModulLehreinheit = video, Bezeichnung = "Video", LehrformID = "v" },
             new ModulLehreinheiten { ModulID = modul, ModulLehreinheitTemplateID = skript },
@@ -94,7 +80,7 @@ public class AdministrationTests
             new StudiumSem { ID = 61, STUDID = 7, KURSKEY = "K1", SeminarTemplateID = 60, StudentSeminarID = 62 },
             new StudentSeminar { ID = 62, STUDID = 7, KURSKEY = "K1", SeminarEinheit = 63, teilgenommen = true },
             new SeminarEinheit { SemEinheitID = 63, SeminarTitel = "Termin", OrtID = 5 },
-            new SeminarOrt { SemOrtID = 5, Ort = "Hamburg" });
+            new SeminarOrt { SemOrtID = 5, Ort = "Hamburg" }));
         var service = new ModulService(factory, repository, new LernblitzManager(repository));
         var details = new TeilnehmerModulDetailsViewModel { Studid = 7, KursKey = "K1", ModulId = modul };
 
@@ -113,7 +99,7 @@ public class AdministrationTests
     public async Task J40_VeranstaltungService_lists_the_units_details_with_venue_and_its_participants()
     {
         var (factory, repository, _) = Verwaltung();
-        Seed(factory,
+        Db.Save(factory, c => c.AddRange(
             new SeminarOrt { SemOrtID = 5, Ort = "Hamburg", Aktuell = true },
             new SeminarEinheit { SemEinheitID = 10, SeminarTitel = "Klausur", DatumBestaetigt = true },
             new SeminarEinheitDetail { SEDID = 11, SEID = 10, OrtID = 5, Titel = "Termin", Von = DateTime.Today },
@@ -121,7 +107,7 @@ public class AdministrationTests
             new Student { STUDID = 7, PID = 1 },
             new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = "a" },
             new StudentSeminar { ID = 20, STUDID = 7, KURSKEY = "K1", SeminarEinheit = 10, teilgenommen = true },
-            new StudentSeminar { ID = 21, STUDID = 7, KURSKEY = "K1", SeminarEinheit = 10, NurUnterlagen = true });
+            new StudentSeminar { ID = 21, STUDID = 7, KURSKEY = "K1", SeminarEinheit = 10, NurUnterlagen = true }));
         var service = new VeranstaltungService(repository, factory);
 
         var detail = (await service.GetSeminarEinheitDetailsAsync(new() { 10 })).Single();
@@ -140,12 +126,12 @@ public class AdministrationTests
             SemEinheitID = id, SeminarTitel = "Klausur " + id, OrtID = 5, TerminBestaetigt = true, SeminarFormID = (int)SeminarFormen.Online,
             MaxTeilnehmer = 10, DatumVon = DateTime.Today.AddDays(tage)
         };
-        Seed(factory,
+        Db.Save(factory, c => c.AddRange(
             new SeminarOrt { SemOrtID = 5, Ort = "Hamburg", Aktuell = true },
             // the window is 21 days (minimum) to 24 weeks ahead; 73 has no detail
             Einheit(70, 30), Einheit(72, 10), Einheit(73, 40), Einheit(74, 24 * 7 + 1),
             new SeminarEinheitDetail { SEDID = 71, SEID = 70 }, new SeminarEinheitDetail { SEDID = 75, SEID = 72 },
-            new SeminarEinheitDetail { SEDID = 76, SEID = 74 });
+            new SeminarEinheitDetail { SEDID = 76, SEID = 74 }));
 
         var termin = (await new VeranstaltungService(repository, factory).GetPruefungsSeminare(SeminarFormen.Online)).Single();
 
@@ -157,7 +143,7 @@ public class AdministrationTests
         bool useFaelligkeiten = false, string status = "a")
     {
         var (factory, repository, _) = Verwaltung();
-        Seed(factory,
+        Db.Save(factory, c => c.AddRange(
             new Kur { KURSKEY = "K1", STUDGANGKEY = "S1", Institut = 2, Studgangbez = "Kurs" },
             new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Kurs" },
             new Person { PID = 1, Vorname = "Ada", Nachname = "Berg" },
@@ -166,7 +152,7 @@ public class AdministrationTests
             new Adresse { AID = 3, PID = 1, Ort = "Hamburg" },
             new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 100, ZahlDatSoll = new DateTime(2026, 3, 10), FaelligkeitDat = new DateTime(2026, 4, 10), Rechnung = true },
             new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 50, ZahlDatSoll = new DateTime(2026, 5, 10), Rechnung = true },
-            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 70, ZahlDatSoll = new DateTime(2026, 3, 20), Rechnung = false });
+            new Zahlung { STUDID = 7, KURSKEY = "K1", Adresse = 3, BetragSoll = 70, ZahlDatSoll = new DateTime(2026, 3, 20), Rechnung = false }));
         repository.Settings.UseFaelligkeiten = useFaelligkeiten;
         return await new ReweService(repository, factory).GetRechnungsItems(new DateTime(2026, monat, 17), DateTime.MinValue, verschickt);
     }
@@ -192,8 +178,8 @@ public class AdministrationTests
     sealed class Revisionen
     {
         public readonly SqliteContextFactory<A1VerwaltungContext> Factory;
-        public readonly SqliteContextFactory<A1DokumenteContext> Dokumente = Db.Create<A1DokumenteContext>(foreignKeys: false);
-        public readonly SqliteContextFactory<A1_ProtokollContext> Protokoll = Db.Create<A1_ProtokollContext>(foreignKeys: false);
+        public readonly SqliteContextFactory<A1DokumenteContext> Dokumente;
+        public readonly SqliteContextFactory<A1_ProtokollContext> Protokoll;
         public readonly VerwaltungRepository Repository;
         public readonly string Root;
         public readonly RevisionService Service;
@@ -201,7 +187,7 @@ public class AdministrationTests
         public Revisionen(int notenschluessel, bool endnote = true, int lzForm = 1)
         {
             (Factory, Repository, Root) = Verwaltung();
-            Seed(Factory,
+            Db.Save(Factory, c => c.AddRange(
                 new Benutzer { id = 9, Benutzername = "korrektor" },
                 new TemplateStudiengangBereich { id = 1, EMail = "bereich@akademie.example", Institut = 2 },
                 new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Kurs", Bereich = 1, Notenschluessel = notenschluessel },
@@ -221,18 +207,15 @@ public class AdministrationTests
                 new TeilnehmerModule { STUDID = 7, KURSKEY = "K1", ModulID = Guid.Parse("00000000-0000-0000-0000-000000000051"), TeilnehmerModulID = Guid.Parse("00000000-0000-0000-0000-000000000050"), EingereichtDatum = DateTime.Today },
                 new Revision { RevisionID = 1, KorrektorID = 9, Studid = 7, Kurskey = "K1", ModulLzDetailId = 30 },
                 new Revision { RevisionID = 2, KorrektorID = 9, Studid = 7, Kurskey = "K1", DokumentID = 44 },
-                new Revision { RevisionID = 3, KorrektorID = 9, Studid = 7, Kurskey = "K1", TeilnehmerModulId = Guid.Parse("00000000-0000-0000-0000-000000000050") });
-            var forum = Db.Create<A1ForumContext>(foreignKeys: false);
-            var teilnehmerNotification = new TeilnehmerNotification(Factory, forum, Repository);
-            var veranstaltung = new VeranstaltungService(Repository, Factory);
-            var lernziele = new TeilnehmerLernziele(Repository, Factory, Dokumente, new EncryptionService(), new TeilnehmerProctorio(Factory),
-                new TeilnehmerZahlungsverlauf(Factory, Repository), veranstaltung);
-            Service = new RevisionService(Factory, Dokumente, Protokoll, Repository, teilnehmerNotification, new BildungspartnerNotification(Factory, Repository),
-                lernziele, new TeilnehmerPrüfungsanmeldung(Repository, Factory, Protokoll, teilnehmerNotification));
+                new Revision { RevisionID = 3, KorrektorID = 9, Studid = 7, Kurskey = "K1", TeilnehmerModulId = Guid.Parse("00000000-0000-0000-0000-000000000050") }));
+            var teilnehmer = new Services(Factory, Repository);
+            (Dokumente, Protokoll) = (teilnehmer.Dokumente, teilnehmer.Protokoll);
+            Service = new RevisionService(Factory, Dokumente, Protokoll, Repository, teilnehmer.Notification, new BildungspartnerNotification(Factory, Repository),
+                teilnehmer.Lernziele, teilnehmer.Pruefungsanmeldung);
         }
 
-        public void Aktion(int typ, string uniqueName, string text) => Seed(Factory,
-            new lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen { UniqueName = uniqueName, AktionsTypId = typ, Aktiv = true, EMailBetreff = "Betreff", EMailText = text });
+        public void Aktion(int typ, string uniqueName, string text) => Db.Save(Factory, c => c.Add(
+            new lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen { UniqueName = uniqueName, AktionsTypId = typ, Aktiv = true, EMailBetreff = "Betreff", EMailText = text }));
     }
 
     [Fact]
@@ -241,7 +224,7 @@ public class AdministrationTests
         var r = new Revisionen((int)Notenschlüssel.IHK);
         var folder = Directory.CreateDirectory(r.Repository.A1Folders.LZDokumenteTeilnehmer).FullName;
         File.WriteAllText(Path.Combine(folder, "M_7_K1_30.pdf"), "abgabe");
-        Seed(r.Dokumente, new ModulLzDokumente { Studid = 7, Kurskey = "K1", ModulLzDetailId = 30, Dokument = new byte[] { 1 }, KorrektorId = 9 });
+        Db.Save(r.Dokumente, c => c.Add(new ModulLzDokumente { Studid = 7, Kurskey = "K1", ModulLzDetailId = 30, Dokument = new byte[] { 1 }, KorrektorId = 9 }));
 
         Assert.True(await r.Service.RevisionAbschließen(1, 9, bewertung: 40));
 
@@ -350,9 +333,9 @@ public class AdministrationTests
     {
         var r = new Revisionen(0, endnote: false, lzForm: (int)Lernzielform.Ausbildungsnachweis);
         r.Aktion(4, StudentAktionUniqueNames.AusbildungsnachweisZurueckRevision, "Zurück: ##Bemerkung##");
-        Seed(r.Factory,
+        Db.Save(r.Factory, c => c.AddRange(
             new Bildungspartner { BPID = 5, Email = "bp@betrieb.example", FachbereichID = 1 },
-            new BildungspartnerStudentKur { STUDID = 7, KURSKEY = "K1", BPID = 5 });
+            new BildungspartnerStudentKur { STUDID = 7, KURSKEY = "K1", BPID = 5 }));
 
         Assert.True(await r.Service.RevisionAbschließen(2, 9, bestanden: false, bemerkung: "Unterschrift fehlt"));
 

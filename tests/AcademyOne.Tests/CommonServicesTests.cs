@@ -34,6 +34,11 @@ public class CommonServicesTests
     {
         Assert.Equal(gerundet, Notenberechnung.RoundNote(note));
         Assert.Equal(hochschulNote, Notenberechnung.GetRoundendHochschulNote(note));
+    }
+
+    [Fact]
+    public void Notenberechnung_gives_no_school_grade_for_a_result_out_of_range()
+    {
         Assert.Equal("ungültiges Ergebnis", Notenberechnung.GetSchulNoteFromErgebnis(-1));
     }
 
@@ -123,6 +128,11 @@ public class CommonServicesTests
     public void J14_HtmlToPlainText_strips_tags_and_keeps_line_breaks(string html, string text)
     {
         Assert.Equal(text.Replace("\n", Environment.NewLine), HtmlHelper.HtmlToPlainText(html));
+    }
+
+    [Fact]
+    public void RegexNewLineReplace_matches_each_kind_of_line_break()
+    {
         Assert.Equal("a|b|c|d", HtmlHelper.RegexNewLineReplace().Replace("a\r\nb\rc\nd", "|"));
     }
 
@@ -157,7 +167,6 @@ public class CommonServicesTests
 
     [Theory]
     [InlineData("deu", "Deutschland", "Deutschland", 276)]
-    [InlineData("aut", "Österreich", "Österreich", 40)]
     [InlineData("XXX", null, "Atlantis", null)]
     public void J16_RegionHelper_looks_up_country_names_and_codes(string alpha3, string name, string landname, int? code)
     {

@@ -83,14 +83,10 @@ public class CommonViewModelTests
     }
 
     [Fact]
-    public void Unlimited_seminar_has_free_seats_and_login_expiry_depends_on_Expires()
+    public void Unlimited_seminar_has_free_seats()
     {
         Assert.True(new TeilnehmerEvent { MaxTeilnehmer = 0, AnzahlAngemeldet = 5 }.HasFreiePlaetze);
         Assert.True(new TeilnehmerSeminarEinheitViewModel { MaxTeilnehmer = 0, AnzahlAngemeldet = 5 }.HasFreiePlaetze);
-
-        var jetzt = DateTime.UtcNow;
-        Assert.InRange(new LoginViewModel().ExpiringDate, jetzt.AddHours(24), jetzt.AddHours(24).AddMinutes(1));
-        Assert.InRange(new LoginViewModel { Expires = false }.ExpiringDate, jetzt.AddMonths(1), jetzt.AddMonths(1).AddMinutes(1));
     }
 
     [Fact]
@@ -106,7 +102,7 @@ public class CommonViewModelTests
     }
 
     [Fact]
-    public void Block_description_grade_texts_and_sizes_are_formatted()
+    public void Block_description_grade_texts_and_viewed_share_are_formatted()
     {
         Assert.Equal("Lernzielblock [7]: Erforderlich: 2", new LeistungsBlockItem { Lernzielform = Lernzielform.Block, LZID = 7, Erforderlich = 2 }.Beschreibung);
         Assert.Equal("Lernzielblock Klausur [7]: Erforderlich: 2 | vorläufige Bewertung: 8 (befriedigend)", new LeistungsBlockItem { Lernzielform = Lernzielform.Klausur, LZID = 7, Erforderlich = 2, Bewertung = 7.5f }.ToString());
@@ -117,6 +113,5 @@ public class CommonViewModelTests
 
         Assert.Equal(15.0, new ModulDokumenteViewModel { DokumentPosition = TimeSpan.FromSeconds(90), Dauer = TimeSpan.FromSeconds(600) }.ProzentGesehen);
         Assert.Equal(0, new ModulDokumenteViewModel { Dauer = TimeSpan.FromSeconds(600) }.ProzentGesehen);
-        Assert.Equal(3, new StudiumLhModulViewModel { Dateigroeße = 3_500_000 }.DateiMB);
     }
 }

@@ -48,6 +48,17 @@ static class Db
         return new SqliteContextFactory<T>(Connection(file, foreignKeys));
     }
 
+    /// <summary>Saves what fill adds or changes; NOT NULL text and byte columns it leaves unset get empty values (filler only).</summary>
+    public static void Save<T>(IDbContextFactory<T> factory, Action<T> fill) where T : DbContext
+    {
+        using var c = factory.CreateDbContext();
+        fill(c);
+        foreach (var entry in c.ChangeTracker.Entries().Where(e => e.State == EntityState.Added))
+            foreach (var p in entry.Properties.Where(p => !p.Metadata.IsNullable && p.CurrentValue == null))
+                p.CurrentValue = p.Metadata.ClrType == typeof(string) ? "" : p.Metadata.ClrType == typeof(byte[]) ? Array.Empty<byte>() : null;
+        c.SaveChanges();
+    }
+
     public static Institut Institut(int id, bool isDefault, string root = "") => new()
     {
         INSTITUTID = id, IsDefaultInstitut = isDefault, SVRootFolder = root, ProtokollFolder = "Protokolle",

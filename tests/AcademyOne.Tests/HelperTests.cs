@@ -42,7 +42,12 @@ public class HelperTests
         benutzer.BenutzerInstituts.Add(new BenutzerInstitut());
         benutzer.BenutzerInstituts.First().BenutzerBerechtigungs.Add(new BenutzerBerechtigung { Berechtigung = (int)granted, Lesen = lesen, Schreiben = schreiben, Vollzugriff = voll });
         Assert.Equal(expected, benutzer.CheckBerechtigung(recht, mode));
-        Assert.False(new Benutzer().CheckBerechtigung(recht, AccessMode.Read));
+    }
+
+    [Fact]
+    public void CheckBerechtigung_grants_nothing_to_a_user_without_institute()
+    {
+        Assert.False(new Benutzer().CheckBerechtigung(Berechtigung.Buchhaltung, AccessMode.Read));
     }
 
     [Theory]
@@ -104,6 +109,11 @@ public class HelperTests
     {
         Assert.Equal(gerundet, ValueTextConverter.RoundNote(note));
         Assert.Equal(hochschulNote, ValueTextConverter.GetRoundendHochschulNote(note));
+    }
+
+    [Fact]
+    public void A_result_out_of_range_has_no_grade_text()
+    {
         Assert.Equal("ungültiges Ergebnis", ValueTextConverter.GetSchulNoteTextFromErgebnis(16));
     }
 }

@@ -22,15 +22,16 @@ public class InteressentTests
     static SqliteContextFactory<A1InteressentContext> Interessenten(params interessent[] prospects)
     {
         var factory = Db.Create<A1InteressentContext>(foreignKeys: false);
-        using var context = factory.CreateDbContext();
-        context.Studiengang.AddRange(Fill.Strings(new Studiengang { STUDGANGID = 1, Studiengang1 = "Fitness", Bereich = 16 }),
-            Fill.Strings(new Studiengang { STUDGANGID = 2, Studiengang1 = "Tourismus", Bereich = 2 }));
-        context.Aktion.Add(new Aktion { AktionId = 2, Name = "InfomaterialPerMail", Aktiv = true, SendEMail = true, EMailBetreff = "Info für ##Vorname##",
-            EMailText = "##InformelleAnrede##,\n##IntDetListe##\n##AbmeldeLinkId##", Beschreibung = "", SQLCommand = "", LINQCommand = "" });
-        context.AktionBaustein.Add(new AktionBaustein { AktionBausteinId = 1, AktionId = 2, Name = "MailFrom", Wert = "info@akademie.example" });
-        context.AktionAnhang.Add(new AktionAnhang { AktionAnhangId = 1, AktionId = 2, Aktiv = true, Name = "info.txt", Anhang = "Info"u8.ToArray() });
-        context.interessent.AddRange(prospects);
-        context.SaveChanges();
+        Db.Save(factory, context =>
+        {
+            context.Studiengang.AddRange(new Studiengang { STUDGANGID = 1, Studiengang1 = "Fitness", Bereich = 16 },
+                new Studiengang { STUDGANGID = 2, Studiengang1 = "Tourismus", Bereich = 2 });
+            context.Aktion.Add(new Aktion { AktionId = 2, Name = "InfomaterialPerMail", Aktiv = true, SendEMail = true, EMailBetreff = "Info für ##Vorname##",
+                EMailText = "##InformelleAnrede##,\n##IntDetListe##\n##AbmeldeLinkId##", Beschreibung = "", SQLCommand = "", LINQCommand = "" });
+            context.AktionBaustein.Add(new AktionBaustein { AktionBausteinId = 1, AktionId = 2, Name = "MailFrom", Wert = "info@akademie.example" });
+            context.AktionAnhang.Add(new AktionAnhang { AktionAnhangId = 1, AktionId = 2, Aktiv = true, Name = "info.txt", Anhang = "Info"u8.ToArray() });
+            context.interessent.AddRange(prospects);
+        });
         return factory;
     }
 

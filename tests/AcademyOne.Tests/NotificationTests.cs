@@ -71,15 +71,14 @@ sealed record MailDb(SqliteContextFactory<A1VerwaltungContext> Factory, Verwaltu
         var template = Path.Combine(root, "template.html");
         File.WriteAllText(template, TemplateText);
         var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-        using (var context = factory.CreateDbContext())
+        Db.Save(factory, context =>
         {
             var institut = Db.Institut(2, true, root);
             (institut.UseMSPickUp, institut.MSPickUpDirectory, institut.EmailTemplateFile) = (true, pickup, template);
             context.Instituts.Add(institut);
             context.A1Settings.AddRange(settings);
             seed?.Invoke(context);
-            context.SaveChanges();
-        }
+        });
         return new(factory, new VerwaltungRepository(factory), pickup, template);
     }
 
@@ -88,19 +87,17 @@ sealed record MailDb(SqliteContextFactory<A1VerwaltungContext> Factory, Verwaltu
     /// <summary>Participant 7 (Anna Müller) in course K1 of programme BA, whose area mails from sport@ with its own template.</summary>
     public static void Teilnehmer(A1VerwaltungContext context, int studid = 7, string? email = "anna@example.org")
     {
-        context.People.Add(Fill.Strings(new Person { PID = studid, Anrede = 1, Vorname = "Anna", Nachname = "Müller" }));
+        context.People.Add(new Person { PID = studid, Anrede = 1, Vorname = "Anna", Nachname = "Müller" });
         if (email != null)
             context.Kontaktdatens.Add(new Kontaktdaten { ID = studid, PID = studid, EmailPriv = email });
-        context.Students.Add(Fill.Strings(new Student { STUDID = studid, PID = studid, Benutzername = "amueller", PasswortInitial = "geheim" }));
+        context.Students.Add(new Student { STUDID = studid, PID = studid, Benutzername = "amueller", PasswortInitial = "geheim" });
         context.StudentKurs.Add(new StudentKur { STUDID = studid, KURSKEY = "K1", StatusID = "a" });
         if (studid != 7)
             return;
-        context.lst_Anredes.Add(Fill.Strings(new lst_Anrede { ID = 1, Anrede = "Frau" }));
-        var bereich = Fill.Strings(new TemplateStudiengangBereich { id = 1, Bereich = "Sport", KurzTitel = "SP", EMail = "sport@akademie.example" });
-        bereich.EmailTemplateFile = null;   // the institute's template
-        context.TemplateStudiengangBereiches.Add(bereich);
-        context.TemplateStudiengangs.Add(Fill.Strings(new TemplateStudiengang { STUDGANGKEY = "BA", Studiengang = "Bachelor Sport", Bereich = 1 }));
-        context.Kurs.Add(Fill.Strings(new Kur { KURSKEY = "K1", STUDGANGKEY = "BA" }));
+        context.lst_Anredes.Add(new lst_Anrede { ID = 1, Anrede = "Frau" });
+        context.TemplateStudiengangBereiches.Add(new TemplateStudiengangBereich { id = 1, Bereich = "Sport", KurzTitel = "SP", EMail = "sport@akademie.example" });
+        context.TemplateStudiengangs.Add(new TemplateStudiengang { STUDGANGKEY = "BA", Studiengang = "Bachelor Sport", Bereich = 1 });
+        context.Kurs.Add(new Kur { KURSKEY = "K1", STUDGANGKEY = "BA" });
     }
 
     public static Aktionen Aktion(int id, string name, int typ = 1, bool aktiv = true) => new()
@@ -118,7 +115,7 @@ public class NotificationTests
         var db = MailDb.Create(context =>
         {
             MailDb.Teilnehmer(context);
-            context.Bildungspartners.Add(Fill.Strings(new Bildungspartner { BPID = 3, Firma = "Fit & Co", Email = "bp@example.org", AdressID = 4 }));
+            context.Bildungspartners.Add(new Bildungspartner { BPID = 3, Firma = "Fit & Co", Email = "bp@example.org", AdressID = 4 });
             context.Adresses.Add(new Adresse { AID = 4, PID = 7, Strasse = "Weg 1", Plz = "50667", Ort = "Köln" });
         });
         var notification = new Notification(db.Repository, db.Factory);
@@ -230,11 +227,11 @@ public class NotificationTests
 
     static MailDb Bildungspartner() => MailDb.Create(context =>
     {
-        context.lst_Anredes.Add(Fill.Strings(new lst_Anrede { ID = 2, Anrede = "Herr" }));
-        context.People.Add(Fill.Strings(new Person { PID = 2, Anrede = 2, Vorname = "Bernd", Nachname = "Berg" }));
+        context.lst_Anredes.Add(new lst_Anrede { ID = 2, Anrede = "Herr" });
+        context.People.Add(new Person { PID = 2, Anrede = 2, Vorname = "Bernd", Nachname = "Berg" });
         context.Adresses.Add(new Adresse { AID = 4, PID = 2 });
         context.TemplateStudiengangBereiches.Add(new TemplateStudiengangBereich { id = 1, EMail = "partner@akademie.example" });
-        context.Bildungspartners.Add(Fill.Strings(new Bildungspartner { BPID = 3, Firma = "Fit GmbH", Email = "bp@example.org", AdressID = 4, FachbereichID = 1, Benutzername = "fit" }));
+        context.Bildungspartners.Add(new Bildungspartner { BPID = 3, Firma = "Fit GmbH", Email = "bp@example.org", AdressID = 4, FachbereichID = 1, Benutzername = "fit" });
         context.BildungspartnerKontaktes.Add(new BildungspartnerKontakte { IdBpContact = 11, BPID = 3, Anrede = "Frau", Vorname = "Clara", Name = "Kolb", Email = "kolb@example.org" });
         context.Aktionens.AddRange(MailDb.Aktion(5, "zugang", typ: 4), MailDb.Aktion(6, "teilnehmer", typ: 1));
         context.Aktionens.Local.Single(a => a.ID == 5).EMailText = "##Anrede##, Ihr Zugang: ##Benutzername## (##Firma##)";

@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
-using static AcademyOne.Tests.AdministrationTests;
 
 namespace AcademyOne.Tests;
 
@@ -22,7 +21,7 @@ public class RegistrationTests
         int? partner = null, float? kurs2 = null, float? skonto = null, params object[] rows)
     {
         var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-        Seed(factory, rows.Append(programm).ToArray());
+        Db.Save(factory, c => c.AddRange(rows.Append(programm).ToArray()));
         return await new TeilnehmerAnmeldung(factory, null!).CalculateBasisPreis("S1", variante, erwRaten, online, soz, partner, kurs2, skonto);
     }
 
@@ -73,14 +72,14 @@ public class RegistrationTests
     static async Task<int?> Code(string code, string? studgangkey = null, DateTime? start = null)
     {
         var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-        Seed(factory, Programm(),
+        Db.Save(factory, c => c.AddRange(Programm(),
             new Rabattpartner { ID = 1, Institut = 2, Aktuell = true, Rabattcode = "HERBST", Rabatttyp = 1, Rabattwert = 50, GueltigBis = DateTime.Today,
                 RabattpartnerKursstarts = { new RabattpartnerKursstart { Startdatum = new DateTime(2026, 10, 1) } } },
             new Rabattpartner { ID = 2, Institut = 2, Aktuell = true, Rabattcode = "ALT", GueltigBis = DateTime.Today.AddDays(-1) },
             new Rabattpartner { ID = 3, Institut = 2, Aktuell = true, Rabattcode = "BEREICH5",
                 RabattpartnerFachbereiches = { new RabattpartnerFachbereiche { TemplateStudiengangBereichId = 5 } } },
             new Rabattpartner { ID = 4, Institut = 2, Aktuell = true, Rabattcode = "ANDERER",
-                RabattpartnerStudiengaenges = { new RabattpartnerStudiengaenge { STUDGANGKEY = "S2" } } });
+                RabattpartnerStudiengaenges = { new RabattpartnerStudiengaenge { STUDGANGKEY = "S2" } } }));
         return (await new TeilnehmerAnmeldung(factory, null!).CheckRabattCode(code, studgangkey, start))?.ID;
     }
 
@@ -104,7 +103,7 @@ public class RegistrationTests
     static async Task<SqliteContextFactory<A1VerwaltungContext>> Akten()
     {
         var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-        Seed(factory, Programm(),
+        Db.Save(factory, c => c.AddRange(Programm(),
             new Zulassungswege { Id = 1, Bezeichnung = "Abitur" },
             new Zulassungswege { Id = 2, Bezeichnung = "Beruf" },
             new Person { PID = 1, Vorname = "Ada", Nachname = "Berg", Zulassungsweg = 1 },
@@ -119,7 +118,7 @@ public class RegistrationTests
             new TemplateStudiengangVoraussetzungen { TemplateStudiengangVoraussetzungId = 32, STUDGANGKEY = "S1", VoraussetzungId = 5, OnlineAnmeldung = true, Upload = true },
             new StudentVoraussetzungen { StudentVoraussetzungId = 40, StudentAkteId = 10, TemplateStudiengangVoraussetzungId = 30 },
             new StudentVoraussetzungen { StudentVoraussetzungId = 41, StudentAkteId = 10, TemplateStudiengangVoraussetzungId = 31 },
-            new StudentVoraussetzungen { StudentVoraussetzungId = 42, StudentAkteId = 10, TemplateStudiengangVoraussetzungId = 32 });
+            new StudentVoraussetzungen { StudentVoraussetzungId = 42, StudentAkteId = 10, TemplateStudiengangVoraussetzungId = 32 }));
         return factory;
     }
 
@@ -203,12 +202,12 @@ public class RegistrationDmsTests
     static SqliteContextFactory<A1VerwaltungContext> Anmeldung()
     {
         var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-        Seed(factory,
+        Db.Save(factory, c => c.AddRange(
             new TemplateStudiengang { STUDGANGKEY = "S1", Studiengang = "Fachwirt", Kursgebuehr = 1200, DauerMonate = 12, Rate = true, LCID = 1031 },
             new Person { PID = 1, Vorname = "Ada", Nachname = "Berg", Kontaktdatens = { new Kontaktdaten { EmailPriv = "ada@example.org" } } },
             new Student { STUDID = 7, PID = 1, Adresses = { new Adresse { AID = 3, Strasse = "Weg 1", Plz = "20095", Ort = "Hamburg", Land = "D" } } },
             new TextRessourcen { Name = "Step1Widerrufbelehrungheadline", Text = "W" }, new TextRessourcen { Name = "Step1Widerrufbelehrung", Text = "W" },
-            new TextRessourcen { Name = "Step1WiderrufsfolgenHeadline", Text = "F" }, new TextRessourcen { Name = "Step1Widerrufsfolgen", Text = "F" });
+            new TextRessourcen { Name = "Step1WiderrufsfolgenHeadline", Text = "F" }, new TextRessourcen { Name = "Step1Widerrufsfolgen", Text = "F" }));
         return factory;
     }
 
@@ -218,7 +217,7 @@ public class RegistrationDmsTests
         var dokument = new StudentKursAbschlussDokumente { StudentKursAbschlussDokumenteId = 5, STUDID = 7, KURSKEY = "K1", Typ = 3, Herkunft = 1, Sachbearbeiter = "alt", VersandTypId = 1 };
         if (mitDokument)
             dokument.StudentKursAbschlussDokumenteDokument = new StudentKursAbschlussDokumenteDokument { Dokument = new byte[] { 1, 2 } };
-        Seed(factory, dokument);
+        Db.Save(factory, c => c.Add(dokument));
         return factory;
     }
 

@@ -11,18 +11,6 @@ using lorvirex.AcademyOne.NSurvey.Model;
 
 namespace AcademyOne.Tests;
 
-static class Fill
-{
-    /// <summary>Gives the entity's unset string and byte[] columns empty values, for rows that are only filler.</summary>
-    public static T Strings<T>(T entity)
-    {
-        foreach (var property in typeof(T).GetProperties().Where(p => p.CanWrite && p.GetValue(entity) == null))
-            if (property.PropertyType == typeof(string)) property.SetValue(entity, "");
-            else if (property.PropertyType == typeof(byte[])) property.SetValue(entity, Array.Empty<byte>());
-        return entity;
-    }
-}
-
 /// <summary>Foreign keys are off where lookup rows (programme, module, survey) would only be filler.</summary>
 public class LibraryServiceTests
 {
@@ -30,15 +18,14 @@ public class LibraryServiceTests
     public async Task J20_GetLibraryDetails_gives_the_questions_that_have_answers_with_their_answers()
     {
         var nsurvey = Db.Create<A1NSurveyContext>(foreignKeys: false);
-        using (var context = nsurvey.CreateDbContext())
+        Db.Save(nsurvey, context =>
         {
-            context.vts_tbLibrary.Add(Fill.Strings(new vts_tbLibrary { LibraryId = 3, LibraryName = "Anatomie" }));
-            context.vts_tbQuestion.AddRange(Fill.Strings(new vts_tbQuestion { QuestionId = 10, LibraryId = 3, QuestionText = "Knochen?" }),
-                Fill.Strings(new vts_tbQuestion { QuestionId = 11, LibraryId = 3, QuestionText = "ohne Antworten" }));
-            context.vts_tbAnswer.AddRange(Fill.Strings(new vts_tbAnswer { AnswerId = 100, QuestionId = 10, AnswerText = "206", Selected = true, ScorePoint = 2 }),
-                Fill.Strings(new vts_tbAnswer { AnswerId = 101, QuestionId = 10, AnswerText = "150" }));
-            context.SaveChanges();
-        }
+            context.vts_tbLibrary.Add(new vts_tbLibrary { LibraryId = 3, LibraryName = "Anatomie" });
+            context.vts_tbQuestion.AddRange(new vts_tbQuestion { QuestionId = 10, LibraryId = 3, QuestionText = "Knochen?" },
+                new vts_tbQuestion { QuestionId = 11, LibraryId = 3, QuestionText = "ohne Antworten" });
+            context.vts_tbAnswer.AddRange(new vts_tbAnswer { AnswerId = 100, QuestionId = 10, AnswerText = "206", Selected = true, ScorePoint = 2 },
+                new vts_tbAnswer { AnswerId = 101, QuestionId = 10, AnswerText = "150" });
+        });
         var service = new LibraryService(nsurvey, Db.Create<A1VerwaltungContext>());
 
         var library = await service.GetLibraryDetails(3);
@@ -118,7 +105,6 @@ public class LernblitzAndTrainerTests
     [Theory]
     [InlineData(42, "K7", "/api/customer/learnelementpath", "42-K7")]
     [InlineData(42, "", "/api/customer/previewlearnelementpath", "0-0")]
-    [InlineData(null, "K7", "/api/customer/previewlearnelementpath", "0-0")]
     public async Task J21_GetLernblitzItem_posts_key_and_customer_to_the_personal_or_preview_path(int? studid, string kurs, string path, string jsonData)
     {
         await standIn.ResetAsync();

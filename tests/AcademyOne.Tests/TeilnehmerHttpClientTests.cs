@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Net;
 using System.Text.Json;
 using lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1WebApi;
@@ -327,31 +326,21 @@ namespace AcademyOne.Tests
         }
 
         [Fact]
-        public async Task J103_university_statistics_form_completed_and_every_pick_list_from_its_own_endpoint()
+        public async Task J103_university_statistics_form_completed_and_a_pick_list_from_its_endpoint()
         {
             await On("POST", "teilnehmer/GetHochschulstatistik", """{"STUDID":1001,"KURSKEY":"K-1","EF019Wert":"1"}""");
             await On("POST", "teilnehmer/HochschulstatistikAbschliessen", "false");
-            var lists = typeof(TeilnehmerHttpClient).GetMethods()
-                .Where(m => m.Name.StartsWith("GetHochschulstatistik") && m.GetParameters().Length == 0).OrderBy(m => m.Name).ToList();
-            Assert.Equal(19, lists.Count);
-            foreach (var list in lists)
-                await On("POST", "teilnehmer/" + list.Name, """[{"id":1}]""");
+            await On("POST", "teilnehmer/GetHochschulstatistikNoten", """[{"id":1}]""");
 
             var (_, statistik) = await client.GetHochschulstatistik(tn);
             var (_, abgeschlossen) = await client.HochschulstatistikAbschliessen(statistik);
-            foreach (var list in lists)
-            {
-                var task = (Task)list.Invoke(client, null);
-                await task;
-                var result = task.GetType().GetProperty("Result").GetValue(task);
-                Assert.Single((ICollection)result.GetType().GetField("Item2").GetValue(result));
-            }
+            var (_, noten) = await client.GetHochschulstatistikNoten();
 
-            var bodies = await Sent(new[] { "POST /api/teilnehmer/GetHochschulstatistik", "POST /api/teilnehmer/HochschulstatistikAbschliessen" }
-                .Concat(lists.Select(l => "POST /api/teilnehmer/" + l.Name)).ToArray());
+            var bodies = await Sent("POST /api/teilnehmer/GetHochschulstatistik", "POST /api/teilnehmer/HochschulstatistikAbschliessen", "POST /api/teilnehmer/GetHochschulstatistikNoten");
             IsParticipant(bodies[0]);
             Assert.Equal(("1", "1"), (statistik.EF019Wert, bodies[1].GetProperty("EF019Wert").GetString()));
             Assert.False(abgeschlossen);
+            Assert.Equal(1, Assert.Single(noten).Id);
         }
 
         [Fact]

@@ -18,8 +18,8 @@ public class TeilnehmerLernzieleTests
         var tm = new TeilnehmerModule { ModulID = Modul, StartDatum = new DateTime(2025, 10, 1), ModulTypId = 1 };
         var (factory, repository, studid) = Tln.Create(tk => { tk.TeilnehmerModules.Add(tm); setup?.Invoke(tk); });
         var detail = new ModulLZDetail { Bezeichnung = "Aufgabe", Gewichtung = 100, ModulLZ = new ModulLZ { ModulID = Modul, LZForm = new LZForm { ID = lzForm, Name = "Form" }, Endnote = true, Erforderlich = 1 } };
-        Tln.Add(factory, new Modul { IDModul = Modul, ModulName = "Statistik" }, detail, new ModulVoraussetzungen { ModulVoraussetzungsId = Guid.NewGuid(), ModulId = Modul, ModulIdReference = Vorausgesetzt });
-        Tln.Add(factory, new StudiumLZModule { STUDID = studid, KURSKEY = Tln.Kurs, ModulLZDetailID = detail.IDModulLZDetail, TeilnehmerModulId = tm.TeilnehmerModulID, LZDatum = new DateTime(2026, 1, 3) });
+        Db.Save(factory, c => c.AddRange(new Modul { IDModul = Modul, ModulName = "Statistik" }, detail, new ModulVoraussetzungen { ModulVoraussetzungsId = Guid.NewGuid(), ModulId = Modul, ModulIdReference = Vorausgesetzt }));
+        Db.Save(factory, c => c.Add(new StudiumLZModule { STUDID = studid, KURSKEY = Tln.Kurs, ModulLZDetailID = detail.IDModulLZDetail, TeilnehmerModulId = tm.TeilnehmerModulID, LZDatum = new DateTime(2026, 1, 3) }));
         return (new Services(factory, repository), studid, tm.TeilnehmerModulID, detail.IDModulLZDetail);
     }
 
@@ -75,7 +75,7 @@ public class TeilnehmerLernzieleTests
         Assert.Equal(new[] { "Du hast noch nicht alle nötigen Modulvoraussetzungen erfüllt." },
             (await s.Lernziele.CheckTeilnehmerModulLzVoraussetzungen(teilnehmerModul)).AblehnungsGründe);
 
-        Tln.Add(s.Verwaltung, new TeilnehmerModule { STUDID = studid, KURSKEY = Tln.Kurs, ModulID = Vorausgesetzt, CreditPoints = 5 });
+        Db.Save(s.Verwaltung, c => c.Add(new TeilnehmerModule { STUDID = studid, KURSKEY = Tln.Kurs, ModulID = Vorausgesetzt, CreditPoints = 5 }));
         Assert.True(await s.Lernziele.CheckModulVoraussetzungen(Modul, studid, Tln.Kurs));
         Assert.Empty((await s.Lernziele.CheckTeilnehmerModulLzVoraussetzungen(teilnehmerModul)).AblehnungsGründe);
     }
@@ -86,7 +86,7 @@ public class TeilnehmerLernzieleTests
         var (s, studid, _, _) = Setup();
         var seminar = new Seminar { SeminarformID = (int)SeminarFormen.Seminar };
         StudiumSem Sem(bool teilgenommen) => new() { STUDID = studid, KURSKEY = Tln.Kurs, SeminarTemplate = seminar, StudentSeminar = new StudentSeminar { STUDID = studid, KURSKEY = Tln.Kurs, teilgenommen = teilgenommen } };
-        Tln.Add(s.Verwaltung, Sem(true), Sem(true), Sem(false));
+        Db.Save(s.Verwaltung, c => c.AddRange(Sem(true), Sem(true), Sem(false)));
 
         Assert.Equal(66f, await s.Lernziele.CalculateVeranstaltungsTeilnahme(studid, Tln.Kurs, SeminarFormen.Seminar));
         Assert.Equal(100f, await s.Lernziele.CalculateVeranstaltungsTeilnahme(studid, Tln.Kurs, SeminarFormen.Webinar));
@@ -104,7 +104,7 @@ public class TeilnehmerLernzieleTests
     public async Task J55_Module_grade_from_the_weighted_final_objective_and_the_grade_average()
     {
         var (s, studid, teilnehmerModul, detail) = Setup();
-        Tln.Add(s.Verwaltung, new TeilnehmerModule { STUDID = studid, KURSKEY = Tln.Kurs, ModulID = Vorausgesetzt, CreditPoints = 5 });
+        Db.Save(s.Verwaltung, c => c.Add(new TeilnehmerModule { STUDID = studid, KURSKEY = Tln.Kurs, ModulID = Vorausgesetzt, CreditPoints = 5 }));
 
         var vm = await s.Lernziele.CalculateModulNote(Berechnung(studid, teilnehmerModul, detail, 80));
         Assert.Null(vm.Exception);
@@ -134,7 +134,7 @@ public class TeilnehmerLernzieleTests
             tk.TeilnehmerModules.Add(new TeilnehmerModule { ModulID = aufbau, ModulTypId = (int)ModulTyp.Aufbaumodul });
             tk.TeilnehmerModules.Add(new TeilnehmerModule { ModulID = Vorausgesetzt, ModulTypId = (int)ModulTyp.Pflichtmodul });
         });
-        Tln.Add(s.Verwaltung, new Modul { IDModul = aufbau, CreditPoints = 10 }, new Buchungszeitraum { Von = new DateTime(2026, 5, 1), Bis = new DateTime(2026, 7, 31) });
+        Db.Save(s.Verwaltung, c => c.AddRange(new Modul { IDModul = aufbau, CreditPoints = 10 }, new Buchungszeitraum { Von = new DateTime(2026, 5, 1), Bis = new DateTime(2026, 7, 31) }));
         var buchung = new TeilnehmerModulBuchung(s.Repository, s.Verwaltung, s.Teilnehmer(), s.Lernziele, s.Notification, new TeilnehmerSynchronizer(s.Repository, s.Verwaltung, s.Dokumente, s.Protokoll));
 
         var settings = await buchung.GetSettingsForBuchbareModule(studid, Tln.Kurs, Tln.Studgang);
@@ -150,7 +150,7 @@ public class TeilnehmerLernzieleTests
     {
         var (s, studid, _, detail) = Setup(setup: tk => tk.KURSKEYNavigation.STUDGANGKEYNavigation.GebuehrPruefung = 120);
         var einheit = new SeminarEinheit { SeminarTitel = "Klausurtag", DatumVon = new DateTime(2026, 3, 17) };
-        Tln.Add(s.Verwaltung, einheit);
+        Db.Save(s.Verwaltung, c => c.Add(einheit));
         var pruefung = s.Pruefungsanmeldung;
 
         Assert.False(await pruefung.TeilnehmerLZModulAnmelden(studid, Tln.Kurs, detail, einheit.SemEinheitID + 1, "sb", null));

@@ -1,42 +1,29 @@
-using AcademyOne.Stubs;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Module;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
 using lorvirex.AcademyOne.DomainLayer.Core.Common;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.NSurvey;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
-using lorvirex.AcademyOne.Forum.Model;
-using lorvirex.AcademyOne.Models.Core.Dokumente;
-using lorvirex.AcademyOne.Models.Core.Protokoll;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.NSurvey.Model;
-using Microsoft.EntityFrameworkCore;
 using Seminar = lorvirex.AcademyOne.Models.Core.Verwaltung.Seminar;
 
 namespace AcademyOne.Tests;
 
 /// <summary>
-/// The participant services built as a host would build them, on SQLite files. Foreign keys are off,
-/// so a test only adds the rows its query joins through.
+/// An administration database with one participant and the participant services over it, on SQLite files. Foreign keys
+/// are off, so a test only adds the rows its query joins through.
 /// </summary>
 sealed class TeilnehmerDb
 {
-    public readonly SqliteContextFactory<A1VerwaltungContext> V = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-    public readonly SqliteContextFactory<A1_ProtokollContext> P = Db.Create<A1_ProtokollContext>(foreignKeys: false);
-    public readonly SqliteContextFactory<A1DokumenteContext> D = Db.Create<A1DokumenteContext>(foreignKeys: false);
-    public readonly SqliteContextFactory<A1NSurveyContext> N = Db.Create<A1NSurveyContext>(foreignKeys: false);
-    public readonly SqliteContextFactory<A1ForumContext> F = Db.Create<A1ForumContext>(foreignKeys: false);
-    public readonly VerwaltungRepository Repo;
+    public readonly Services S;
     public const int Studid = 7;
     public const string Kurs = "K1";
 
     /// <summary>A default institute, the given settings rows, one participant on course K1 of programme SG, and what seed adds.</summary>
     public TeilnehmerDb(Action<A1VerwaltungContext> seed = null, params (string name, object value)[] settings)
     {
-        Save(V, c =>
+        var v = Db.Create<A1VerwaltungContext>(foreignKeys: false);
+        Db.Save(v, c =>
         {
             c.Instituts.Add(Db.Institut(2, true));
             foreach (var (name, value) in settings)
@@ -47,31 +34,16 @@ sealed class TeilnehmerDb
             c.StudentKurs.Add(new StudentKur { STUDID = Studid, KURSKEY = Kurs, StatusID = "a" });
             seed?.Invoke(c);
         });
-        Repo = new VerwaltungRepository(V);
-    }
-
-    /// <summary>Saves what fill adds; NOT NULL strings and bytes left unset get empty values (filler only).</summary>
-    public static void Save<T>(IDbContextFactory<T> factory, Action<T> fill) where T : DbContext
-    {
-        using var c = factory.CreateDbContext();
-        fill(c);
-        foreach (var entry in c.ChangeTracker.Entries().Where(e => e.State == EntityState.Added))
-            foreach (var p in entry.Properties.Where(p => !p.Metadata.IsNullable && p.CurrentValue == null))
-                p.CurrentValue = p.Metadata.ClrType == typeof(string) ? "" : Array.Empty<byte>();
-        c.SaveChanges();
+        S = new Services(v, new VerwaltungRepository(v));
     }
 
     public T Read<T>(Func<A1VerwaltungContext, T> query)
     {
-        using var c = V.CreateDbContext();
+        using var c = S.Verwaltung.CreateDbContext();
         return query(c);
     }
 
-    public VeranstaltungService Veranstaltung => new(Repo, V);
-    public TeilnehmerNotification Notification => new(V, F, Repo);
-    public TeilnehmerZahlungsverlauf Zahlungsverlauf => new(V, Repo);
-    public TeilnehmerLernziele Lernziele => new(Repo, V, D, new EncryptionService("12345678"), new TeilnehmerProctorio(V), Zahlungsverlauf, Veranstaltung);
-    public TeilnehmerService Service => new(Repo, V, P, Veranstaltung, new ModulService(V, Repo, new LernblitzManager(Repo)), Lernziele, Notification, new EncryptionService("12345678"), N);
+    public TeilnehmerService Service => S.Teilnehmer();
 }
 
 public class TeilnehmerServiceTests
@@ -194,7 +166,7 @@ public class TeilnehmerServiceTests
     {
         var tn = new TeilnehmerDb(c => c.TemplateStudiengangVariantens.AddRange(new TemplateStudiengangVarianten { Id = 3, STUDGANGKEY = "SG" }, new TemplateStudiengangVarianten { Id = 4, STUDGANGKEY = "SG", IstStandard = true }));
         Assert.Equal(4, await tn.Service.GetTeilnehmerVariante(S, K));
-        TeilnehmerDb.Save(tn.V, c => c.StudentKurs.Single().StudiengangVariante = 3);
+        Db.Save(tn.S.Verwaltung, c => c.StudentKurs.Single().StudiengangVariante = 3);
         Assert.Equal(3, await tn.Service.GetTeilnehmerVariante(S, K));
     }
 
@@ -245,7 +217,7 @@ public class TeilnehmerServiceTests
     public async Task J71_Practice_answers_are_kept_on_one_voter_and_read_back_per_library()
     {
         var tn = new TeilnehmerDb();
-        TeilnehmerDb.Save(tn.N, c =>
+        Db.Save(tn.S.NSurvey, c =>
         {
             c.vts_tbQuestion.AddRange(new vts_tbQuestion { QuestionId = 1, LibraryId = 1, QuestionText = "Frage 1" }, new vts_tbQuestion { QuestionId = 2, LibraryId = 2, QuestionText = "Frage 2" });
             c.vts_tbAnswer.AddRange(new vts_tbAnswer { AnswerId = 1, QuestionId = 1, Selected = true }, new vts_tbAnswer { AnswerId = 2, QuestionId = 1 }, new vts_tbAnswer { AnswerId = 3, QuestionId = 2 });
@@ -264,7 +236,7 @@ public class TeilnehmerServiceTests
         var frage = Assert.Single(await service.GetFragen(Quiz(true)));
         Assert.Equal(("Frage 1", 1), (frage.Frage, frage.LibraryId));
         Assert.Equal([(true, true), (true, false)], frage.Antworten.Select(a => (a.IsChecked, a.Richtig.Value)));
-        using var c = tn.N.CreateDbContext();
+        using var c = tn.S.NSurvey.CreateDbContext();
         Assert.Equal(1, c.vts_tbVoter.Count());
     }
 
@@ -272,13 +244,13 @@ public class TeilnehmerServiceTests
     public async Task J71_Quiz_results_are_reset_per_exam_and_the_rating_scheme_defaults_to_1()
     {
         var tn = new TeilnehmerDb(c => c.TemplateStudiengangPruefungs.Add(new TemplateStudiengangPruefung { TemplateStudgangPruefungId = 5, Bewertungsschema = 2 }));
-        TeilnehmerDb.Save(tn.N, c => c.vts_tbVoter.AddRange(
+        Db.Save(tn.S.NSurvey, c => c.vts_tbVoter.AddRange(
             new vts_tbVoter { STUDID = S, KURSKEY = K, TemplateStudiengangPruefungId = 5 },
             new vts_tbVoter { STUDID = S, KURSKEY = K, TemplateStudiengangPruefungId = 6 },
             new vts_tbVoter { STUDID = 8, KURSKEY = K, TemplateStudiengangPruefungId = 5 }));
 
         Assert.True(await tn.Service.ResetBisherigeQuizErgebnisse(S, K, 5));
-        using (var c = tn.N.CreateDbContext())
+        using (var c = tn.S.NSurvey.CreateDbContext())
             Assert.Equal([(7, 6), (8, 5)], c.vts_tbVoter.OrderBy(v => v.STUDID).AsEnumerable().Select(v => (v.STUDID.Value, v.TemplateStudiengangPruefungId.Value)));
         Assert.Equal(2, await tn.Service.GetPruefungsBewertungsschema(5));
         Assert.Equal(1, await tn.Service.GetPruefungsBewertungsschema(9));
@@ -315,7 +287,7 @@ public class TeilnehmerServiceTests
         await service.setCampusActive(S, K, "s3");
         await service.setCampusActive(8, K, "s4");
 
-        using var c = tn.P.CreateDbContext();
+        using var c = tn.S.Protokoll.CreateDbContext();
         Assert.Equal([("s1", "SG", 4), ("s3", "SG", 4)], c.OnlineCampusActivity.OrderBy(a => a.SessionId).AsEnumerable().Select(a => (a.SessionId, a.StudgangKey, a.Bereich.Value)));
     }
 }

@@ -1,14 +1,8 @@
 using System.Collections.Specialized;
 using System.Text;
 using AcademyOne.Stubs;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Module;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer;
-using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Veranstaltung;
-using lorvirex.AcademyOne.DomainLayer.Core.Common;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Hochschulstatistik;
-using lorvirex.AcademyOne.Models.Core.Protokoll;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
@@ -23,68 +17,19 @@ static class Tln
     public static (SqliteContextFactory<A1VerwaltungContext> factory, VerwaltungRepository repository, int studid) Create(Action<StudentKur>? setup = null)
     {
         var factory = Db.Create<A1VerwaltungContext>(foreignKeys: false);
-        int studid;
-        using (var c = factory.CreateDbContext())
+        var person = new Person { Vorname = "Jörg", Nachname = "Muster", GebDat = new DateTime(1999, 3, 5), AnredeNavigation = new lst_Anrede { Anrede = "Frau" } };
+        var tk = new StudentKur
         {
-            c.Instituts.Add(Db.Institut(2, true));
-            var person = new Person { Vorname = "Jörg", Nachname = "Muster", GebDat = new DateTime(1999, 3, 5), AnredeNavigation = new lst_Anrede { Anrede = "Frau" } };
-            var tk = new StudentKur
-            {
-                StatusID = "a", Vertragbeginn = new DateTime(2024, 10, 1),
-                STUD = new Student { PIDNavigation = person, Hoererstatus = "" },
-                KURSKEYNavigation = new Kur { KURSKEY = Kurs, Studgangbez = "Bachelor Pflege", Ende = new DateTime(2027, 9, 30), STUDGANGKEYNavigation = new TemplateStudiengang { STUDGANGKEY = Studgang, Studiengang = "Pflege", Abschluss = "Bachelor of Arts", DauerMonate = 36 } }
-            };
-            setup?.Invoke(tk);
-            c.StudentKurs.Add(tk);
-            Save(c);
-            studid = tk.STUDID;
-        }
-        return (factory, new VerwaltungRepository(factory), studid);
-    }
-
-    /// <summary>Fills the NOT NULL columns a test leaves empty, then saves.</summary>
-    public static void Save(DbContext c)
-    {
-        c.ChangeTracker.DetectChanges();
-        foreach (var e in c.ChangeTracker.Entries().Where(e => e.State == EntityState.Added))
-            foreach (var p in e.Properties.Where(p => p.CurrentValue == null && !p.Metadata.IsNullable))
-                p.CurrentValue = p.Metadata.ClrType == typeof(string) ? "" : p.Metadata.ClrType == typeof(byte[]) ? Array.Empty<byte>() : p.CurrentValue;
-        c.SaveChanges();
-    }
-
-    public static void Add(SqliteContextFactory<A1VerwaltungContext> factory, params object[] entities)
-    {
-        using var c = factory.CreateDbContext();
-        c.AddRange(entities);
-        Save(c);
+            StatusID = "a", Vertragbeginn = new DateTime(2024, 10, 1),
+            STUD = new Student { PIDNavigation = person, Hoererstatus = "" },
+            KURSKEYNavigation = new Kur { KURSKEY = Kurs, Studgangbez = "Bachelor Pflege", Ende = new DateTime(2027, 9, 30), STUDGANGKEYNavigation = new TemplateStudiengang { STUDGANGKEY = Studgang, Studiengang = "Pflege", Abschluss = "Bachelor of Arts", DauerMonate = 36 } }
+        };
+        setup?.Invoke(tk);
+        Db.Save(factory, c => c.AddRange(Db.Institut(2, true), tk));
+        return (factory, new VerwaltungRepository(factory), tk.STUDID);
     }
 }
 
-/// <summary>The participant services built as a host would build them, over one administration database.</summary>
-sealed class Services
-{
-    public readonly SqliteContextFactory<A1VerwaltungContext> Verwaltung;
-    public readonly SqliteContextFactory<A1_ProtokollContext> Protokoll = Db.Create<A1_ProtokollContext>();
-    public readonly SqliteContextFactory<lorvirex.AcademyOne.Models.Core.Dokumente.A1DokumenteContext> Dokumente = Db.Create<lorvirex.AcademyOne.Models.Core.Dokumente.A1DokumenteContext>();
-    public readonly VerwaltungRepository Repository;
-    public readonly TeilnehmerNotification Notification;
-    public readonly TeilnehmerLernziele Lernziele;
-    public readonly TeilnehmerPrüfungsanmeldung Pruefungsanmeldung;
-
-    public Services(SqliteContextFactory<A1VerwaltungContext> verwaltung, VerwaltungRepository repository)
-    {
-        (Verwaltung, Repository) = (verwaltung, repository);
-        Notification = new TeilnehmerNotification(verwaltung, Db.Create<lorvirex.AcademyOne.Forum.Model.A1ForumContext>(), repository);
-        Lernziele = new TeilnehmerLernziele(repository, verwaltung, Dokumente, new EncryptionService(), new TeilnehmerProctorio(verwaltung),
-            new TeilnehmerZahlungsverlauf(verwaltung, repository), new VeranstaltungService(repository, verwaltung));
-        Pruefungsanmeldung = new TeilnehmerPrüfungsanmeldung(repository, verwaltung, Protokoll, Notification);
-    }
-
-    public TeilnehmerService Teilnehmer() => new(Repository, Verwaltung, Protokoll, new VeranstaltungService(Repository, Verwaltung),
-        new ModulService(Verwaltung, Repository, new LernblitzManager(Repository)), Lernziele, Notification, new EncryptionService(), Db.Create<lorvirex.AcademyOne.NSurvey.Model.A1NSurveyContext>());
-
-    public TeilnehmerRuhezeit Ruhezeit() => new(Repository, Verwaltung, Protokoll, Pruefungsanmeldung);
-}
 
 public class TeilnehmerStatistikTests
 {
@@ -92,10 +37,10 @@ public class TeilnehmerStatistikTests
     public async Task J47_Code_lists_come_fixed_or_from_their_tables()
     {
         var (factory, _, _) = Tln.Create();
-        Tln.Add(factory, new Bundesland { LandID = 3, Name = "Niedersachsen" },
+        Db.Save(factory, c => c.AddRange(new Bundesland { LandID = 3, Name = "Niedersachsen" },
             new Stadt { ID = 1, Stadtname = "Hannover", Bezirkname = "H", LandID = 3, BezirkID = 2, StadtID = 41 },
             new Stadt { ID = 2, Stadtname = "Hannover", Bezirkname = "H", LandID = 3, BezirkID = 2, StadtID = 41 },
-            new Hochschulzugangsberechtigung { Schulart = "Gymnasium", Pruefung = new Abschluss { Name = "Abitur" } });
+            new Hochschulzugangsberechtigung { Schulart = "Gymnasium", Pruefung = new Abschluss { Name = "Abitur" } }));
         var statistik = new TeilnehmerHochschulstatistik(factory);
 
         Assert.Equal(new[] { 0, 1, 2, 3, 4, 8, 9 }, (await statistik.GetNoten()).Select(n => n.Id));
@@ -190,12 +135,12 @@ public class TeilnehmerStatistikTests
             tk.TeilnehmerModules.Add(new TeilnehmerModule { ModulID = ethik, ModulTypId = 2, Note = 2.0, CreditPoints = 10, StartDatum = new DateTime(2025, 11, 3) });
         });
         var detail = new ModulLZDetail { Bezeichnung = "Hausarbeit 1", ModulLZ = new ModulLZ { ModulID = statistik, LZFormID = 15, Endnote = true } };
-        Tln.Add(factory, new Modul { IDModul = statistik, ModulName = "Statistik", ModulCode = "M1" }, new Modul { IDModul = ethik, ModulName = "Ethik" }, detail);
-        Tln.Add(factory, new StudiumLZModule
+        Db.Save(factory, c => c.AddRange(new Modul { IDModul = statistik, ModulName = "Statistik", ModulCode = "M1" }, new Modul { IDModul = ethik, ModulName = "Ethik" }, detail));
+        Db.Save(factory, c => c.Add(new StudiumLZModule
         {
             STUDID = studid, KURSKEY = Tln.Kurs, ModulLZDetailID = detail.IDModulLZDetail, Bewertung = 40, EinreichungDatum = new DateTime(2025, 6, 2),
             StudiumLZModuleVersuches = { new() { Versuch = 1, Note = 30 }, new() { Versuch = 2, Note = 40 } }
-        });
+        }));
         var uebersicht = new TeilnehmerLeistungsuebersicht(factory, new Services(factory, repository).Lernziele, repository);
 
         var vm = await uebersicht.Leistungsuebersicht(studid, Tln.Kurs);

@@ -13,7 +13,7 @@ public class TeilnehmerSyncTests
     const int S = TeilnehmerDb.Studid;
     const string K = TeilnehmerDb.Kurs;
 
-    static TeilnehmerSynchronizer Synchronizer(TeilnehmerDb tn) => new(tn.Repo, tn.V, tn.D, tn.P);
+    static TeilnehmerSynchronizer Synchronizer(TeilnehmerDb tn) => new(tn.S.Repository, tn.S.Verwaltung, tn.S.Dokumente, tn.S.Protokoll);
 
     [Fact]
     public async Task J74_Studienverlauf_puts_module_seminars_into_the_plan_of_a_module_course_and_saves_addresses()
@@ -32,7 +32,7 @@ public class TeilnehmerSyncTests
             c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, SeminarTemplateID = 1 });
             c.Adresses.Add(new Adresse { AID = 40 });
         });
-        var verlauf = new TeilnehmerStudienverlauf(tn.V);
+        var verlauf = new TeilnehmerStudienverlauf(tn.S.Verwaltung);
 
         var plan = await verlauf.Studienverlauf(S, K);
         var modulItem = Assert.Single(plan.Modulplan);
@@ -78,7 +78,7 @@ public class TeilnehmerSyncTests
             c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 1 });
         });
         Assert.True(await Synchronizer(tn).CheckKursrichtlinieSeminarSynchronizeStatusAsync(S, K));
-        TeilnehmerDb.Save(tn.V, c => c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 2 }));
+        Db.Save(tn.S.Verwaltung, c => c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, KRSEMID = 2 }));
         Assert.False(await Synchronizer(tn).CheckKursrichtlinieSeminarSynchronizeStatusAsync(S, K));
     }
 
@@ -149,7 +149,7 @@ public class TeilnehmerSyncTests
             for (int studid = 7; studid <= 10; studid++)
                 c.StudentSeminars.Add(new StudentSeminar { STUDID = studid, KURSKEY = K, SeminarEinheit = 10, NurUnterlagen = studid == 9 });
         });
-        var uebersicht = await new TeilnehmerTeilnahmeUebersicht(tn.V, tn.Lernziele, tn.Repo).GetTeilnehmerTeilnahmeUebersicht(10);
+        var uebersicht = await new TeilnehmerTeilnahmeUebersicht(tn.S.Verwaltung, tn.S.Lernziele, tn.S.Repository).GetTeilnehmerTeilnahmeUebersicht(10);
 
         Assert.Equal(["Adam", "Zander"], uebersicht.TeilnehmerListe.Select(t => t.Nachname));
         Assert.Equal(("Praxistag", "Dozentin", new DateTime(2026, 5, 4)), (uebersicht.SeminarTitel, uebersicht.DozentName, uebersicht.SeminarDatum.Value));
@@ -165,7 +165,7 @@ public class TeilnehmerSyncTests
             c.KursrichtlinieSems.Add(new KursrichtlinieSem { KURSKEY = K, Aktuell = true, SeminarTemplateID = 1 });
             c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, SeminarTemplateID = 1 });
         });
-        var anmeldung = new TeilnehmerVeranstaltungsanmeldung(tn.Repo, tn.V, tn.P, tn.Notification);
+        var anmeldung = new TeilnehmerVeranstaltungsanmeldung(tn.S.Repository, tn.S.Verwaltung, tn.S.Protokoll, tn.S.Notification);
 
         Assert.True(await anmeldung.BuchbareTerminAnmeldung(S, K, 10, false, false, false, false, "Sachbearbeiter"));
         Assert.False(await anmeldung.BuchbareTerminAnmeldung(S, K, 11, false, false, false, false, "Sachbearbeiter"));
@@ -182,7 +182,7 @@ public class TeilnehmerSyncTests
     public async Task J81_GetTeilnehmerWebtestScoreAsync_scores_the_answers_by_the_rating_scheme(int schema, int punkte)
     {
         var tn = new TeilnehmerDb();
-        TeilnehmerDb.Save(tn.N, c => c.vts_tbAnswer.AddRange(Enumerable.Range(1, 6).Select(id => new vts_tbAnswer { AnswerId = id, QuestionId = 1, Selected = id is 1 or 2 or 4 or 6 })));
+        Db.Save(tn.S.NSurvey, c => c.vts_tbAnswer.AddRange(Enumerable.Range(1, 6).Select(id => new vts_tbAnswer { AnswerId = id, QuestionId = 1, Selected = id is 1 or 2 or 4 or 6 })));
         static WebtestAntwortViewModel A(int id, bool checkedByTn) => new() { AntwortId = id, AntwortChecked = checkedByTn };
         var test = new TeilnehmerWebtestViewModel
         {
@@ -192,7 +192,7 @@ public class TeilnehmerSyncTests
                 new WebtestFrageViewModel { Antworten = [A(6, true)] }]
         };
 
-        Assert.Equal(punkte, await new TeilnehmerWebtest(tn.Repo, new LernblitzManager(tn.Repo), tn.V, tn.N).GetTeilnehmerWebtestScoreAsync(test));
+        Assert.Equal(punkte, await new TeilnehmerWebtest(tn.S.Repository, new LernblitzManager(tn.S.Repository), tn.S.Verwaltung, tn.S.NSurvey).GetTeilnehmerWebtestScoreAsync(test));
     }
 
     [Theory]
@@ -212,9 +212,9 @@ public class TeilnehmerSyncTests
                 new WebtestFrageViewModel { Ranking = 2, Antworten = [new() { AntwortId = 3, AntwortChecked = angekreuzt == 2 }, new() { AntwortId = 4 }] }]
         };
 
-        var voterId = await new TeilnehmerWebtest(tn.Repo, new LernblitzManager(tn.Repo), tn.V, tn.N).SaveTeilnehmerWebtest(test);
+        var voterId = await new TeilnehmerWebtest(tn.S.Repository, new LernblitzManager(tn.S.Repository), tn.S.Verwaltung, tn.S.NSurvey).SaveTeilnehmerWebtest(test);
 
-        using (var c = tn.N.CreateDbContext())
+        using (var c = tn.S.NSurvey.CreateDbContext())
             Assert.Equal(4, c.vts_tbVoterAnswers.Count(a => a.VoterID == voterId));
         var lz = tn.Read(c => c.StudiumLZModules.Include(m => m.StudiumLZModuleVersuches).Single());
         Assert.Equal((voterId, bewertung, bestanden, true, versuch), (lz.VoterID.Value, lz.Bewertung.Value, lz.Bestanden, lz.Teilnahme, lz.Versuch));
@@ -234,11 +234,11 @@ public class TeilnehmerSyncTests
             c.Zahlungs.AddRange(new Zahlung { ZahlungID = 1, STUDID = S, KURSKEY = K, FaelligkeitDat = DateTime.Today.AddDays(-14) },
                 new Zahlung { ZahlungID = 2, STUDID = S, KURSKEY = K, ZahlDatSoll = DateTime.Today.AddDays(-13) });
         }, ("TageVerzugZE", 14));
-        var zahlungen = new TeilnehmerZahlungsverlauf(tn.V, tn.Repo);
+        var zahlungen = new TeilnehmerZahlungsverlauf(tn.S.Verwaltung, tn.S.Repository);
 
         Assert.True(await zahlungen.HasOffenePosten(S, K));
         Assert.True(await zahlungen.CheckMahndaten(S, K));
-        TeilnehmerDb.Save(tn.V, c => c.Zahlungs.Remove(c.Zahlungs.Find(1)));
+        Db.Save(tn.S.Verwaltung, c => c.Zahlungs.Remove(c.Zahlungs.Find(1)));
         Assert.False(await zahlungen.CheckMahndaten(S, K));
     }
 }

@@ -7,11 +7,11 @@ using Xunit;
 namespace AcademyOne.Tests
 {
     [Collection("WebApiStandIn")]
-    public class WebApiStandInTests
+    public class TexteHttpClientTests
     {
         private readonly WebApiStandInFixture standIn;
 
-        public WebApiStandInTests(WebApiStandInFixture standIn) => this.standIn = standIn;
+        public TexteHttpClientTests(WebApiStandInFixture standIn) => this.standIn = standIn;
 
         [Fact]
         public async Task J118_TexteHttpClient_GetA1TexteAsync_posts_the_key_and_reads_the_texts_answered()
