@@ -18,7 +18,7 @@ public class ProtokollTests
         var verwaltung = Db.Create<A1VerwaltungContext>(foreignKeys: false);
         var protokoll = Db.Create<A1_ProtokollContext>(foreignKeys: false);
         var modulId = Guid.NewGuid();
-        TeilnehmerDb.Save(verwaltung, c => c.Moduls.Add(new Modul { IDModul = modulId, ModulName = "alt" }));
+        Db.Save(verwaltung, c => c.Moduls.Add(new Modul { IDModul = modulId, ModulName = "alt" }));
         using (var context = verwaltung.CreateDbContext())
         {
             context.StudentKurs.Add(new StudentKur { STUDID = 7, KURSKEY = "K1", StatusID = "a", Bemerkungen = "alt" });
