@@ -240,6 +240,21 @@ public class TeilnehmerStatistikTests
     }
 
     [Fact]
+    public async Task J63_Support_periods_booked_in_turn_each_open_their_participant()
+    {
+        var (factory, repository, erster) = Tln.Create(tk => tk.StatusID = "o");
+        var zweiter = new StudentKur { StatusID = "o", KURSKEY = Tln.Kurs, STUD = new Student { PIDNavigation = new Person { Vorname = "Ada", Nachname = "Muster" } } };
+        Db.Save(factory, c => c.Add(zweiter));
+        var service = new Services(factory, repository).Teilnehmer();
+
+        foreach (var studid in new[] { erster, zweiter.STUDID })
+            Assert.True(await service.SetTeilnehmerBetreuungszeitraum(studid, Tln.Kurs, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31), null, true, 99m, ""));
+
+        using var c = factory.CreateDbContext();
+        Assert.All(c.StudentKurs.Include(t => t.StatusVerlaufs).ToList(), t => Assert.Equal("p", Assert.Single(t.StatusVerlaufs).StatusID));
+    }
+
+    [Fact]
     public void J63_Booking_period_recurs_every_year()
     {
         var service = new Services(Tln.Create().factory, Tln.Create().repository).Teilnehmer();

@@ -151,6 +151,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         teilnehmer.StatusID = "p";
                         teilnehmer.StatusVerlaufs.Add(new StatusVerlauf()
                         {
+                            ID = IDGenerator.GenerateNextShallowID(),
                             Beginn = DateTime.Now,
                             StatusID = "p",
                             STUDID = studid,
