@@ -85,7 +85,7 @@ public class SettingsTests
     [Theory]
     [InlineData(DokumentPoolTypen.Prüfungsordnung, "Pruefungsordnung")]
     [InlineData(DokumentPoolTypen.Dozentenbilder, "Seminar/Dozenten/Grafik")]
-    [InlineData(DokumentPoolTypen.Anmeldung, "Sonstige Dokumente")]
+    [InlineData(DokumentPoolTypen.Anmeldung, "Anmeldung")]
     public void CopyFile_creates_the_folder_of_each_type(DokumentPoolTypen type, string folder)
     {
         var root = Db.NewFolder();
@@ -95,6 +95,7 @@ public class SettingsTests
 
         folders.CopyFile(source, type, false);
         Assert.True(File.Exists(Path.Combine(root, folder, "a.txt")));
+        Assert.True(folders.GetFile("a.txt", type, out _));
     }
 
     [Fact]
@@ -113,6 +114,7 @@ public class SettingsTests
         folders.CopyFile(source, DokumentPoolTypen.Sonstige, true);
         Assert.Equal("neu", File.ReadAllText(target));
         Assert.Throws<ArgumentException>(() => folders.CopyFile(target, DokumentPoolTypen.Sonstige, true));
+        Assert.Throws<ArgumentException>(() => folders.CopyFile(Path.Combine(folders.SonstigeDokumente, ".", "a.txt"), DokumentPoolTypen.Sonstige, true));
     }
 
     [Fact]

@@ -259,8 +259,16 @@ namespace lorvirex.AcademyOne.Models.Core.Settings
                         }
                         break;
                     }
-                // Every other type lands in SonstigeDokumente, including Anmeldung. Anmeldung has
-                // its own folder when looking files up, so such a copy is not found again by type.
+                    case DokumentPoolTypen.Anmeldung:
+                    {
+                        destinationFolder = Anmeldung;
+                        if (!Directory.Exists(destinationFolder))
+                        {
+                            Directory.CreateDirectory(Anmeldung);
+                        }
+                        break;
+                    }
+                // Every other type lands in SonstigeDokumente.
                 default:
                     {
                         destinationFolder = SonstigeDokumente;
@@ -281,10 +289,10 @@ namespace lorvirex.AcademyOne.Models.Core.Settings
                 string destFile = Path.Combine(destinationFolder, fileName);
 
                 // Guards against copying a file onto itself. Without it, the delete below would
-                // remove the source before the copy. The comparison ignores case but compares the
-                // strings as given, so a relative or otherwise differently spelled path to the
-                // same file is not caught.
-                if (source.ToLower() == destFile.ToLower())
+                // remove the source before the copy. The comparison ignores case and compares the
+                // full paths, so a relative or otherwise differently spelled path to the same file
+                // is caught as well.
+                if (Path.GetFullPath(source).ToLower() == Path.GetFullPath(destFile).ToLower())
                 {
                     throw new ArgumentException("Der Ursprung und das Ziel der Datei haben den gleichen Wert");
                 }
@@ -354,9 +362,7 @@ namespace lorvirex.AcademyOne.Models.Core.Settings
         {
             var suchOrdner = string.Empty;
 
-            // Lookup knows fewer types than CopyFile. SeminarSkript, Orte, Dozenten and
-            // Dozentenbilder fall to the default and are searched in SonstigeDokumente, not where
-            // CopyFile put them.
+            // Lookup searches each type in the same folder that CopyFile puts it in.
             switch (dokumentTyp)
             {
                 case DokumentPoolTypen.Leitfaden:
@@ -380,6 +386,27 @@ namespace lorvirex.AcademyOne.Models.Core.Settings
                     {
                         suchOrdner = Anmeldung;
 
+                        break;
+                    }
+
+                case DokumentPoolTypen.SeminarSkript:
+                    {
+                        suchOrdner = SeminarSkripte;
+                        break;
+                    }
+                case DokumentPoolTypen.Orte:
+                    {
+                        suchOrdner = Ort;
+                        break;
+                    }
+                case DokumentPoolTypen.Dozenten:
+                    {
+                        suchOrdner = Dozent;
+                        break;
+                    }
+                case DokumentPoolTypen.Dozentenbilder:
+                    {
+                        suchOrdner = DozentBilder;
                         break;
                     }
 
