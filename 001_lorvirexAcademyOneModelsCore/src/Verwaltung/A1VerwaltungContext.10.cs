@@ -27,7 +27,7 @@ public partial class A1VerwaltungContext : DbContext
 			// logging without any error.
 			switch (item.EntryAfterSave.Entity.GetType().Name.ToLower())
 			{
-				case "studentkurs":
+				case "studentkur":
 					var studkurs = (StudentKur)item.EntryAfterSave.Entity;
 					if (studkurs.STUDID != 0 && !string.IsNullOrWhiteSpace(studkurs.KURSKEY))
 						keyPairs.Add((studkurs.STUDID, studkurs.KURSKEY));
@@ -170,7 +170,7 @@ public partial class A1VerwaltungContext : DbContext
 					allKeys = $"StudentKursNote STUDID {studentkursnote.STUDID} KURSKEY {studentkursnote.KURSKEY}";
 					changesProtokollArt = ProtokollArt.Pruefung;
 					break;
-				case "teilzahlung":
+				case "teilzahlungen":
 					var teilzahlung = (TeilZahlungen)item.EntryAfterSave.Entity;
 					// The pair comes from the parent payment; without a loaded Zahlungs navigation
 					// no entry is written.
