@@ -140,9 +140,9 @@ public class Adresse
                 case AdressRolle.coPrivat:
                     if (this.PIDNavigation != null)
                     {
-                        // Only PIDNavigation is checked here; Stud and Stud.PIDNavigation must be
-                        // loaded for c/o addresses.
-                        retVal.AppendLine($"{(this.Stud.PIDNavigation.VollerName)} c/o {(this.PIDNavigation.VollerName)}");
+                        // Without a loaded student or student's person only "c/o" and the name
+                        // remain.
+                        retVal.AppendLine(this.Stud?.PIDNavigation == null ? $"c/o {(this.PIDNavigation.VollerName)}" : $"{(this.Stud.PIDNavigation.VollerName)} c/o {(this.PIDNavigation.VollerName)}");
                     }
                     break;
                 case AdressRolle.Firma:
