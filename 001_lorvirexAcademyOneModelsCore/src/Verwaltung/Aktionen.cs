@@ -169,7 +169,7 @@ public class Aktionen
                             if (this.AktionSchedule?.ScheduleIntervalls != null &&
                                 this.AktionSchedule.ScheduleIntervalls.Any(s =>
                                 ((s.Intervall > 0 && s.Intervall == DateTime.Today.Day) ||
-                                    (s.Intervall < 0 && (anzahlMonatsTage - s.Intervall) == DateTime.Today.Day))
+                                    (s.Intervall < 0 && (anzahlMonatsTage + s.Intervall + 1) == DateTime.Today.Day))
                                 ))
                             {
                                 //ok
