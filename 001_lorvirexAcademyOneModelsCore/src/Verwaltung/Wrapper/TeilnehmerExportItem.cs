@@ -128,10 +128,10 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung.Wrapper
 		{
 			get
 			{
-				// With an attached StudentKur the date comes from it and the stored field is
+				// With an attached StudentKur that has a start date, the date comes from it and the stored field is
 				// ignored. After deserialization there is no instance, so the setter value is
 				// returned instead.
-				if (this.StudentKursInstanz != null)
+				if (this.StudentKursInstanz != null && this.StudentKursInstanz.Vertragbeginn.HasValue)
 				{
 					// Vertragbeginn must have a value here; .Value throws on null.
 					return this.StudentKursInstanz.Vertragbeginn.Value.ToString("dd.MM.yyyy");
