@@ -43,12 +43,13 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung.Wrapper
 			{
 				kurskey = value;
 				// StudiengangKey is the part of the course key before the first "-". For example,
-				// "BWL-2023A" gives "BWL". A key without "-" makes IndexOf return -1, and
-				// Substring then throws. An empty key leaves the previous StudiengangKey
+				// "BWL-2023A" gives "BWL". A key without "-" gives the whole key.
+				// An empty key leaves the previous StudiengangKey
 				// unchanged.
 				if (!string.IsNullOrWhiteSpace(value))
 				{
-					StudiengangKey = value.Substring(0, value.IndexOf("-"));
+					int index = value.IndexOf("-");
+					StudiengangKey = index >= 0 ? value.Substring(0, index) : value;
 				}
 			}
 		}
