@@ -179,7 +179,7 @@ public class InteressentTests
     {
         var eva = Eva(1);
         (eva.Tel, eva.DoubleOptInKey) = ("0228 1", Guid.NewGuid());
-        eva.InteressentProtokoll.Add(new InteressentProtokoll { Sachbearbeiter = "crm", EintragDatum = DateTime.Now, WertVorher = "", WertNachher = "Email: eva@example.org \nVorname: Eva Maria \nOrt: Bonn \n" });
+        eva.InteressentProtokoll.Add(new InteressentProtokoll { Sachbearbeiter = "crm", EintragDatum = DateTime.Now, WertVorher = null, WertNachher = "Email: eva@example.org \nVorname: Eva Maria \nOrt: Bonn \n" });
         var interessenten = Interessenten(eva);
         var anonymizer = new InteressentAnonymizer(interessenten);
 

@@ -149,7 +149,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
         {
             var regex = @"\b"+eintrag+": (.*) ";
                     
-            var matches = Regex.Matches(protokoll.WertVorher, regex);
+            var matches = Regex.Matches(protokoll.WertVorher ?? "", regex);
             if (matches != null && matches.Any())
             {
                 foreach (var match in matches[0].Groups.Values
@@ -178,7 +178,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
         InteressentProtokoll DecryptProtokoll(InteressentProtokoll protokoll, string eintrag)
         {
             var regex = @"\b"+eintrag+": (.*) ";
-            var matches = Regex.Matches(protokoll.WertVorher, regex);
+            var matches = Regex.Matches(protokoll.WertVorher ?? "", regex);
             if (matches != null && matches.Any())
             {
                 foreach (var match in matches[0].Groups.Values
