@@ -111,6 +111,14 @@ public class InteressentTests
         Assert.Contains($"<div>Sehr geehrte Frau Ernst: <a href='https://doi.example/b/{stored.DoubleOptInKey}' target='_blank'>bestätigen</a></div>", mails["doi@akademie.example"].Body);
         Assert.Equal("Info für Eva", mails["info@akademie.example"].Subject);
         Assert.Equal(2, context.InteressentAktion.Single(a => a.INTID == id).AktionId);
+
+        // A prospect without e-mail (and so no known customer) is stored too.
+        var ohneMail = Eva(email: null);
+        ohneMail.Nachname = "Ohnemail";
+        Assert.True(Import(db, interessenten).AddInteressentWhenNotExisting(ohneMail, 80, 2, null, false, db.Template, "", false, out var idOhneMail, out _));
+        var gespeichert = context.interessent.Single(i => i.INTID == idOhneMail);
+        Assert.Equal(("Ohnemail", false), (gespeichert.Nachname, gespeichert.IsKunde));
+        Assert.Null(gespeichert.Email);
     }
 
     [Fact]

@@ -105,7 +105,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 					.FirstOrDefault();
 
 
-			if (!newInteressent.IsKunde)
+			if (!newInteressent.IsKunde && newInteressent.Email != null)
 			{
 				newInteressent.IsKunde = context.StudentKurs.Any(sk => sk.STUD.PIDNavigation.Nachname.ToLower() == newInteressent.Nachname.ToLower()
 					&& sk.STUD.PIDNavigation.Kontaktdatens.Any(k => k.EmailPriv.ToLower() == newInteressent.Email.ToLower()));
