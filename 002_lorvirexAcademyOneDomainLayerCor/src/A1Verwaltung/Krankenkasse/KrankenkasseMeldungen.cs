@@ -209,17 +209,31 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse
                     var folgenNummer = nextDateiOrdnerNummer.ToString("000000");
                     // A new record is saved first so the database assigns its id, which the report
                     // then carries as the record id when no datensatzID was given.
-                    if (meldung.StudentKrankenkasseMeldungId == 0)
+                    var neueMeldung = meldung.StudentKrankenkasseMeldungId == 0;
+                    if (neueMeldung)
                     {
                         context.StudentKrankenkasseMeldungens.Add(meldung);
                         context.SaveChanges();
                     }
-                    var xml = SerializeHochschulmeldungToXmlDocument(MeldungHochschuleGenerator.CreateMeldungHochschuleEndeDesStudiums(vorname, familienname, vorsatzwort, namenszusatz, geschlecht, krankenversichertennummer,
-                        geburtstag, strasse, hausnummer, adresszusatz, plz, wohnort, meldung.BetriebsnummerKrankenkasse, datensatzID != null ? datensatzID.Value : meldung.StudentKrankenkasseMeldungId,
-                        tagDerExmatrikulation, endeDesStudiums, krankenkasse.BetriebsnummerAbsender, folgenNummer));
-                    // The XML text is stored as ISO-8859-1 bytes, matching the encoding declared
-                    // by the writer settings.
-                    var bytes = Encoding.GetEncoding("ISO-8859-1").GetBytes(xml.OuterXml);
+                    byte[] bytes;
+                    try
+                    {
+                        var xml = SerializeHochschulmeldungToXmlDocument(MeldungHochschuleGenerator.CreateMeldungHochschuleEndeDesStudiums(vorname, familienname, vorsatzwort, namenszusatz, geschlecht, krankenversichertennummer,
+                            geburtstag, strasse, hausnummer, adresszusatz, plz, wohnort, meldung.BetriebsnummerKrankenkasse, datensatzID != null ? datensatzID.Value : meldung.StudentKrankenkasseMeldungId,
+                            tagDerExmatrikulation, endeDesStudiums, krankenkasse.BetriebsnummerAbsender, folgenNummer));
+                        // The XML text is stored as ISO-8859-1 bytes, matching the encoding declared
+                        // by the writer settings.
+                        bytes = Encoding.GetEncoding("ISO-8859-1").GetBytes(xml.OuterXml);
+                    }
+                    catch
+                    {
+                        if (neueMeldung)
+                        {
+                            context.StudentKrankenkasseMeldungens.Remove(meldung);
+                            context.SaveChanges();
+                        }
+                        throw;
+                    }
                     meldung.XmlAusgang = bytes;
                     meldung.MeldegrundAusgang = 30;
                     meldung.SachbearbeiterAusgang = sachbearbeiter;
