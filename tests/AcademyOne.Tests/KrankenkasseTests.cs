@@ -77,6 +77,9 @@ public class KrankenkasseTests
         var ohne = MeldungHochschuleGenerator.CreateMeldungHochschule("A", "B", null, null, "M", "X000000123", DateTime.Today, "W", "1", null, "1", "O", Kasse, 1, DateTime.Today, DateTime.Today, Annahme, "1");
         Assert.Null(MeldungHochschuleParser.GetMeldungHochschuleHeader(Iso.GetBytes(KrankenkasseMeldungen.SerializeHochschulmeldungToXmlDocument(ohne).OuterXml))
             .Sendungs_Body.Meldung_Hochschulen[0].Angaben_Student.KVNR);
+        // A missing street is left out of the report.
+        Assert.Null(MeldungHochschuleParser.GetMeldungHochschuleHeader(Iso.GetBytes(KrankenkasseMeldungen.SerializeHochschulmeldungToXmlDocument(Grund20("A123456789", null)).OuterXml))
+            .Sendungs_Body.Meldung_Hochschulen[0].Angaben_Student.Anschrift.Strasse);
     }
 
     [Fact]

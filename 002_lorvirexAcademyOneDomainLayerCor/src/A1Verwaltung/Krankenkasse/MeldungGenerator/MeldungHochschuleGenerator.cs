@@ -19,6 +19,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.Meldung
 		/// </summary>
 		private static string GetValidISOString(string input)
 		{
+			if (input == null)
+			{
+				return null;
+			}
 			var isoEncoding = Encoding.GetEncoding("ISO-8859-1");
 			var bytes = isoEncoding.GetBytes(input);
 			return isoEncoding.GetString(bytes);
