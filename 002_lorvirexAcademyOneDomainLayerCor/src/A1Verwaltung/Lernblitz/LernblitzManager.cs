@@ -14,6 +14,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz
     public class LernblitzManager
     {
         private readonly VerwaltungRepository verwaltungRepository;
+        private static readonly HttpClientHandler sharedHandler = new HttpClientHandler();
 
         public LernblitzManager(VerwaltungRepository repository)
         {
@@ -22,7 +23,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz
 
         public async Task<(VideoBulkDetailsResponse, HttpResponseMessage, string)> GetLernblitzVideoItems(List<string> lernblitzkeys)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient(sharedHandler, false);
             var baseUrl = this.verwaltungRepository.Settings.LernblitzBaseUrl;
             client.BaseAddress = new Uri(baseUrl);    //A1
             client.DefaultRequestHeaders.Accept.Clear();
@@ -41,7 +42,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz
 
         public async Task<(LernblitzVideoItem, HttpResponseMessage, string)> GetLernblitzVideoItem(string lernblitzkey, int studid = 0, string kursKey = "0")
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient(sharedHandler, false);
             var baseUrl = this.verwaltungRepository.Settings.LernblitzBaseUrl;
             client.BaseAddress = new Uri(baseUrl);
             client.DefaultRequestHeaders.Accept.Clear();
@@ -63,7 +64,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz
 
         public async Task<(string, HttpResponseMessage)> GetLernblitzItem(string lernblitzkey, int? studid = null, string kursKey = null)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient(sharedHandler, false);
             var baseUrl = this.verwaltungRepository.Settings.LernblitzBaseUrl;
             client.BaseAddress = new Uri(baseUrl);
             client.DefaultRequestHeaders.Accept.Clear();
@@ -100,7 +101,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz
         /// </summary>
         public async Task<(LernblitzBulkDetailsResponse, HttpResponseMessage, string)> GetLernblitzItems(List<(string lernblitzKey, Guid? guid)> lernblitzkeys, int studid = 0, string kursKey = "0", string? apiBaseUrl = null)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient(sharedHandler, false);
             // An empty or null override falls back to the configured base URL; a relative path in
             // either throws from the Uri constructor.
             var baseUrl = string.IsNullOrEmpty(apiBaseUrl) ? this.verwaltungRepository.Settings.LernblitzBaseUrl! : apiBaseUrl;
@@ -129,7 +130,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Lernblitz
         /// </summary>
         public async Task<(LernblitzBulkDetailsResponse, HttpResponseMessage, string)> GetTeilnehmerLernblitzItems(List<(string lernblitzKey, Guid? guid, string persDataJson)> lernblitzkeys, string? apiBaseUrl = null)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient(sharedHandler, false);
             var baseUrl = string.IsNullOrEmpty(apiBaseUrl) ? this.verwaltungRepository.Settings.LernblitzBaseUrl : apiBaseUrl;
             client.BaseAddress = new Uri(baseUrl);    //apiBaseUrl alternativ
             client.DefaultRequestHeaders.Accept.Clear();
