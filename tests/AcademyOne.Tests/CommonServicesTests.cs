@@ -1,5 +1,6 @@
 using System.Net.Mail;
 using System.Text;
+using System.Text.Json;
 using lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Pushs;
 using lorvirex.AcademyOne.DomainLayer.Core.Common;
 using lorvirex.AcademyOne.DomainLayer.Core.Constants;
@@ -213,6 +214,14 @@ public class CommonServicesTests
         Assert.All(sent, s => Assert.Contains("\"kursKey\":\"Bäcker & Co\"", s.Payload));
         Assert.StartsWith("{\"message\":{\"android\": {\"data\":{", sent[0].Payload);
         Assert.StartsWith($"{{\"aps\":{{\"alert\":\"{alert}\", \"title\":\"Titel \"}}", sent[1].Payload);
+
+        await new PushService(connection, "a1hub").SendTeilnehmerPush(new TeilnehmerPushViewModel
+        {
+            STUDID = 4711, KURSKEY = "Bäcker & Co", Titel = "Termin \"Recht\"", Message = message, Deeplink = deeplink, MessageId = messageId
+        });
+        var payloads = hub.SentNotifications.Skip(2).Select(s => JsonDocument.Parse(s.Payload).RootElement).ToList();
+        Assert.Equal("Termin \"Recht\"", payloads[0].GetProperty("message").GetProperty("android").GetProperty("data").GetProperty("title").GetString());
+        Assert.Equal("Termin \"Recht\" ", payloads[1].GetProperty("aps").GetProperty("title").GetString());
     }
 
     [Theory]

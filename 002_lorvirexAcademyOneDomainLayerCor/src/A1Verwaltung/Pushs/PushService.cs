@@ -1,3 +1,4 @@
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using Microsoft.Azure.NotificationHubs;
@@ -13,6 +14,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Pushs
     {
         private readonly string pushHubConnectionString;
         private readonly string pushHubPath;
+
+        private static string JsonEscape(string value)
+        {
+            return JsonEncodedText.Encode(value ?? string.Empty).ToString();
+        }
 
         public PushService(string pushHubConnectionString, string pushHubPath)
         {
@@ -71,15 +77,15 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Pushs
                                 string payloadAndroid = "";
                                 if (!string.IsNullOrEmpty(pushItem.Deeplink))
                                 {
-                                    payloadAndroid = "{\"message\":{\"android\": {\"data\":{\"message\":\"" + pushItem.Message + "\", \"title\":\"" + pushItem.Titel + "\", \"deepLink\":\"" + pushItem.Deeplink + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"}}}}";
+                                    payloadAndroid = "{\"message\":{\"android\": {\"data\":{\"message\":\"" + JsonEscape(pushItem.Message) + "\", \"title\":\"" + JsonEscape(pushItem.Titel) + "\", \"deepLink\":\"" + JsonEscape(pushItem.Deeplink) + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"}}}}";
                                 }
                                 else if (pushItem.MessageId != null && pushItem.MessageId > 0)
                                 {
-                                    payloadAndroid = "{\"message\":{\"android\": {\"data\":{\"message\":\"" + pushItem.Message + "\", \"title\":\"" + pushItem.Titel + "\", \"idMessage\":\"" + pushItem.MessageId + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"}}}}";
+                                    payloadAndroid = "{\"message\":{\"android\": {\"data\":{\"message\":\"" + JsonEscape(pushItem.Message) + "\", \"title\":\"" + JsonEscape(pushItem.Titel) + "\", \"idMessage\":\"" + pushItem.MessageId + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"}}}}";
                                 }
                                 else
                                 {
-                                    payloadAndroid = "{\"message\":{\"android\": {\"data\":{\"message\":\"" + pushItem.Message + "\", \"title\":\"" + pushItem.Titel + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"}}}}";
+                                    payloadAndroid = "{\"message\":{\"android\": {\"data\":{\"message\":\"" + JsonEscape(pushItem.Message) + "\", \"title\":\"" + JsonEscape(pushItem.Titel) + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"}}}}";
                                 }
 
                                 // Android is sent before Apple. An exception here means the Apple
@@ -93,7 +99,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Pushs
 
                                 if (!string.IsNullOrEmpty(pushItem.Deeplink))
                                 {
-                                    additionValue = ", \"deepLink\":\"" + pushItem.Deeplink + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"";
+                                    additionValue = ", \"deepLink\":\"" + JsonEscape(pushItem.Deeplink) + "\", \"kursKey\":\"" + pushItem.KURSKEY + "\"";
                                 }
                                 else if (pushItem.MessageId != null && pushItem.MessageId > 0)
                                 {
@@ -103,11 +109,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Pushs
                                 // Without a message text, the alert shows only the title.
                                 if (!string.IsNullOrEmpty(pushItem.Message))
                                 {
-                                    payloadApple = "{\"aps\":{\"alert\":\"" + pushItem.Titel + ": " + pushItem.Message + " \", \"title\":\"" + pushItem.Titel + " \"}" + additionValue + "}";
+                                    payloadApple = "{\"aps\":{\"alert\":\"" + JsonEscape(pushItem.Titel) + ": " + JsonEscape(pushItem.Message) + " \", \"title\":\"" + JsonEscape(pushItem.Titel) + " \"}" + additionValue + "}";
                                 }
                                 else
                                 {
-                                    payloadApple = "{\"aps\":{\"alert\":\"" + pushItem.Titel + "\", \"title\":\"" + pushItem.Titel + " \"}" + additionValue + "}";
+                                    payloadApple = "{\"aps\":{\"alert\":\"" + JsonEscape(pushItem.Titel) + "\", \"title\":\"" + JsonEscape(pushItem.Titel) + " \"}" + additionValue + "}";
                                 }
 
 
