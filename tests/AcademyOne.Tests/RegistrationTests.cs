@@ -147,6 +147,10 @@ public class RegistrationTests
         using var context = factory.CreateDbContext();
         Assert.Equal(2, context.People.Single().Zulassungsweg);
         Assert.Equal(new bool?[] { true, false, true }, context.StudentVoraussetzungens.OrderBy(v => v.StudentVoraussetzungId).Select(v => v.NichtErforderlich).ToArray());
+
+        // Saved again with enrolment elsewhere: the requirement without a route (5) is needed again.
+        await new TeilnehmerAnmeldecenterService(factory).SetZulassungsWeg(2, true, 7);
+        Assert.Equal(new bool?[] { true, false, false }, context.StudentVoraussetzungens.OrderBy(v => v.StudentVoraussetzungId).Select(v => v.NichtErforderlich).ToArray());
     }
 
     [Fact]

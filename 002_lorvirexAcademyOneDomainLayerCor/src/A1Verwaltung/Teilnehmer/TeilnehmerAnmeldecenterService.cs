@@ -388,8 +388,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
                             // When the participant is not enrolled at another institution,
                             // unchecked requirements with VoraussetzungId 5 or 8 are marked not
-                            // needed. This branch never clears the flag again when
-                            // immatrikulationOtherHS is true.
+                            // needed. When immatrikulationOtherHS is true, the flag of these
+                            // unchecked requirements follows the route only.
                             if (!immatrikulationOtherHS)
                             {
                                 if (studentvoraussetzung.IsCheck == false && studentvoraussetzung.TemplateStudiengangVoraussetzung.VoraussetzungId == 5)
@@ -401,6 +401,12 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 {
                                     studentvoraussetzung.NichtErforderlich = true;
                                 }
+                            }
+                            else if (studentvoraussetzung.IsCheck == false &&
+                                (studentvoraussetzung.TemplateStudiengangVoraussetzung.VoraussetzungId == 5 || studentvoraussetzung.TemplateStudiengangVoraussetzung.VoraussetzungId == 8))
+                            {
+                                var weg = studentvoraussetzung.TemplateStudiengangVoraussetzung.Voraussetzung.Zulassungsweg;
+                                studentvoraussetzung.NichtErforderlich = weg.HasValue && weg.Value != zulassungswegId;
                             }
                         }
                     });
