@@ -288,10 +288,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
         public async Task<HochschulstatistikTeilnehmerViewModel> GetHochschulstatistik(int studid, string kurskey)
         {            
-            // The ids are set before the try so they are present even when loading fails.
             var hsstkViewModel = new HochschulstatistikTeilnehmerViewModel { STUDID = studid, KURSKEY = kurskey };
-            // Any failure while reading is swallowed, and the partly filled view model is still
-            // returned, so callers cannot tell an error from an empty record.
+            // Any failure while reading is passed on to the caller, so a partly filled view model
+            // is never returned as if it were valid.
             try
             {
                 using (var context = a1VerwaltungContextFactory.CreateDbContext())
@@ -299,8 +298,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
 
                     // SingleOrDefaultAsync throws if more than one row exists for the same
-                    // participant and course; that exception lands in the catch and the method
-                    // returns only STUDID and KURSKEY.
+                    // participant and course; that exception is passed on to the caller.
                     var hochschulstatistik = await context.Hochschulstatistiks.SingleOrDefaultAsync(s => s.STUDID == studid && s.KURSKEY == kurskey);
 
                     string isZweithoerer = await context.Students.Where(s => s.STUDID == studid).Select(x => x.Hoererstatus).SingleOrDefaultAsync();
@@ -344,17 +342,16 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             if (viewModelfeld != null && viewModelfeld.CanWrite)
                             {
                                 // The types of both properties must be assignable, otherwise
-                                // SetValue throws and the catch below swallows it, leaving the
-                                // remaining fields unset.
+                                // SetValue throws and the catch below passes the exception on.
                                 viewModelfeld.SetValue(hsstkViewModel, feld.GetValue(hochschulstatistik));
                             }
                         }
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-
+                throw;
             }
 
             return hsstkViewModel;
