@@ -29,8 +29,8 @@ public partial class TeilnehmerHochschulstatistik
         checkListe = new List<string>();
         HochschulstatistikTeilnehmerInfoViewModel? teilnehmer = null;
         // The reference lists are kept on the instance and reloaded only when the country list is
-        // empty or forceLoad is set. The student info is fetched only inside this branch; if it
-        // stays null, the method returns at the check further down.
+        // empty or forceLoad is set. The student info is fetched inside this branch, or after it
+        // otherwise; if it stays null, the method returns at the check further down.
         if (!this.LaenderForCalculate.Any() || forceLoad)
         {
 
@@ -100,6 +100,7 @@ public partial class TeilnehmerHochschulstatistik
 
             teilnehmer = teilnehnemInfoTask.Result;
         }
+        teilnehmer ??= await this.GetTeilnehmerInfos(studid, kurskey);
         using var context = a1VerwaltungContextFactory.CreateDbContext();
         // SingleOrDefault throws if more than one record exists for the same STUDID and KURSKEY,
         // so this pair must stay unique.
@@ -131,7 +132,7 @@ public partial class TeilnehmerHochschulstatistik
         // numeric.
         if (!string.IsNullOrWhiteSpace(hochschulstatistik.EF017Wert))
         {
-            var tempHochschulId = this.HochschulenForCalculate.FirstOrDefault(s => s.HochschulenID == hochschulstatistik.EF017Wert);
+            var tempHochschulId = this.HochschulenForCalculate.FirstOrDefault(s => s.HochschulenID == hochschulstatistik.EF017Wert || $"{s.HochschulenID}D" == hochschulstatistik.EF017Wert);
             if (tempHochschulId != null && int.TryParse(tempHochschulId.HochschulenID, out var result))
             {
                 hochschuleDerAktuellenErsteinschreibung = result;
@@ -167,7 +168,7 @@ public partial class TeilnehmerHochschulstatistik
             var feld = s;
                 // The source property is found by stripping "Wert" from the name. A field with no
                 // counterpart is left as it is.
-                var mappedProp = propsOfHochStat.SingleOrDefault(s => s.Name == feld.Name.Replace("Wert", string.Empty));
+                var mappedProp = typeof(HochschulstatistikTeilnehmerInfoViewModel).GetProperties().SingleOrDefault(s => s.Name == feld.Name.Replace("Wert", string.Empty));
                 if (mappedProp != null)
                 {
                     var value = mappedProp.GetValue(teilnehmer);
@@ -184,7 +185,7 @@ public partial class TeilnehmerHochschulstatistik
                                 // The last character of the value is dropped before comparing, so
                                 // "NameX" is matched against the university "Name". The stored id
                                 // gets the suffix "D".
-                                tempHoch = this.HochschulenForCalculate.FirstOrDefault(e => e.Hochschulname == valueStr?.Remove(valueStr.Length - 1, 1));
+                                tempHoch = this.HochschulenForCalculate.FirstOrDefault(e => e.Hochschulname == (string.IsNullOrEmpty(valueStr) ? valueStr : valueStr.Remove(valueStr.Length - 1, 1)));
                                 if (tempHoch == null)
                                 {
                                     // SingleOrDefault throws if more than one university is
@@ -235,7 +236,7 @@ public partial class TeilnehmerHochschulstatistik
                                 // Nationality is read from SprachcodeStaatsangehoerigkeit, not
                                 // from the mapped value, with its last character removed before
                                 // the country name is compared.
-                                var staatsangehoerigkeit = this.LaenderForCalculate.FirstOrDefault(s => s.Name == teilnehmer.SprachcodeStaatsangehoerigkeit?.Remove(teilnehmer.SprachcodeStaatsangehoerigkeit.Length - 1, 1));
+                                var staatsangehoerigkeit = this.LaenderForCalculate.FirstOrDefault(s => s.Name == (string.IsNullOrEmpty(teilnehmer.SprachcodeStaatsangehoerigkeit) ? teilnehmer.SprachcodeStaatsangehoerigkeit : teilnehmer.SprachcodeStaatsangehoerigkeit.Remove(teilnehmer.SprachcodeStaatsangehoerigkeit.Length - 1, 1)));
                                 if (staatsangehoerigkeit != null)
                                 {
                                     s.SetValue(hochschulstatistik, $"{staatsangehoerigkeit.ID}");
