@@ -109,6 +109,7 @@ public class TeilnehmerStatistikTests
         Assert.Equal(("Ms.", "10/01/24", "Haupthörer"), (vm.Anrede, vm.Vertragsbeginn, vm.HoererStatus));
         Assert.Equal("6-semesters (full-time-study)", vm.Studientyp);
         Assert.Equal((1, false, 2), (vm.UrlaubsSemester, vm.AktuellImUrlaubssemester, vm.AnzahlSemester));
+        Assert.Null(await immatrikulation.Immatrikulation(studid + 1, Tln.Kurs, new DateTime(2025, 10, 1), Language.Englisch));
 
         Assert.Equal(1, (await immatrikulation.Exmatrikulation(studid, Tln.Kurs)).UrlaubsSemester);
         Assert.Single(await immatrikulation.GetUrlaubssemester(studid, Tln.Kurs));

@@ -57,9 +57,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             using A1VerwaltungContext context = a1VerwaltungContextFactory.CreateDbContext();
             context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
 
-            // SingleAsync throws if there is no enrolment for this student and course, or if there
-            // is more than one. The null check in Immatrikulation therefore never sees a missing
-            // record.
+            // SingleOrDefaultAsync returns null if there is no enrolment for this student and
+            // course, and throws if there is more than one. A missing record reaches the null check
+            // in Immatrikulation.
             ImmatrikulationViewModel? result = await context.StudentKurs.Where(s => s.STUDID == studid && s.KURSKEY == kurskey)
                                                               .Select(x => new ImmatrikulationViewModel
                                                               {
@@ -81,7 +81,12 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                                                   AdresseOrt = x.STUD.PIDNavigation.Adresses.Where(s => s.Haupt == true).FirstOrDefault().Ort,
                                                                   AdressePLZ = x.STUD.PIDNavigation.Adresses.Where(s => s.Haupt == true).FirstOrDefault().Plz,
                                                                   AdresseLand = x.STUD.PIDNavigation.Adresses.Where(s => s.Haupt == true).FirstOrDefault().Land,
-                                                              }).SingleAsync();
+                                                              }).SingleOrDefaultAsync();
+
+            if (result is null)
+            {
+                return null!;
+            }
 
             // Only the salutations "Herr" and "Frau" are translated for English output. Any other
             // value is passed through unchanged.
@@ -125,7 +130,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             // data rather than the current study form.
             if (data.StudiengangVarianteStartDatum is not null && data.StudiengangVarianteBeforeChange is not null && semester < data.StudiengangVarianteStartDatum)
             {
-                (gangsart, dauer) = (data.VarianteBeschreibung, data.DauerMonateVariante / 6);
+                (gangsart, dauer) = (data.VarianteBeschreibung ?? "", data.DauerMonateVariante / 6);
             }
             else if (data.StudiengangVariante is not null)
             {
