@@ -384,7 +384,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 			leistungsuebersicht.Studgang = replacedStudgangbez;
 			// The degree text is shown without the course name it contains, and it is escaped the
 			// same way.
-			leistungsuebersicht.Abschluss = (ktneu.Abschluss.Replace(replacedStudgangbez, "") ?? "").Replace("&", "&amp;") ?? "";
+			leistungsuebersicht.Abschluss = ((string.IsNullOrEmpty(trimmedStudgangbez) ? ktneu.Abschluss : ktneu.Abschluss.Replace(trimmedStudgangbez, "")) ?? "").Replace("&", "&amp;") ?? "";
 			leistungsuebersicht.PO = ktneu.PruefungsOrdnungsVersion == null ? "" : ktneu.PruefungsOrdnungsVersion.Value.ToString("dd.MM.yyyy");
 			// The subject semester is hidden for Lehrgangsform 6 and when university settings are
 			// off.
