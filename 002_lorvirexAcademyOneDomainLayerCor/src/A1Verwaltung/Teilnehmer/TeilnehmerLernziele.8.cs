@@ -18,9 +18,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 			// The context is created once and shared by every group below, so SaveChanges at the
 			// end of each group also covers changes made by earlier groups.
 			using var myA1VerwaltungContext = a1VerwaltungContextFactory.CreateDbContext();
-			// Queries run without change tracking. The module entities edited below are therefore
-			// not tracked by this context.
-			myA1VerwaltungContext.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
+			// Queries run with change tracking. The module entities edited below are therefore
+			// tracked by this context and written by SaveChanges.
+			myA1VerwaltungContext.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.TrackAll;
 
 			// Passing null builds a fresh result from the criteria of the study programme. Passing
 			// an existing result makes this call add to its fields and reasons.
@@ -56,7 +56,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 			}
 
 			// A null average counts as 0, so any positive minimum grade then fails.
-			if (teilnehmerValidierungsResult?.PruefungsKriterien.ModulMindestNote > 0)
+			if (teilnehmerValidierungsResult.PruefungsKriterien?.ModulMindestNote > 0)
 			{
 				teilnehmerValidierungsResult.ModulAbschlussNoteErreicht = (await BerechneAktuelleDurchschnittsnote(studid, kursKey) ?? 0) >= (decimal)teilnehmerValidierungsResult.PruefungsKriterien.ModulMindestNote;
 			}
@@ -108,10 +108,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
 						}
 
-						// AsEnumerable loads every row of TeilnehmerModules, not only this
-						// participant's. Each one of type other than 3 or null is recalculated in
+						// AsEnumerable loads this participant's rows of TeilnehmerModules.
+						// Each one of type other than 3 or null is recalculated in
 						// memory, for every group.
 						var gesamtNoten = myA1VerwaltungContext.TeilnehmerModules
+							.Where(t => t.STUDID == studid && t.KURSKEY == kursKey)
 							.AsEnumerable()
 							.Select(tm =>
 							{
@@ -267,7 +268,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
 			// The overall grade is compared only when at least one item is relevant to the final
 			// grade. Otherwise the check counts as met.
-			teilnehmerValidierungsResult.MindestNoteErreicht = teilnehmerLeistungsViewModels.Any(l=>l.EndnotenRelevant == true) ? teilnehmerValidierungsResult.GesamtNoteGerunded >= teilnehmerValidierungsResult.PruefungsKriterien.MindestNote : true;
+			teilnehmerValidierungsResult.MindestNoteErreicht = teilnehmerLeistungsViewModels.Any(l=>l.EndnotenRelevant == true) && teilnehmerValidierungsResult.PruefungsKriterien != null ? teilnehmerValidierungsResult.GesamtNoteGerunded >= teilnehmerValidierungsResult.PruefungsKriterien.MindestNote : true;
 
 			teilnehmerValidierungsResult.LastVersandDatum = await GetLastVersandDatum(studid, kursKey);
 
