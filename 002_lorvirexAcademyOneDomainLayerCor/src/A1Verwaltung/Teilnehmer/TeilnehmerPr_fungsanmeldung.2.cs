@@ -188,6 +188,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 }
                 catch (Exception ex)
                 {
+                    contextV.Entry(studiengangModul).State = EntityState.Detached;
                     continue;
                 }
 
@@ -311,7 +312,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     })
                     .ToListAsync();
 
-                if (precheck12.Any())
+                if (precheck12.Any() && !anmeldung.IstNachpruefung)
                 {
                     continue;
                 }
@@ -352,6 +353,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 }
                 catch (Exception ex)
                 {
+                    contextV.Entry(anmeldung).State = EntityState.Detached;
                     continue;
                 }
             }
