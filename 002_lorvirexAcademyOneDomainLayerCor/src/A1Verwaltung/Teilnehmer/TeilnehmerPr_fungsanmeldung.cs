@@ -56,16 +56,16 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     {
                         StudiumLZModuleVersuche newVersuchModul = new StudiumLZModuleVersuche();
 
-                        // A new attempt is added only when the module already holds at least one
-                        // attempt without a grade. Otherwise only the newest attempt by IDVersuch
-                        // has its start date refreshed.
-                        if (studiumSem.StudLZSemModul.StudiumLZModuleVersuches != null && studiumSem.StudLZSemModul.StudiumLZModuleVersuches.Any(e => e.Note == null))
+                        // A new attempt is added only when the module holds no attempt without a
+                        // grade. Otherwise only the newest attempt by IDVersuch has its start date
+                        // refreshed.
+                        if (studiumSem.StudLZSemModul.StudiumLZModuleVersuches != null && !studiumSem.StudLZSemModul.StudiumLZModuleVersuches.Any(e => e.Note == null))
                         {
                             newVersuchModul.Dateivon = DateTime.Now;
                             newVersuchModul.StudLZSemModulID = studiumSem.StudLZSemModulID;
                             studiumSem.StudLZSemModul.StudiumLZModuleVersuches.Add(newVersuchModul);
                         }
-                        else if (studiumSem.StudLZSemModul.StudiumLZModuleVersuches.OrderBy(e => e.IDVersuch).Last().Note == null)
+                        else if (studiumSem.StudLZSemModul.StudiumLZModuleVersuches != null && studiumSem.StudLZSemModul.StudiumLZModuleVersuches.OrderBy(e => e.IDVersuch).Last().Note == null)
                         {
                             studiumSem.StudLZSemModul.StudiumLZModuleVersuches.Last().Dateivon = DateTime.Now;
                         }
@@ -296,10 +296,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     if (studiumSem != null)
                     {
                         // This uses the same attempt rule as KlausurAnmeldung: a new attempt is
-                        // appended only while an ungraded attempt exists.
+                        // appended only when no ungraded attempt exists.
                         StudiumLZModuleVersuche newVersuchModul = new StudiumLZModuleVersuche();
 
-                        if (studiumSem.StudLZSemModul.StudiumLZModuleVersuches != null && studiumSem.StudLZSemModul.StudiumLZModuleVersuches.Any(e => e.Note == null))
+                        if (studiumSem.StudLZSemModul.StudiumLZModuleVersuches != null && !studiumSem.StudLZSemModul.StudiumLZModuleVersuches.Any(e => e.Note == null))
                         {
                             newVersuchModul.Dateivon = DateTime.Now;
                             newVersuchModul.StudLZSemModulID = studiumSem.StudLZSemModulID;
@@ -393,6 +393,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         await a1VerwaltungContext.SaveChangesAsync();
                     }
                 }
+
+                await a1VerwaltungContext.SaveChangesAsync();
             }
 
             // The notification is written after the context has been disposed. It receives only
@@ -505,11 +507,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     }
                 }
 
-                // Both lookups match the StudentSeminarID against semEinheitId and the unit
-                // against sem.
-                StudiumLZSemEinheit? seminareinheitForTeilnehmer = await context.StudiumLZSemEinheits.Where(e => e.SemEinheitenID == sem && e.StudentSeminarID == semEinheitId).FirstOrDefaultAsync();
+                // Both lookups match the participant's seminar for kurskey and the unit against
+                // sem.
+                StudiumLZSemEinheit? seminareinheitForTeilnehmer = await context.StudiumLZSemEinheits.Where(e => e.SemEinheitenID == sem && e.StudentSeminar.StudID == studid && e.StudentSeminar.Seminar.Kurskey == kurskey).FirstOrDefaultAsync();
 
-                StudiumSem? studiumSem = await context.StudiumSems.Where(e => e.StudLZSemModul.ModulLZ.ModulLzDetails.Any(f => f.Sem_EinheitenID == sem && f.ModulLZ_ID == modulLzDetailId) && e.StudLZSemModul.StudentSeminarID == semEinheitId).FirstOrDefaultAsync();
+                StudiumSem? studiumSem = await context.StudiumSems.Where(e => e.StudLZSemModul.ModulLZ.ModulLzDetails.Any(f => f.Sem_EinheitenID == sem && f.ModulLZ_ID == modulLzDetailId) && e.StudentSeminar.StudID == studid && e.StudentSeminar.Seminar.Kurskey == kurskey).FirstOrDefaultAsync();
 
                 StudentSeminar? studentSeminar2 = await context.StudentSeminars.Include("TeilnehmerWorkshops").Where(s => s.StudID == studid && s.Seminar.Kurskey == kurskey).FirstOrDefaultAsync();
 
@@ -620,22 +622,22 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         
                         if (teilnehmerWorkshop != null)
                         {
-                            PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmer.SemEinheitenID.Value, teilnehmerWorkshop.WorkshopID, null, sachbearbeiter, sendAutoMail);
+                            await PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmer.SemEinheitenID.Value, teilnehmerWorkshop.WorkshopID, null, sachbearbeiter, sendAutoMail);
 
                             studiumLZSemEinheit = teilnehmerWorkshop.StudiumLZSemEinheits.FirstOrDefault(e => e.WorkshopID == modulLzDetailId && e.SemEinheitenID == semEinheitId);
                         }
                         else
                         {
-                            StudiumLZSemEinheit? studiumLZSemEinheit2 = await context.StudiumLZSemEinheits.Include("StudentSeminar").Where(e => e.WorkshopID == modulLzDetailId && e.StudentSeminarID == semEinheitId && e.StudentSeminar.StudID == studid).FirstOrDefaultAsync();
+                            StudiumLZSemEinheit? studiumLZSemEinheit2 = await context.StudiumLZSemEinheits.Include("StudentSeminar").Where(e => e.WorkshopID == modulLzDetailId && e.StudentSeminar.StudID == studid && e.StudentSeminar.Seminar.Kurskey == kurskey).FirstOrDefaultAsync();
 
-                            PruefungsAnmeldung(studid: studid, kurskey, false, studiumLZSemEinheit2.SemEinheitenID.Value, studiumLZSemEinheit2.WorkshopID, null, sachbearbeiter, sendAutoMail);
+                            await PruefungsAnmeldung(studid: studid, kurskey, false, studiumLZSemEinheit2.SemEinheitenID.Value, studiumLZSemEinheit2.WorkshopID, null, sachbearbeiter, sendAutoMail);
 
                             studiumLZSemEinheit = studiumLZSemEinheit2;
                         }
                     }
                     else
                     {
-                        PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmer.SemEinheitenID.Value, null, modulLzDetailId, sachbearbeiter, sendAutoMail);
+                        await PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmer.SemEinheitenID.Value, null, modulLzDetailId, sachbearbeiter, sendAutoMail);
                     }
 
                     this.teilnehmerNotification.AddTeilnehmerAnmeldungsprozess(modulLZDetailID: modulLzDetailId, seminareinheitForTeilnehmer: seminareinheitForTeilnehmer, studiumLZSemEinheit: studiumLZSemEinheit, studiumSem: null, workshoporganisation: null, sachbearbeiter: sachbearbeiter);
@@ -646,15 +648,22 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     // removed. That removal is saved by the SaveChangesAsync further down.
                     StudiumLZSemEinheit? seminareinheitForTeilnehmerLast = await context.StudiumLZSemEinheits.Where(e => e.SemEinheitenID == semEinheitId && e.StudentSeminar.StudID == studid).FirstOrDefaultAsync();
 
+                    if (seminareinheitForTeilnehmerLast == null)
+                    {
+                        await context.SaveChangesAsync();
+
+                        return true;
+                    }
+
                     context.StudiumLZSemEinheits.Remove(seminareinheitForTeilnehmerLast);
 
-                    TeilnehmerWorkshop? teilnehmerWorkshop = context.TeilnehmerWorkshops.Where(e => e.WorkshopID == semEinheitIdTemp && e.StudentSeminarID == semEinheitId && e.StudentSeminar.StudID == studid).FirstOrDefault();
+                    TeilnehmerWorkshop? teilnehmerWorkshop = context.TeilnehmerWorkshops.Where(e => e.WorkshopID == semEinheitIdTemp && e.StudentSeminar.StudID == studid && e.StudentSeminar.Seminar.Kurskey == kurskey).FirstOrDefault();
 
                     if (teilnehmerWorkshop != null)
                     {
                         teilnehmerWorkshop.TStatus = 4;
 
-                        PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmerLast.SemEinheitenID.Value, teilnehmerWorkshop.WorkshopID, null, sachbearbeiter, sendAutoMail);
+                        await PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmerLast.SemEinheitenID.Value, teilnehmerWorkshop.WorkshopID, null, sachbearbeiter, sendAutoMail);
 
                         StudiumLZSemEinheit studiumLZSemEinheit = teilnehmerWorkshop.StudiumLZSemEinheits.Where(e => e.WorkshopID == modulLzDetailId && e.SemEinheitenID == semEinheitId).FirstOrDefault();
 
@@ -662,13 +671,13 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     }
                     else
                     {
-                        PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmerLast.SemEinheitenID.Value, null, modulLzDetailId, sachbearbeiter, sendAutoMail);
+                        await PruefungsAnmeldung(studid: studid, kurskey, false, seminareinheitForTeilnehmerLast.SemEinheitenID.Value, null, modulLzDetailId, sachbearbeiter, sendAutoMail);
 
                         this.teilnehmerNotification.AddTeilnehmerAnmeldungsprozess(modulLZDetailID: modulLzDetailId, seminareinheitForTeilnehmer: seminareinheitForTeilnehmerLast, studiumLZSemEinheit: null, studiumSem: null, workshoporganisation: null, sachbearbeiter: sachbearbeiter);
                     }
                 }
 
-                StudentSeminar? studentSeminarTemp = await context.StudentSeminars.Include("StudiumSems").FirstOrDefaultAsync(e => e.StudID == studid);
+                StudentSeminar? studentSeminarTemp = await context.StudentSeminars.Include("StudiumSems").FirstOrDefaultAsync(e => e.StudID == studid && e.Seminar.Kurskey == kurskey);
 
                 StudiumSem? studiumSemTemp = null;
 
@@ -737,7 +746,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         // StudentSeminar whose first unit row is used.
                         await PruefungsAnmeldung(studentSeminar.StudID, teilnehmer.Kurskey, false, studiumSem.StudLZSemModul.StudiumLZModuleVersuches.OrderByDescending(e => e.IDVersuch).LastOrDefault().StudentSeminar.StudiumLZSemEinheits.First().SemEinheitenID.Value, null, studiumSem.StudLZSemModul.ModulLZID, sachbearbeiter);
                     }
-                    else
+                    else if (studiumSem != null)
                     {
                         await PruefungsAnmeldung(studentSeminar.StudID, teilnehmer.Kurskey, false, studiumSem.StudLZSemModul.StudiumLZModuleVersuches.OrderByDescending(e => e.IDVersuch).LastOrDefault().StudentSeminar.StudiumLZSemEinheits.First().SemEinheitenID.Value, null, studiumSem.StudLZSemModul.ModulLZID, sachbearbeiter);
                     }
