@@ -197,9 +197,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     einheit.VeranstaltungsGruppe = new ModulVeranstaltungsGruppe
                                     {
                                         Boxgroesse = paknummernZusammenhang.Length,
-                                        Boxindex = Array.IndexOf(paknummernZusammenhang, t.Id),
+                                        Boxindex = Array.IndexOf(paknummernZusammenhang, einheit.SeminarTemplateId),
                                         Farbe = farbe,
-                                        GruppeTemplateId = eigeneGruppeTemplateId.GetValueOrDefault(t.Id, t.Id),
+                                        GruppeTemplateId = eigeneGruppeTemplateId.GetValueOrDefault(einheit.SeminarTemplateId, einheit.SeminarTemplateId),
                                     };
                                 }
                             }
@@ -211,7 +211,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     Farbe = farbe,
                                     Boxgroesse = 1,
                                     Boxindex = 0,
-                                    GruppeTemplateId = t.Id,
+                                    GruppeTemplateId = einheit.SeminarTemplateId,
                                 };
                             }
                         }
