@@ -126,7 +126,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
                         teilnehmerModuleFuerPraxisberichtBestanden.ForEach(s =>
                         {
-                            s.Downloads++;
+                            s.Downloads += revisionIds.Count(r => r.TeilnehmerModulId == s.TeilnehmerModulId);
                         });
                     }
                 }
