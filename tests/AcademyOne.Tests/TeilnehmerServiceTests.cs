@@ -100,7 +100,7 @@ public class TeilnehmerServiceTests
                 new StudiumSem { STUDID = S, KURSKEY = K, SeminarTemplateID = 3 });
         });
 
-        Assert.Equal(2, await tn.Service.CountBuchbareTeilnehmerEventsAsync(S, K));
+        Assert.Equal(1, await tn.Service.CountBuchbareTeilnehmerEventsAsync(S, K));
         Assert.Equal(1, await tn.Service.CountBuchbareTeilnehmerEventsAsync(S, K, seminarFormen: [lorvirex.AcademyOne.Models.Core.Enums.SeminarFormen.Seminar]));
     }
 

@@ -66,10 +66,13 @@ public partial class TeilnehmerService
         if (seminarFormen is not null)
         {
             var formIds = seminarFormen.Cast<int>().ToHashSet();
-            // With a form filter, a template without a form ID is kept unless it is a webinar.
-            // GetBuchbareSeminartemplates drops such templates outright, so this count and the
-            // returned list can differ.
-            query = query.Where(s => s.SeminarTemplate.SeminarformID.HasValue ? formIds.Contains(s.SeminarTemplate.SeminarformID.Value) : s.SeminarTemplate.SeminarformID != (int)SeminarFormen.Webinar);
+            // Templates without a form ID are dropped, as in GetBuchbareSeminartemplates, so this
+            // count and the returned list match.
+            query = query.Where(s => s.SeminarTemplate.SeminarformID.HasValue && formIds.Contains(s.SeminarTemplate.SeminarformID.Value));
+        }
+        else
+        {
+            query = query.Where(s => s.SeminarTemplate.SeminarformID.HasValue && s.SeminarTemplate.SeminarformID != 8);
         }
 
         if (teilnehmerModulId is not null)
