@@ -95,6 +95,7 @@ public partial class TeilnehmerService
 
         var teilnehmerSeminareinheitenTask = _teilnehmerDataProvider.GetSeminarEinheitenTeilnehmerDetails(studId, kursKey,
             context, teilnehmerModulId);
+        await teilnehmerSeminareinheitenTask.ConfigureAwait(false);
 
         var databaseSettingsTask = SeminareService.GetSeminarBuchenFristenVerwaltungSettingsFromDatabase(context);
 
@@ -104,11 +105,12 @@ public partial class TeilnehmerService
         var teilnehmerSeminareinheiten = await teilnehmerSeminareinheitenTask.ConfigureAwait(false);
         var (fristTageVorBeginnBuchbarWebinar, fristTageVorBeginnBuchbarOnlineSeminar, anzahlMonateVorBeginnBuchbar, fristTageVorBeginnBuchbar) = await databaseSettingsTask.ConfigureAwait(false);
 
-        // The result is awaited further down, after the lecturer details and deadlines have been
-        // attached to the participant's units.
+        // The query completes before the lecturer details are loaded. Its result is used further
+        // down, after the lecturer details and deadlines have been attached to the participant's units.
         var nextSeminarTask = _seminareDa
             .GetNextSeminarEinheiten(studId, seminarTemplateIds, seminarForms, context, teilnehmerModulId, minDate,
                 minDateWebinar, minDateOnlineSeminar);
+        await nextSeminarTask.ConfigureAwait(false);
 
         var seminarDetails = await _teilnehmerDataProvider.GetSeminarinstanceDozentListsAsync(context, teilnehmerSeminareinheiten.Select(se => se.SeminarId).ToList());
 
@@ -134,7 +136,7 @@ public partial class TeilnehmerService
                 SeminarFormen.OnlineSeminar => teilnehmerSeminarEinheit.Von.AddDays(-fristTageVorBeginnBuchbarOnlineSeminar),
                 SeminarFormen.OnlineTutorium => teilnehmerSeminarEinheit.Bis.HasValue
                     ? teilnehmerSeminarEinheit.Bis.Value.AddMonths(monateNachOnlineTutorium)
-                    : teilnehmerSeminarEinheit.Bis.Value,
+                    : teilnehmerSeminarEinheit.Von,
                 SeminarFormen.Praesenzseminar or SeminarFormen.Video => teilnehmerSeminarEinheit.Von.AddDays(-fristTageVorBeginnBuchbar),
                 _ => teilnehmerSeminarEinheit.Von.AddDays(-fristTageVorBeginnBuchbar)
             };
