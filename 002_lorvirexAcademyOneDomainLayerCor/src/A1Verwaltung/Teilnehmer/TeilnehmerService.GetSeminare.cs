@@ -273,7 +273,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                              // Veranstaltungsdetails
 
                              Freitext = s.Freitext,
-                             ID = v.ID,
+                             ID = s.ID,
                              Maximalzahl = s.MaxAnmeldungen.Value,
                              Mindestzahl = s.Mindestteilnehmer.Value,
                              Berufsverband = v.Berufsverband,
@@ -293,8 +293,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
             // Merges the participant's bookings into the full list of active seminars by matching
             // IDs. When several bookings share an ID, the last one in result wins for every field
-            // it copies. Entries from the event query carry v.ID, an event ID, so they only match
-            // a seminar with the same numeric ID.
+            // it copies. Entries from the event query carry the seminar ID of their event, so they
+            // match the seminar the event belongs to.
             foreach (var v in queryV)
             {
                 foreach (var r in result)
