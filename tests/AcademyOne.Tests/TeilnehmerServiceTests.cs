@@ -132,11 +132,15 @@ public class TeilnehmerServiceTests
             c.TemplateStudiengangs.Local.Single().Anmeldefrist = 5;
             c.SeminarEinheits.Add(new SeminarEinheit { SemEinheitID = 10, SeminarFormID = form, SeminarTitel = "Praxistag", DatumVon = new DateTime(2026, 6, 10, 9, 0, 0), DatumBis = new DateTime(2026, 6, 10, 17, 0, 0) });
             c.StudentSeminars.Add(new StudentSeminar { STUDID = S, KURSKEY = K, SeminarEinheit = 10, bestaetigt = true });
+            c.SeminarEinheits.Add(new SeminarEinheit { SemEinheitID = 11, SeminarFormID = 7, SeminarTitel = "Tutorium", DatumVon = new DateTime(2026, 6, 10, 9, 0, 0) });
+            c.StudentSeminars.Add(new StudentSeminar { STUDID = S, KURSKEY = K, SeminarEinheit = 11, bestaetigt = true });
         }, ("MinFristTageAbmeldungWebinar", 3), ("MinFristTageAbmeldungSeminar", 7));
 
         var einheit = await tn.Service.GetTeilnehmerSeminarEinheit(S, K, 10);
         Assert.Equal(("Praxistag", true, 5, false), (einheit.Titel, einheit.Angemeldet, einheit.AnmeldeFristInTagen, einheit.IsModulFromSeminarBestanden));
         Assert.Equal(new DateTime(2026, 6, tag - frist, 9, 0, 0), einheit.AblaufDatum);
+        var tutorium = await tn.Service.GetTeilnehmerSeminarEinheit(S, K, 11);
+        Assert.Equal(("Tutorium", new DateTime(2026, 6, 3, 9, 0, 0)), (tutorium.Titel, tutorium.AblaufDatum));
     }
 
     [Fact]

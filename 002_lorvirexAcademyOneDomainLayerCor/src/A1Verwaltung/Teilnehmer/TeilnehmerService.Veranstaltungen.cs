@@ -142,8 +142,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
             var now = DateTime.Now;
             // Live state lasts from the start until five hours after the end, e.g. Bis 12:00 keeps
-            // the unit live until 17:00. Bis must be set, or the null-forgiving access throws.
-            var isLiveState = teilnehmerSeminarEinheit.Von <= now && teilnehmerSeminarEinheit.Bis!.Value.AddHours(5) >= now;
+            // the unit live until 17:00. Without Bis the unit is not live.
+            var isLiveState = teilnehmerSeminarEinheit.Von <= now && teilnehmerSeminarEinheit.Bis.HasValue && teilnehmerSeminarEinheit.Bis.Value.AddHours(5) >= now;
 
 
 
