@@ -31,6 +31,7 @@ public class TeilnehmerSyncTests
             c.ModulSeminares.Add(new ModulSeminare { ModulID = modul, TemplateSeminarID = 1 });
             c.StudiumSems.Add(new StudiumSem { STUDID = S, KURSKEY = K, SeminarTemplateID = 1 });
             c.Adresses.Add(new Adresse { AID = 40 });
+            c.Kurs.Add(new Kur { KURSKEY = "K2", STUDGANGKEY = "SG" });
         });
         var verlauf = new TeilnehmerStudienverlauf(tn.S.Verwaltung);
 
@@ -42,6 +43,9 @@ public class TeilnehmerSyncTests
         modulItem.Adr_AID = 40;
         Assert.True(await verlauf.SaveStudienverlauf(plan.Modulplan));
         Assert.Equal(40, tn.Read(c => c.StudiumLHModuls.Single().Adresse));
+
+        var fremd = await verlauf.Studienverlauf(S, "K2");
+        Assert.Equal((null, 0, 0), (fremd.TeilnehmerNachname, fremd.Studiengangplan.Count, fremd.Modulplan.Count));
     }
 
     [Fact]

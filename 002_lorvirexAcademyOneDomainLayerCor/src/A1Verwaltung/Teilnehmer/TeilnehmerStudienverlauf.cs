@@ -35,9 +35,9 @@ public class TeilnehmerStudienverlauf
 
         await Task.WhenAll(reportTask, studienPlanTask, modulPlanTask, seminarPlanTask);
 
-        // LoadReportParameter returns null when the learner is not enrolled in the course, and the
-        // assignments below would then throw.
-        studienverlauf = reportTask.Result;
+        // LoadReportParameter returns null when the learner is not enrolled in the course, and an
+        // empty overview is used instead.
+        studienverlauf = reportTask.Result ?? new StudienverlaufViewModel();
         studienverlauf.Studiengangplan = studienPlanTask.Result;
         studienverlauf.Modulplan = modulPlanTask.Result;
         studienverlauf.Seminarplan = seminarPlanTask.Result;
