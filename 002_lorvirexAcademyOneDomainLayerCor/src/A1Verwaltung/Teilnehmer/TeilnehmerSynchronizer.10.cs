@@ -258,7 +258,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             }
 
                             var teilnehmerSeminare = a1VerwaltungContext.TeilnehmerSeminare.Where(m => m.STUDID == teilnehmer.Studid && m.KURSKEY == teilnehmer.KursKey &&
-                            m.TEILNEHMERID == teilnehmer.FortbildungsteilnehmerID && m.SeminarDetailID == kursRichtlinieSem.SeminarDetailId && !m.TeilnehmerSeminarID.HasValue && !m.Teilgenommen && !m.Bestaetigt).ToList();
+                            m.TEILNEHMERID == teilnehmer.FortbildungsteilnehmerID && m.SeminarDetailID == kursRichtlinieSem.SeminarDetailId && m.TeilnehmerSeminarID.HasValue && !m.Teilgenommen && !m.Bestaetigt).ToList();
                             teilnehmerSeminare.ForEach(m => m.Deleted = true);
                         }
                     }
