@@ -107,7 +107,7 @@ public partial class TeilnehmerSynchronizer
 					Lernblitz = modulLernziel.Lernblitz,
 					LernblitzKey = (modulLernziel.Lernblitz ? modulLernziel.LernblitzKey : string.Empty),
 					ModulLZDetailID = modulLernziel.ModulLzDetailId,
-					TeilnehmerModulId = this.tnModul.TeilnehmerModulId
+					TeilnehmerModulId = this.tnModul?.TeilnehmerModulId
 				};
 				if (studentSeminar != null)
 				{
@@ -152,13 +152,13 @@ public partial class TeilnehmerSynchronizer
 						vorhandenesLernziel.StudentSeminar = studentSeminar;
 						vorhandenesLernziel.Angemeldet = true;
 					}
-					System.DateTime vorschlagDatum = this.tnModul.StartDatum.Value.AddMonths(modulLernziel.VorschlagMonat - 1);
+					System.Nullable<System.DateTime> vorschlagDatum = this.tnModul.StartDatum?.AddMonths(modulLernziel.VorschlagMonat - 1);
 					// The date moves to the proposal only while the goal is untouched. That means
 					// no grade, submission, hand-in, seminar, attempt or pass. Dates with progress
 					// stay fixed.
-					if (vorhandenesLernziel.LZDatum != vorschlagDatum && !vorhandenesLernziel.Bewertung.HasValue && !vorhandenesLernziel.EinreichungDatum.HasValue && !vorhandenesLernziel.AbgabeDatum.HasValue && !vorhandenesLernziel.StudentSeminarID.HasValue && !System.Linq.Enumerable.Any(vorhandenesLernziel.StudiumLZModuleVersuches) && !vorhandenesLernziel.Bestanden)
+					if (vorschlagDatum.HasValue && vorhandenesLernziel.LZDatum != vorschlagDatum && !vorhandenesLernziel.Bewertung.HasValue && !vorhandenesLernziel.EinreichungDatum.HasValue && !vorhandenesLernziel.AbgabeDatum.HasValue && !vorhandenesLernziel.StudentSeminarID.HasValue && !System.Linq.Enumerable.Any(vorhandenesLernziel.StudiumLZModuleVersuches) && !vorhandenesLernziel.Bestanden)
 					{
-						vorhandenesLernziel.LZDatum = vorschlagDatum;
+						vorhandenesLernziel.LZDatum = vorschlagDatum.Value;
 					}
 				}
 			}
