@@ -267,12 +267,9 @@ public partial class TeilnehmerSynchronizer
                     if (dbStudiumDokumente.Any(u => u.KursDokID != null &&
                     u.KursDokID == inhalt.KursDokId))
                     {
-                        // Without a Stichtag, all content is taken. With one, only content whose
-                        // Von falls on or before the Stichtag's day is taken, and the time of day
-                        // is ignored. Example: Von at 18:00 and the Stichtag at 08:00 on the same
-                        // day still qualifies. Content with Von null is skipped when a Stichtag is
-                        // given.
-                        if (!stichtag.HasValue || inhalt.Von.HasValue && inhalt.Von.Value.Date <= stichtag.Value.Date)
+                        // Content already stored is updated, not added a second time.
+                        if (!dbStudiumDokumente.Any(u => u.KursDokID == inhalt.KursDokId) &&
+                        (!stichtag.HasValue || inhalt.Von.HasValue && inhalt.Von.Value.Date <= stichtag.Value.Date))
                         {
                             StudiumDokumente studiumDokumente = new StudiumDokumente()
                             {
@@ -307,8 +304,12 @@ public partial class TeilnehmerSynchronizer
                     }
                     else
                     {
-                        // Content that is not present yet is added only if it passes the same
-                        // Stichtag rule.
+                        // Content that is not present yet is added only if it passes the
+                        // Stichtag rule. Without a Stichtag, all content is taken. With one, only
+                        // content whose Von falls on or before the Stichtag's day is taken, and the
+                        // time of day is ignored. Example: Von at 18:00 and the Stichtag at 08:00
+                        // on the same day still qualifies. Content with Von null is skipped when a
+                        // Stichtag is given.
                         if (!stichtag.HasValue || inhalt.Von.HasValue && inhalt.Von.Value.Date <= stichtag.Value.Date)
                         {
                             StudiumDokumente studiumDokumente = new StudiumDokumente()
@@ -338,7 +339,8 @@ public partial class TeilnehmerSynchronizer
                 if (dbStudiumDokumente.Any(u => u.KursDokID != null &&
                 u.KursDokID == moduleOtherInhalt.KursDokId))
                 {
-                    if (!stichtag.HasValue || moduleOtherInhalt.Von.HasValue && moduleOtherInhalt.Von.Value.Date <= stichtag.Value.Date)
+                    if (!dbStudiumDokumente.Any(u => u.KursDokID == moduleOtherInhalt.KursDokId) &&
+                    (!stichtag.HasValue || moduleOtherInhalt.Von.HasValue && moduleOtherInhalt.Von.Value.Date <= stichtag.Value.Date))
                     {
                         StudiumDokumente studiumDokumente = new StudiumDokumente()
                         {
