@@ -235,11 +235,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         /// </summary>
         public void UpdateTeilnehmerModuleAnerkennung(lorvirex.AcademyOne.Models.Core.Verwaltung.A1VerwaltungContext a1VerwaltungContext, StudiengangViewModel studiengang, TeilnehmerViewModel teilnehmer)
         {
-            // Sets anerkannt to true on records still false whose module is recognised. Records
-            // already true are not touched.
+            // Sets anerkannt to true on records still false or null whose module is recognised.
+            // Records already true are not touched.
             var modulToUpdate = a1VerwaltungContext.StudiumLhModules.Where(slm => slm.STUDID == teilnehmer.StuBlStudIndex.STUDID 
                 && slm.KURSKEY == teilnehmer.StuBlStudIndex.KURSKEY
-                && teilnehmer.ModuleAnerkannt.Contains(slm.ModulID) && slm.anerkannt == false
+                && teilnehmer.ModuleAnerkannt.Contains(slm.ModulID) && slm.anerkannt != true
                 ).ToList();
 
             foreach (StudiumLhModul studiumLhModul in modulToUpdate)
