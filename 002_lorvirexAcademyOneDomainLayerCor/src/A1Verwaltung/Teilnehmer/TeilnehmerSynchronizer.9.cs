@@ -73,8 +73,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 {
                     var studiengangmodul = studiengang.TemplatestudiengangModuleViewModels.FirstOrDefault(t => t.ModulId == teilnehmermodul.ModulId);
                     // FirstOrDefault returns null when a participant module has no matching
-                    // template module; the next line then dereferences it, so every participant
-                    // module must appear in the template.
+                    // template module; such a module is skipped and not marked for deletion.
+                    if (studiengangmodul == null)
+                        continue;
                     var lernziele = studiengangmodul.ModulLzDetailIds;
 
                     // A module stays only if at least one of its learning goals has a grade, a
@@ -405,13 +406,13 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     }
                                     else
                                     {
-                                        // A predefined first day already in the past is not
+                                        // A missing predefined first day, or one already in the past, is not
                                         // reused. For LEHREINHEITTYP 2 the check day is the last
                                         // day of the month, otherwise the 1st; if today is that
                                         // check day and not the next possible date, the next
                                         // possible date is used, else today. A first day still
                                         // ahead is taken over as is.
-                                        updateable.VersandDatum = versandDatum.ErsterTag.Value < DateTime.Today ? ((Func<lorvirex.AcademyOne.Models.Core.Verwaltung.StudiumLHModul, DateTime>)(ull => ((ull.LEHREINHEITTYP == 2 ? (Func<DateTime, int>)((DateTime x) => DateTime.DaysInMonth(x.Year, x.Month)) : (Func<DateTime, int>)((DateTime x) => 1))(DateTime.Today) == DateTime.Today.Day && DateTime.Today != nextPossibleVersanddatum ? nextPossibleVersanddatum : DateTime.Today))).Invoke(updateable) : versandDatum.ErsterTag;
+                                        updateable.VersandDatum = versandDatum?.ErsterTag == null || versandDatum.ErsterTag.Value < DateTime.Today ? ((Func<lorvirex.AcademyOne.Models.Core.Verwaltung.StudiumLHModul, DateTime>)(ull => ((ull.LEHREINHEITTYP == 2 ? (Func<DateTime, int>)((DateTime x) => DateTime.DaysInMonth(x.Year, x.Month)) : (Func<DateTime, int>)((DateTime x) => 1))(DateTime.Today) == DateTime.Today.Day && DateTime.Today != nextPossibleVersanddatum ? nextPossibleVersanddatum : DateTime.Today))).Invoke(updateable) : versandDatum.ErsterTag;
                                         updateable.LasteVersion = DateTime.Now;
                                         updateable.MANUELLGEPRUEFT = false;
 
@@ -423,14 +424,13 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     }
 
                                     modulLehreinheit.VersandDatum = updateable.VersandDatum.Value;
-                                    modulLehreinheit.POSITIONID = versandDatum.PositionId;
+                                    if (versandDatum != null) modulLehreinheit.POSITIONID = versandDatum.PositionId;
                                     return;
                                 }
 
-                                // versandDatum is dereferenced here without a null check, so
-                                // content with no predefinition entry that reaches this point
-                                // throws.
-                                if ((!versandDatum.STUDID.HasValue && !data.Any()) || tnModul.Anmeldungsverschiebung)
+                                // Content with no predefinition entry is treated like an entry
+                                // without a student id.
+                                if (((versandDatum == null || !versandDatum.STUDID.HasValue) && !data.Any()) || tnModul.Anmeldungsverschiebung)
                                 {
                                     var newLHModul = new StudiumLHModul()
                                     {
@@ -443,7 +443,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                         VersandAusstehend = false,
                                         LEHREINHEITID = modulLehreinheit.LehreinheitId,
                                         ModulLZDetailID = modulLehreinheit.ModulLzDetail?.ModulLzDetailId,
-                                        VersandDatum = versandDatum.ErsterTag.HasValue ? versandDatum.ErsterTag.Value : modulLehreinheit.RelativesVersandDatum.HasValue ? basisDatum.AddMonths(modulLehreinheit.RelativesVersandDatum.Value) : (DateTime?)null,
+                                        VersandDatum = versandDatum?.ErsterTag != null ? versandDatum.ErsterTag.Value : modulLehreinheit.RelativesVersandDatum.HasValue ? basisDatum.AddMonths(modulLehreinheit.RelativesVersandDatum.Value) : (DateTime?)null,
                                         LasteVersion = DateTime.Now
                                     };
 
@@ -562,7 +562,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     var orphanedModulLehreinheitTemplateIDs = teilnehmer.StudiumDokumente.Where(t => !studiengang.ModulLehreinheitenTemplates.Any(m => m.ModulLehreinheitTemplateId == t.ModulLehreinheitTemplateId && m.VarianteId == teilnehmer.VariantenId)).Select(x => x.ModulLehreinheitTemplateId).ToList();
                     // ModulDokId.Value throws for documents without a document id that reach the
                     // Select.
-                    var orphanedModulDokIDs = teilnehmer.StudiumDokumente.Where(t => !studiengang.ModulLehreinheitenTemplates.SelectMany(m => m.ModulDokumente).Any(x => x.ModulDokumenteId == t.ModulDokId && t.ModulLehreinheitTemplateId == x.ModulLehreinheitTemplateId && m.VarianteId == teilnehmer.VariantenId)).Select(x => x.ModulDokId.Value).ToList();
+                    var orphanedModulDokIDs = teilnehmer.StudiumDokumente.Where(t => !studiengang.ModulLehreinheitenTemplates.Where(m => m.VarianteId == teilnehmer.VariantenId).SelectMany(m => m.ModulDokumente).Any(x => x.ModulDokumenteId == t.ModulDokId && t.ModulLehreinheitTemplateId == x.ModulLehreinheitTemplateId)).Select(x => x.ModulDokId.Value).ToList();
 
                     if (orphanedModulDokIDs.Any())
                     {
@@ -738,9 +738,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
         private void RemoveLzModulHandling(A1VerwaltungContext a1VerwaltungContext, TeilnehmerViewModel teilnehmer, StudiumLzModulViewModel u)
         {
-            // SingleOrDefault throws if the student has the same learning goal in more than one
-            // module.
-            var studiumLzModul = a1VerwaltungContext.StudiumLZModules.SingleOrDefault(s => s.STUDID == teilnehmer.Studid && s.KURSKEY == teilnehmer.KursKey && s.ModulLZDetailID == u.ModulLzDetailId);
+            // Only the row of this learning goal within the view model's module is looked up.
+            var studiumLzModul = a1VerwaltungContext.StudiumLZModules.SingleOrDefault(s => s.STUDID == teilnehmer.Studid && s.KURSKEY == teilnehmer.KursKey && s.MODULID == u.ModulId && s.ModulLZDetailID == u.ModulLzDetailId);
             if (studiumLzModul != null)
             {
                 a1VerwaltungContext.StudiumLZModules.Remove(studiumLzModul);
@@ -766,7 +765,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
             // The view model keeps the module if a row with its id remains after the query-based
             // removal.
-            if (!a1VerwaltungContext.TeilnehmerModules.Any(s => s.TeilnehmerModulID == tnModul.TeilnehmerModulId))
+            if (!a1VerwaltungContext.TeilnehmerModules.Where(s => s.TeilnehmerModulID == tnModul.TeilnehmerModulId).AsEnumerable().Any(s => a1VerwaltungContext.TeilnehmerModules.Local.Contains(s)))
                 teilnehmer.TeilnehmerModule.Remove(tnModul);
         }
     }
