@@ -35,7 +35,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 Angemeldet = slz.angemeldet ?? false,
                 Bestanden = slz.Bestanden ?? false,
                 HasBewertung = slz.Bewertung != null,
-                HasEinreichung = !slz.StudiumLZData.Any(d => d.EingangDat != null && d.EinreichungDatum != null),
+                HasEinreichung = slz.StudiumLZData.Any(d => d.EingangDat != null && d.EinreichungDatum != null),
                 KursBeginn = slz.StudentKur.KURSKEYNavigation.Beginn,
                 KursrichtlinieLzId = slz.KRLZID ?? null,
                 LzDatum = slz.LZDatum ?? DateTime.MinValue,
@@ -194,7 +194,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 // The entity is loaded again through this context so the change is
                                 // tracked. The read model from the parallel load is not tracked
                                 // here.
-                                var slh = a1VerwaltungContext.StudiumLHs.FirstOrDefault(s => s.STUDID == teilnehmer.Studid && s.KURSKEY == teilnehmer.KursKey && s.KRLHID == kursrichtlinieLh.KursrichtlinieLhId);
+                                var slh = a1VerwaltungContext.StudiumLHs.FirstOrDefault(s => s.STUDID == teilnehmer.Studid && s.KURSKEY == teilnehmer.KursKey && s.KRLHID == studiumlh.KursrichtlinieLhId);
 
                                 if (slh != null)
                                 {
