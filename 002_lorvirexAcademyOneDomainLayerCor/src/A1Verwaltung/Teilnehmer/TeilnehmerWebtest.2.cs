@@ -74,9 +74,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     .Select(s => new { AnswerID = s.AnswerID, AnswerText = s.AnswerText }).ToList();
 
                                 // Only answers stored with the text "1" count as ticked. A null
-                                // AnswerText throws here, and the empty catch below then leaves
-                                // every answer unticked.
-                                voterAnswer = voterAnswer.Where(s => s.AnswerText.ToString() == "1").ToList();
+                                // AnswerText counts as not ticked.
+                                voterAnswer = voterAnswer.Where(s => s.AnswerText?.ToString() == "1").ToList();
                                 foreach (var frage in webtest.Fragen)
                                 {
                                     foreach (var antwort in frage.Antworten)
