@@ -39,6 +39,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     })
                     .FirstOrDefaultAsync();
 
+                if (lzDetailInfos == null)
+                    return null;
+
                 // The Lernblitz item is offered only when it is enabled, has a key and the call
                 // succeeds. Any other outcome falls through to the normal test.
                 if (lzDetailInfos.Lernblitz && !string.IsNullOrEmpty(lzDetailInfos.LernblitzKey))
@@ -107,6 +110,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     })
                     .FirstOrDefaultAsync();
 
+                if (modulInfos == null)
+                    return null;
+
                 if (modulInfos.Lernblitz && !string.IsNullOrEmpty(modulInfos.LernblitzKey))
                 {
                     (string url, System.Net.Http.HttpResponseMessage response) = await lernblitzManager.GetLernblitzItem(modulInfos.LernblitzKey, teilnehmerWebtest.STUDID, teilnehmerWebtest.KURSKEY);
@@ -121,8 +127,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     }
                 }
 
-                // This query assumes a module row was found and an exam exists, because modulInfos
-                // and the result are dereferenced.
+                // A missing module row or exam makes the method return null.
                 var templateStudgangPruefungInfos = a1VerwaltungContext.ModulPruefungs
                     .Where(s => s.ModulLzDetailId == teilnehmerWebtest.ModulLZDetailId && s.ModulId == modulInfos.ModulID)
                     .Select(s => new
@@ -131,6 +136,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         s.Bewertungsschema,
                     })
                     .FirstOrDefault();
+
+                if (templateStudgangPruefungInfos == null)
+                    return null;
 
                 teilnehmerWebtest.Titel = templateStudgangPruefungInfos.Name;
                 teilnehmerWebtest.BewertungsSchema = templateStudgangPruefungInfos.Bewertungsschema;
