@@ -89,8 +89,8 @@ public partial class TeilnehmerWebtest
 						s.Bewertungsschema
 					}).FirstOrDefaultAsync();
 
-				viewModel.Titel = modulPrufung.Name;
-				viewModel.BewertungsSchema = modulPrufung.Bewertungsschema;
+				viewModel.Titel = modulPrufung?.Name;
+				viewModel.BewertungsSchema = modulPrufung?.Bewertungsschema;
 			}
 
 			// Questions are loaded even when neither result was found; the view model then holds
