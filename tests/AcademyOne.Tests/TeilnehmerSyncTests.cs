@@ -234,12 +234,20 @@ public class TeilnehmerSyncTests
 
         using (var c = tn.S.NSurvey.CreateDbContext())
             Assert.Equal(4, c.vts_tbVoterAnswers.Count(a => a.VoterID == voterId));
+        using (var c = tn.S.NSurvey.CreateDbContext())
+            Assert.Equal(((int?)S, K), (c.vts_tbVoter.Find(voterId).STUDID, c.vts_tbVoter.Find(voterId).KURSKEY));
         var lz = tn.Read(c => c.StudiumLZModules.Include(m => m.StudiumLZModuleVersuches).Single());
         Assert.Equal((voterId, bewertung, bestanden, true, versuch), (lz.VoterID.Value, lz.Bewertung.Value, lz.Bestanden, lz.Teilnahme, lz.Versuch));
         Assert.Equal(versuch, lz.StudiumLZModuleVersuches.SingleOrDefault()?.Versuch);
         var details = await webtest.GetWebtestDetails(voterId, 0); // no achievement of studid 0: the survey side alone
         Assert.Equal(angekreuzt, details.Punkte);
         Assert.Equal([2, 1], details.Fragen.Select(f => f.FrageId));
+
+        Db.Save(tn.S.Verwaltung, c => c.StudiumLZModules.Add(new StudiumLZModule { STUDID = S, KURSKEY = K, ModulLZDetailID = 6, Bewertung = 40 }));
+        test.ModulLZDetailId = 6;
+        await webtest.SaveTeilnehmerWebtest(test);
+        var bewertet = tn.Read(c => c.StudiumLZModules.Single(m => m.ModulLZDetailID == 6));
+        Assert.Equal((40, bestanden), (bewertet.Bewertung.Value, bewertet.Bestanden));
     }
 
     /// <summary>

@@ -32,6 +32,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 vts_tbVoterAnswers = new List<vts_tbVoterAnswers>(),
                 VoteDate = DateTime.Now,
                 StartDate = DateTime.Now,
+                STUDID = teilnehmerWebtest.STUDID,
+                KURSKEY = teilnehmerWebtest.KURSKEY,
                 Validated = true,
             };
 
@@ -131,7 +133,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 else
                 {
                     var old = studiumLZModule.StudiumLZModuleVersuches.OrderByDescending(s => s.Versuch).FirstOrDefault();
-                    old.Note = newValue;
+                    if (old != null)
+                    {
+                        old.Note = newValue;
+                    }
                 }
 
                 if (studiumLZModule.Bestanden == false)
