@@ -365,7 +365,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
 
         public async Task<(HttpResponseMessage Response, byte[])> GetKlausurVorschauFromFragen(Guid klausurId, List<FragenKatalogViewModel> aktuelleStruktur, bool isVorschau)
         {
-            var request = await http.GetAsync($"api/KlausurManagerController/GetKlausurVorschauFromFragen/{klausurId}, {aktuelleStruktur}, {isVorschau}");
+            var request = await http.PostAsJsonAsync($"api/KlausurManagerController/GetKlausurVorschauFromFragen/{klausurId}/{isVorschau}", aktuelleStruktur);
             if (request.IsSuccessStatusCode)
             {
                 var response = request;
