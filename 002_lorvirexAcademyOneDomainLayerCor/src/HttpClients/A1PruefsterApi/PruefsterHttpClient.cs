@@ -124,7 +124,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1PruefsterApi
             // students.
             FormData request = new FormData(new FormDataPruefungen[1]
             {
-                new FormDataPruefungen(exam_type, name, external_id, duration, ((DateTimeOffset)first_start_time).ToUnixTimeSeconds(), ((DateTimeOffset)last_start_time).ToUnixTimeSeconds(), allowed_websites, monitoring_mobilecam, new FormDataMonitoring(true, false, true, residence_permit, true))
+                new FormDataPruefungen(exam_type, name, external_id, duration, ((DateTimeOffset?)first_start_time)?.ToUnixTimeSeconds(), ((DateTimeOffset?)last_start_time)?.ToUnixTimeSeconds(), allowed_websites, monitoring_mobilecam, new FormDataMonitoring(true, false, true, residence_permit, true))
             });
 
             var response = await http.PostAsJsonAsync("exams", request);

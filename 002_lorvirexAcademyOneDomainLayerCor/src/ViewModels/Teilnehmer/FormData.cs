@@ -48,7 +48,7 @@ public class FormDataStudenten
 
 public class FormDataPruefungen
 {
-    public FormDataPruefungen(string exam_type, string name, string external_id, int duration, long first_start_time, long last_start_time, List<string> allowed_webpages, bool monitoring_mobilecam, FormDataMonitoring monitoring)
+    public FormDataPruefungen(string exam_type, string name, string external_id, int duration, long? first_start_time, long? last_start_time, List<string> allowed_webpages, bool monitoring_mobilecam, FormDataMonitoring monitoring)
     {
         this.exam_type = exam_type;
         this.name = name;
@@ -68,8 +68,8 @@ public class FormDataPruefungen
     /// <summary>
     /// Unix timestamps in seconds, like the start times of Exam.
     /// </summary>
-    public long first_start_time { get; set; }
-    public long last_start_time { get; set; }
+    public long? first_start_time { get; set; }
+    public long? last_start_time { get; set; }
     public List<string> allowed_webpages { get; set; }
     public bool monitoring_mobilecam { get; set; }
     public FormDataMonitoring monitoring { get; set; }
