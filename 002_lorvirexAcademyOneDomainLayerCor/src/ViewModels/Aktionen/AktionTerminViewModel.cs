@@ -9,14 +9,14 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Aktionen
         public bool IstGebucht {  get; set; } = false;
         public List<TerminViewModel> Termine { get; set; }
         /// <summary>
-        /// Throws when Termine is null or empty, and when the earliest entry has no TerminBeginn.
-        /// Null begins sort first, so one undated entry breaks this.
+        /// Throws when Termine is null or has no entry with a TerminBeginn.
+        /// Entries without TerminBeginn are skipped.
         /// </summary>
         public string GetErstenTermin
         {
             get
             {
-                TerminViewModel t = Termine.OrderBy(s => s.TerminBeginn).First();
+                TerminViewModel t = Termine.Where(s => s.TerminBeginn.HasValue).OrderBy(s => s.TerminBeginn).First();
                 // The "<br/>" is HTML markup, so the result is meant for raw output in a view.
                 return t.TerminBeginn.Value.ToShortDateString() + "<br/>" + t.Zeit;
             }
@@ -25,7 +25,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Aktionen
         {
             get
             {
-                TerminViewModel t = Termine.OrderBy(s => s.TerminBeginn).First();
+                TerminViewModel t = Termine.Where(s => s.TerminBeginn.HasValue).OrderBy(s => s.TerminBeginn).First();
                 return t.TerminBeginn.Value.ToShortDateString() + " " + t.Zeit;
             }
         }
