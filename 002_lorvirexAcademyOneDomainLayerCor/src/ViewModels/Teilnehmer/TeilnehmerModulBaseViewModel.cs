@@ -60,9 +60,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer
         public double? Punkte { get; set; }
         /// <summary>
         /// April to September is summer semester, otherwise winter, e.g. start 2023-11 gives "WS
-        /// 23/24", but start 2024-02 also gives "WS 24/25" because the following year is used.
+        /// 23/24", and start 2024-02 also gives "WS 23/24" because the running winter semester is used.
         /// </summary>
-        public string Semester => (ModulStartDatum.Month >= 4 && ModulStartDatum.Month < 10) ? $"SS {ModulStartDatum:yy}" : $"WS {ModulStartDatum:yy}/{ModulStartDatum.AddYears(1):yy}";
+        public string Semester => (ModulStartDatum.Month >= 4 && ModulStartDatum.Month < 10) ? $"SS {ModulStartDatum:yy}" : $"WS {(ModulStartDatum.Month < 4 ? ModulStartDatum.Year - 1 : ModulStartDatum.Year) % 100:00}/{(ModulStartDatum.Month < 4 ? ModulStartDatum.Year : ModulStartDatum.Year + 1) % 100:00}";
 
         public string ModulNameMitCode
         {
