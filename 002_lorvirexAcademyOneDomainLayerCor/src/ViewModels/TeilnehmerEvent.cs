@@ -12,10 +12,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels
         public int AnzahlAngemeldet { get; set; }
         public int AnzahlAngemeldetExtern { get; set; }
         /// <summary>
-        /// True when the event start minus the maximum lead months is already before today. If
+        /// True when the event start minus the maximum lead months is still after today. If
         /// either value is missing it is false.
         /// </summary>
-        public bool AnmeldungNochNichtMoeglich { get => DatumVon.HasValue && MaxFristMonateAnmeldungSeminar.HasValue && (DatumVon.Value.AddMonths(-MaxFristMonateAnmeldungSeminar.Value) < DateTime.Today); }
+        public bool AnmeldungNochNichtMoeglich { get => DatumVon.HasValue && MaxFristMonateAnmeldungSeminar.HasValue && (DatumVon.Value.AddMonths(-MaxFristMonateAnmeldungSeminar.Value) > DateTime.Today); }
         public bool Abgesagt { get; set; }
         public bool Angemeldet { get; set; }
         public bool Bestanden { get; set; }
