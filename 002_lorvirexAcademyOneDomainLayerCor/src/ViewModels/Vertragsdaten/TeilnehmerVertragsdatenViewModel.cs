@@ -62,9 +62,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Vertragsdaten
         /// <summary>
         /// The custom pattern keeps dots literal, so the output does not change with culture.
         /// </summary>
-        public string GeburtstagString => Geburtstag.Value.ToString("dd.MM.yyyy");
-        public string AnmeldungDatumString => AnmeldungDatum.Value.ToString("dd.MM.yyyy");
-        public string KursbeginnString => Kursbeginn.Value.ToString("dd.MM.yyyy");
-        public string KursendeString => Kursende.Value.ToString("dd.MM.yyyy");
+        public string GeburtstagString => Geburtstag?.ToString("dd.MM.yyyy") ?? string.Empty;
+        public string AnmeldungDatumString => AnmeldungDatum?.ToString("dd.MM.yyyy") ?? string.Empty;
+        public string KursbeginnString => Kursbeginn?.ToString("dd.MM.yyyy") ?? string.Empty;
+        public string KursendeString => Kursende?.ToString("dd.MM.yyyy") ?? string.Empty;
     }
 }
