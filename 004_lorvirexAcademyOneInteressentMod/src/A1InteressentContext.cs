@@ -720,6 +720,10 @@ namespace lorvirex.AcademyOne.Interessent.Model
             }
             catch
             {
+                foreach (var pending in ChangeTracker.Entries<InteressentProtokoll>().Where(e => e.State == EntityState.Added).ToList())
+                {
+                    pending.State = EntityState.Detached;
+                }
             }
 
             return iSaveChanges;
@@ -731,6 +735,12 @@ namespace lorvirex.AcademyOne.Interessent.Model
         /// </summary>
         private void WriteInteressentProtokollChangesDBContext(List<SaveWithProtokollChanges> changes, string sachbearbeiter)
         {
+            // A log row for a prospect deleted in the same save would have no prospect to refer to.
+            var deletedIntIds = changes
+                .Where(c => c.EntityStateBeforeSave == EntityState.Deleted && c.EntryAfterSave.Entity is interessent)
+                .Select(c => ((interessent)c.EntryAfterSave.Entity).INTID)
+                .ToHashSet();
+
             foreach (var item in changes)
             {
                 string studiengang = string.Empty;
@@ -766,7 +776,7 @@ namespace lorvirex.AcademyOne.Interessent.Model
 
                 // INTID 0 stands for "no prospect", for example a note whose INTID is null, so
                 // nothing is logged for it.
-                if (intid != 0)
+                if (intid != 0 && !deletedIntIds.Contains(intid))
                 {
                     switch (item.EntityStateBeforeSave)
                     {

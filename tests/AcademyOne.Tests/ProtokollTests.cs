@@ -119,6 +119,12 @@ public class ProtokollTests
         Assert.Equal(NewEntry, rows[0].WertVorher);
         Assert.Contains("Ort: Bonn", rows[0].WertNachher);
         Assert.Equal(("Ort: Bonn ", "Ort: Köln "), (rows[1].WertVorher, rows[1].WertNachher));
+
+        context.interessent.Remove(interessent);
+        context.SaveChanges("Sachbearbeiter", true);
+        context.Prioritaet.Add(new Prioritaet { idPrio = 3, Bezeichnung = "hoch" });
+        Assert.Equal(1, context.SaveChanges("Sachbearbeiter", true));
+        Assert.Empty(context.InteressentProtokoll.AsNoTracking());
     }
 
     [Theory]
