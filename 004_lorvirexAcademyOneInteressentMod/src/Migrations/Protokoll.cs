@@ -68,10 +68,6 @@ namespace lorvirex.AcademyOne.Interessent.Model.Migrations
             migrationBuilder.DropTable(
                 name: "InteressentProtokoll");
 
-            migrationBuilder.DropPrimaryKey(
-                name: "PK_InteressensTyp",
-                table: "InteressensTyp");
-
             // Makes STUDGANGID_OLD NOT NULL again. This fails if any row has been set to NULL
             // since Up ran.
             migrationBuilder.AlterColumn<int>(
@@ -83,12 +79,6 @@ namespace lorvirex.AcademyOne.Interessent.Model.Migrations
                 oldType: "int",
                 oldNullable: true,
                 oldDefaultValueSql: "((0))");
-
-            migrationBuilder.AddPrimaryKey(
-                name: "PK_InteressensTypId",
-                table: "InteressensTyp",
-                column: "InteressensTypId")
-                .Annotation("SqlServer:Clustered", false);
         }
 
     }
