@@ -15,8 +15,8 @@ namespace lorvirex.AcademyOne.Models.Core.Helper
         public static string GetVorherSemesterBeginnDatum(DateTime datum)
         {
             // Summer semester starts 1 April and winter semester 1 October. The result is the
-            // start of the semester before the current one, as a dd.MM.yyyy string, e.g.
-            // 15.05.2021 gives 01.10.2020.
+            // start of the semester that the date lies in, as a dd.MM.yyyy string, e.g.
+            // 15.05.2021 gives 01.04.2021; its callers count semesters from that start.
             var jahr = datum.Month switch
             {
                 >= 1 and <= 3 => $"01.10.{datum.Year - 1}",
