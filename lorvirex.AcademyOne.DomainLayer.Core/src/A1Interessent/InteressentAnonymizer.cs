@@ -24,12 +24,12 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 
         public bool DeAnonymizeEmail(int intId)
         {
-            using var a1ChatContext = a1InteressentContextFactory.CreateDbContext();
+            using var interessentContext = a1InteressentContextFactory.CreateDbContext();
 
-            var interessent = a1ChatContext.interessent.FirstOrDefault(i => i.INTID == intId);
+            var interessent = interessentContext.interessent.FirstOrDefault(i => i.INTID == intId);
             interessent.Email =( !String.IsNullOrEmpty(interessent.Email) ? DecryptString(interessent.Email) : "");
             
-            var protokolls = a1ChatContext.InteressentProtokoll.Where(i => i.INTID == intId)
+            var protokolls = interessentContext.InteressentProtokoll.Where(i => i.INTID == intId)
                 .Where(s => (s.WertVorher.Contains("Email") && !s.WertVorher.Contains("@"))
                             || (s.WertNachher.Contains("Email")  && !s.WertNachher.Contains("@"))).ToList();
             protokolls.ForEach(p =>
@@ -37,23 +37,23 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = DecryptProtokoll(p, "Email");
             });
 
-            ((DbContext)a1ChatContext).SaveChanges();
+            ((DbContext)interessentContext).SaveChanges();
 
             return false;
         }
 
         public bool DeAnonymizePostAdresse(int intId)
         {
-            using var a1ChatContext = a1InteressentContextFactory.CreateDbContext();
+            using var interessentContext = a1InteressentContextFactory.CreateDbContext();
 
-            var interessent = a1ChatContext.interessent.FirstOrDefault(s => s.INTID == intId);
+            var interessent = interessentContext.interessent.FirstOrDefault(s => s.INTID == intId);
             interessent.Vorname =( !String.IsNullOrEmpty(interessent.Vorname) ? DecryptString(interessent.Vorname) : "");
             interessent.Nachname =(!String.IsNullOrEmpty(interessent.Nachname) ? DecryptString(interessent.Nachname) : "");
             interessent.Strasse =( !String.IsNullOrEmpty(interessent.Strasse) ? DecryptString(interessent.Strasse) : "");
             interessent.Tel =( !String.IsNullOrEmpty(interessent.Tel) ? DecryptString(interessent.Tel) : "");
             interessent.Mobil =( !String.IsNullOrEmpty(interessent.Mobil) ? DecryptString(interessent.Mobil) : "");
 
-            var protokolls = a1ChatContext.InteressentProtokoll.Where(i => i.INTID == intId)
+            var protokolls = interessentContext.InteressentProtokoll.Where(i => i.INTID == intId)
                 .Where(s => s.WertVorher.Contains("Vorname") || s.WertNachher.Contains("Vorname")
                                                              || s.WertVorher.Contains("Nachname") ||
                                                              s.WertNachher.Contains("Nachname")
@@ -72,19 +72,19 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = DecryptProtokoll(p, "Mobil");
             });
 
-            ((DbContext)a1ChatContext).SaveChanges();
+            ((DbContext)interessentContext).SaveChanges();
             return false;
         }
 
         public bool AnonymizeEmail(int intId)
         {
-            using var a1ChatContext = a1InteressentContextFactory.CreateDbContext();
+            using var interessentContext = a1InteressentContextFactory.CreateDbContext();
 
-            var interessent = a1ChatContext.interessent.FirstOrDefault(i => i.INTID == intId);
+            var interessent = interessentContext.interessent.FirstOrDefault(i => i.INTID == intId);
             interessent.Email = !String.IsNullOrEmpty(interessent.Email) ? EncryptString(interessent.Email) : "";
             interessent.DoubleOptInKey = null;
             
-            var protokolls = a1ChatContext.InteressentProtokoll.Where(i => i.INTID == intId)
+            var protokolls = interessentContext.InteressentProtokoll.Where(i => i.INTID == intId)
                 .Where(s => (s.WertVorher.Contains("Email") && s.WertVorher.Contains("@"))
                             || (s.WertNachher.Contains("Email")  && s.WertNachher.Contains("@"))).ToList();
             protokolls.ForEach(p =>
@@ -92,23 +92,23 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = EncryptProtokoll(p, "Email");
             });
 
-            ((DbContext)a1ChatContext).SaveChanges();
+            ((DbContext)interessentContext).SaveChanges();
             
             return false;
         }
         
         public bool AnonymizePostAdresse(int intId)
         {
-            using var a1ChatContext = a1InteressentContextFactory.CreateDbContext();
+            using var interessentContext = a1InteressentContextFactory.CreateDbContext();
 
-            var interessent = a1ChatContext.interessent.FirstOrDefault(s => s.INTID == intId);
+            var interessent = interessentContext.interessent.FirstOrDefault(s => s.INTID == intId);
             interessent.Vorname = !String.IsNullOrEmpty(interessent.Vorname) ? EncryptString(interessent.Vorname) : "";
             interessent.Nachname =!String.IsNullOrEmpty(interessent.Nachname) ? EncryptString(interessent.Nachname) : "";
             interessent.Strasse = !String.IsNullOrEmpty(interessent.Strasse) ? EncryptString(interessent.Strasse) : "";
             interessent.Tel =  !String.IsNullOrEmpty(interessent.Tel) ? EncryptString(interessent.Tel) : "";
             interessent.Mobil =  !String.IsNullOrEmpty(interessent.Mobil) ? EncryptString(interessent.Mobil) : "";
 
-            var protokolls = a1ChatContext.InteressentProtokoll.Where(i => i.INTID ==  intId)
+            var protokolls = interessentContext.InteressentProtokoll.Where(i => i.INTID ==  intId)
                 .Where(s => s.WertVorher.Contains("Vorname") || s.WertNachher.Contains("Vorname")
                                                              || s.WertVorher.Contains("Nachname") ||
                                                              s.WertNachher.Contains("Nachname")
@@ -127,19 +127,19 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = EncryptProtokoll(p, "Mobil");
             });
 
-            ((DbContext)a1ChatContext).SaveChanges();
+            ((DbContext)interessentContext).SaveChanges();
             return false;
         }
 
         public bool AnonymizeInteressent(int intId)
         {
-            using var a1ChatContext = a1InteressentContextFactory.CreateDbContext();
+            using var interessentContext = a1InteressentContextFactory.CreateDbContext();
             AnonymizeEmail(intId);
             AnonymizePostAdresse(intId);
             
-            var interessent = a1ChatContext.interessent.FirstOrDefault(i=>i.INTID == intId);
+            var interessent = interessentContext.interessent.FirstOrDefault(i=>i.INTID == intId);
             interessent.IsAnonymisiert = true;
-            ((DbContext)a1ChatContext).SaveChanges();
+            ((DbContext)interessentContext).SaveChanges();
 
             return false;
         }
@@ -206,53 +206,53 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
         
         public void DeAnonymizeInteressent(int intId)
         {
-            using var a1ChatContext = a1InteressentContextFactory.CreateDbContext();
+            using var interessentContext = a1InteressentContextFactory.CreateDbContext();
             DeAnonymizeEmail(intId);
             DeAnonymizePostAdresse(intId);
             
-            var interessent = a1ChatContext.interessent.FirstOrDefault(i=>i.INTID == intId);
+            var interessent = interessentContext.interessent.FirstOrDefault(i=>i.INTID == intId);
             interessent.IsAnonymisiert = false;
-            ((DbContext)a1ChatContext).SaveChanges();
+            ((DbContext)interessentContext).SaveChanges();
         }
 
         public int AnonymizeAllInteressenten()
         {
-            using var a1ChatContext = a1InteressentContextFactory.CreateDbContext();
+            using var interessentContext = a1InteressentContextFactory.CreateDbContext();
 
             var anzDeleteEmail = 0;
             var anzAnonymisiert = 0;
             var anzErrors = 0;
             
           
-            foreach (var interessenten in a1ChatContext.interessent
+            foreach (var interessent in interessentContext.interessent
                          .Where(s => s.EintDat < DateTime.Today.AddMonths(-36)
                                      && (s.Aktualisiert==null || s.Aktualisiert < DateTime.Today.AddMonths(-36))
                                      && ((s.IsAnonymisiert??false)!=true)).ToList())
             {
                 try
                 {
-                    AnonymizeInteressent(interessenten.INTID);
+                    AnonymizeInteressent(interessent.INTID);
                 }
                 catch
                 {
                     anzErrors++;
                 }
             }
-            foreach (var interessenten in a1ChatContext.interessent
+            foreach (var interessent in interessentContext.interessent
                          .Where(s => s.Email.Contains("@")
                                      && ((s.IsAnonymisiert??false)!=true)
                                      && ((s.DoubleOptIn??false)!=true) 
                                      && ((s.DoubleOptInExtern??false)!=true) 
                                      && s.DoubleOptInVersandDatum < DateTime.Today.AddMonths(-6)).ToList())
             {
-                if (interessenten.HasPostAdresse.GetValueOrDefault())
+                if (interessent.HasPostAdresse.GetValueOrDefault())
                 {
-                    AnonymizeEmail(interessenten.INTID);
+                    AnonymizeEmail(interessent.INTID);
                     anzDeleteEmail++;
                 }
                 else
                 {
-                    AnonymizeInteressent(interessenten.INTID);
+                    AnonymizeInteressent(interessent.INTID);
                     anzAnonymisiert++;
                 }
             }

@@ -34,11 +34,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 		bool doubleOptin, string mailTemplateUrl, string suffix, bool newsletter,
 		out int interessentId, out bool doiVersendet)
 		{
-			int? intetressentId;
+			int? oldInteressentId;
 			return this.AddInteressentWhenNotExisting(newInteressent, minWahrscheinlichkeit,
 				jahre, karenzzeit, 
 				doubleOptin, mailTemplateUrl, suffix, newsletter,
-				out interessentId, out doiVersendet,out intetressentId,false,"e");
+				out interessentId, out doiVersendet,out oldInteressentId,false,"e");
 		}
 
 		/// <summary>
@@ -254,8 +254,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 					{
 						newInteressent.intDet.ToList().ForEach(z =>
 						{
-							var z0 = oldInteressent.intDet.FirstOrDefault(i => i.STUDGANGID == z.STUDGANGID);
-							if (z0 is null)
+							var vorhandenesIntDet = oldInteressent.intDet.FirstOrDefault(i => i.STUDGANGID == z.STUDGANGID);
+							if (vorhandenesIntDet is null)
 							{
 								hasChanges = true;
 
@@ -273,10 +273,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 								if (karenzzeit.HasValue && !isInKarenzzeit)
 								{
 									hasChanges = true;
-									z0.BroschDatum = null;
-									z0.Broschuere = (z.Broschuere ?? true) && !(newInteressent.ErstInteressePerEmail ?? true);
-									z0.Lehrgangsbeschreibung = false;		//Inhalt von letzter Quelle überschreiben
-									z0.Rank = nextRank;
+									vorhandenesIntDet.BroschDatum = null;
+									vorhandenesIntDet.Broschuere = (z.Broschuere ?? true) && !(newInteressent.ErstInteressePerEmail ?? true);
+									vorhandenesIntDet.Lehrgangsbeschreibung = false;		//Inhalt von letzter Quelle überschreiben
+									vorhandenesIntDet.Rank = nextRank;
 									nextRank++;
 								}
 							}
@@ -370,10 +370,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 					if (sendBroschuere && newInteressent.intDet.Any())
 					{
 						// Only the first requested course decides the changelog event.
-						var isApply = dbContext.Studiengang.Where(a => a.STUDGANGID == newInteressent.intDet.First().STUDGANGID).Select(a => a.Bereich).FirstOrDefault();
-						if (isApply.HasValue)
+						var bereich = dbContext.Studiengang.Where(a => a.STUDGANGID == newInteressent.intDet.First().STUDGANGID).Select(a => a.Bereich).FirstOrDefault();
+						if (bereich.HasValue)
 						{
-							string eventName = isApply switch
+							string eventName = bereich switch
 							{
 								10 =>
 								verwaltungRepository.Settings.ChangelogPlattformId == 2 && versandTyp == "d" ? "Broschüre Per Download (SFK)" :
@@ -459,11 +459,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
 
 			// Update Changelog
 			if (sendBroschuere && newInteressent.intDet.Any()) {
-				var isApply = dbContext.Studiengang.Where(a => a.STUDGANGID == newInteressent.intDet.First().STUDGANGID)
+				var bereich = dbContext.Studiengang.Where(a => a.STUDGANGID == newInteressent.intDet.First().STUDGANGID)
 					.Select(a => a.Bereich).FirstOrDefault();
-				if (isApply.HasValue)
+				if (bereich.HasValue)
 				{
-					string eventName = isApply switch
+					string eventName = bereich switch
 					{
 						10 =>
 							verwaltungRepository.Settings.ChangelogPlattformId == 2 && versandTyp == "d" ? "Broschüre Per Download (SFK)" :

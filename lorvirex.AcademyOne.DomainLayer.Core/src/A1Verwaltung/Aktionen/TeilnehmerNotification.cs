@@ -493,10 +493,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
                 // it is read.
                 if (!parameter.ContainsKey("modullzdeteailid"))
                 {
-                    var modulid = context.StudiumLZModules.Where(s => s.STUDID == studid && s.KURSKEY == kurskey).OrderBy(s => new System.Guid()).Select(s => s.ModulLZDetailID).FirstOrDefault();
-                    if (modulid > 0)
+                    var modulLzDetailId = context.StudiumLZModules.Where(s => s.STUDID == studid && s.KURSKEY == kurskey).OrderBy(s => new System.Guid()).Select(s => s.ModulLZDetailID).FirstOrDefault();
+                    if (modulLzDetailId > 0)
                     {
-                        parameter.Add("modullzdeteailid", modulid.ToString());
+                        parameter.Add("modullzdeteailid", modulLzDetailId.ToString());
                     }
                 }
 

@@ -1172,10 +1172,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             }
                             else if (teilnehmer.DatumZeugnis != null)
                             {
-                                DateTime zeugniso = teilnehmer.DatumZeugnis.Value;
+                                DateTime zeugnisDatum = teilnehmer.DatumZeugnis.Value;
                                 // With no raw value, the year of the certificate date is used. A
                                 // raw value is left-padded to four characters.
-                                wert = zeugniso.Year.ToString();
+                                wert = zeugnisDatum.Year.ToString();
                             }
                             break;
                         case "EF166":

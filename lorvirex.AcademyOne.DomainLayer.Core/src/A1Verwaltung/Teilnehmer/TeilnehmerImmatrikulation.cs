@@ -37,16 +37,16 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             // parallel. A single shared DbContext does not allow concurrent queries.
             await Task.WhenAll(immatrikulationTask, studienTypTask, infoSemesterTask);
 
-            (int urlaubsSemester, bool itemm, int summ, string itemt) = infoSemesterTask.Result;
+            (int urlaubsSemester, bool aktuellImUrlaubssemester, int anzahlSemester, string aktuellesSemester) = infoSemesterTask.Result;
 
             ImmatrikulationViewModel immatrikulation = immatrikulationTask.Result;
             if (immatrikulation is not null)
             {
                 immatrikulation.Studientyp = studienTypTask.Result;
-                immatrikulation.AktuellImUrlaubssemester = itemm;
+                immatrikulation.AktuellImUrlaubssemester = aktuellImUrlaubssemester;
                 immatrikulation.UrlaubsSemester = urlaubsSemester;
-                immatrikulation.AnzahlSemester = summ;
-                immatrikulation.AktuellesSemester = itemt;
+                immatrikulation.AnzahlSemester = anzahlSemester;
+                immatrikulation.AktuellesSemester = aktuellesSemester;
             }
 
             return immatrikulation;

@@ -18,12 +18,11 @@ public partial class TeilnehmerService
 
     private async Task<List<TeilnehmerStudienmaterialViewModel>> GetZusatzMaterialModul(int studid, string kursKey, HashSet<Guid> mlhIds)
     {
-        using var repo = await a1VerwaltungContextFactory.CreateDbContextAsync();
-        // The discard assignment only sets tracking off. These documents are read-only, so no
-        // tracking is needed.
-        _ = repo.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
+        using var context = await a1VerwaltungContextFactory.CreateDbContextAsync();
+        // These documents are read-only, so no tracking is needed.
+        context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
 
-        return repo.StudiumDokumentes
+        return context.StudiumDokumentes
             .Where(d => d.STUDID == studid && d.KURSKEY == kursKey && d.OCVisible == true && d.ModulLehreinheitTemplateID.HasValue)
             .Where(d => mlhIds.Contains(d.ModulLehreinheitTemplateID!.Value))
             .Select(d => new TeilnehmerStudienmaterialViewModel

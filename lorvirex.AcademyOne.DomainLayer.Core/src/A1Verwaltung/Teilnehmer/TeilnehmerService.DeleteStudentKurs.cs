@@ -11,8 +11,8 @@ public partial class TeilnehmerService
     public async Task<bool> DeleteStudentKurs(int studid, string kurskey, bool deleteStudent = false)
     {
         using var ctx = a1VerwaltungContextFactory.CreateDbContext();
-        var bems = DeleteBemerkungen(studid, kurskey);
-        var time = DeleteStudienverlauf(studid, kurskey);
+        var bemerkungen = DeleteBemerkungen(studid, kurskey);
+        var studienverlauf = DeleteStudienverlauf(studid, kurskey);
         var seminarverlauf = DeleteSeminarverlauf(studid, kurskey);
         var lernzielverlauf = DeleteLernzielverlauf(studid, kurskey);
         var deleteZahlungen = DeleteZahlungen(studid, kurskey);
@@ -23,10 +23,10 @@ public partial class TeilnehmerService
 
         // The nine deletes run concurrently, so none may depend on another's outcome; their
         // results are checked only after all have finished.
-        await Task.WhenAll(bems, time, seminarverlauf, lernzielverlauf, deleteZahlungen, deleteDokumente, deleteTnVerlauf, deleteAbschlussdokumente, deleteVertragsInfos);
+        await Task.WhenAll(bemerkungen, studienverlauf, seminarverlauf, lernzielverlauf, deleteZahlungen, deleteDokumente, deleteTnVerlauf, deleteAbschlussdokumente, deleteVertragsInfos);
 
-        if (bems.Result
-            && time.Result
+        if (bemerkungen.Result
+            && studienverlauf.Result
             && seminarverlauf.Result
             && lernzielverlauf.Result
             && deleteZahlungen.Result

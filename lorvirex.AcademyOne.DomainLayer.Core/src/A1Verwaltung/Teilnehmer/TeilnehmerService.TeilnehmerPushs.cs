@@ -66,7 +66,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         /// </summary>
         public async Task setCampusActive(int studid, string kurskey,string sessionId,bool noTimeSpan = true)
         {
-            using var ontlineCampusContext = a1ProtokollContextFactory.CreateDbContext();
+            using var protokollContext = a1ProtokollContextFactory.CreateDbContext();
             using var context = this.a1VerwaltungContextFactory.CreateDbContext();
             var d = context.StudentKurs.Where(s => s.STUDID == studid && s.KURSKEY == kurskey).Select(s => new
             {
@@ -79,7 +79,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             var referenzTime = DateTime.Now.AddHours(-6);
             // Nothing is logged when the participant is not enrolled in the course, whatever
             // noTimeSpan is.
-            if ((noTimeSpan || !ontlineCampusContext.OnlineCampusActivity.Any(a => a.Studid == studid && a.Kurskey == kurskey && a.TimeStamp > referenzTime)) &&  d != null)
+            if ((noTimeSpan || !protokollContext.OnlineCampusActivity.Any(a => a.Studid == studid && a.Kurskey == kurskey && a.TimeStamp > referenzTime)) &&  d != null)
             {
                 OnlineCampusActivity onlineCampusActivity= new OnlineCampusActivity() { ActivityId = Guid.NewGuid() };
                 onlineCampusActivity.Bereich = d.Bereich;
@@ -88,11 +88,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 onlineCampusActivity.StudgangKey = d.STUDGANGKEY;
                 onlineCampusActivity.Studid = d.STUDID;
                 onlineCampusActivity.TimeStamp = DateTime.Now;
-                ontlineCampusContext.OnlineCampusActivity.Add(onlineCampusActivity);
+                protokollContext.OnlineCampusActivity.Add(onlineCampusActivity);
             }
 
             // Runs even when nothing was added, which then saves no changes.
-            await ontlineCampusContext.SaveChangesAsync();
+            await protokollContext.SaveChangesAsync();
         }
     }
 }

@@ -105,11 +105,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             {
                 using A1VerwaltungContext verwaltunsContext = a1VerwaltungContextFactory.CreateDbContext();
                 var studiumLZModule = await verwaltunsContext.StudiumLZModules.Where(s => s.STUDID == teilnehmerWebtest.STUDID && s.KURSKEY == teilnehmerWebtest.KURSKEY && s.ModulLZDetailID == teilnehmerWebtest.ModulLZDetailId).Include(s => s.StudiumLZModuleVersuches).SingleOrDefaultAsync();
-                var kriterium = verwaltunsContext.Kurs.Where(s => s.KURSKEY == teilnehmerWebtest.KURSKEY).Select(s => s.STUDGANGKEYNavigation.Notenschluessel ?? 1).FirstOrDefault();
+                var notenschluessel = verwaltunsContext.Kurs.Where(s => s.KURSKEY == teilnehmerWebtest.KURSKEY).Select(s => s.STUDGANGKEYNavigation.Notenschluessel ?? 1).FirstOrDefault();
 
                 int newValue;
                 bool bestanden;
-                if (kriterium == 1)
+                if (notenschluessel == 1)
                 {
                     newValue = ValueTextConverter.GetErgebnisFromPunkte(100 * await GetWebtestPunkte(teilnehmerWebtest) / GetWebtestMaxPunkte(teilnehmerWebtest));
                     bestanden = newValue > 4;

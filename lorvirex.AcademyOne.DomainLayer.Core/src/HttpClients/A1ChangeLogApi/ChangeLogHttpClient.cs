@@ -10,11 +10,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1ChangeLogApi
     /// </summary>
     public class ChangeLogHttpClient
     {
-        private HttpClient bow;
+        private HttpClient http;
 
         public ChangeLogHttpClient(HttpClient httpClient)
         {
-            bow = httpClient;
+            http = httpClient;
         }
 
         /// <summary>
@@ -24,14 +24,14 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1ChangeLogApi
         public async Task<(HttpResponseMessage Response, List<SoftwareItem> List)> GetSoftwareItemsAsync()
         {
             var apiUrl = "/api/changelog/GetSoftwareItems";
-            var request = await bow.GetAsync(apiUrl);
+            var request = await http.GetAsync(apiUrl);
 
             if (request.IsSuccessStatusCode)
             {
                 var response = request;
                 // If the body is the JSON literal null, the list is null despite a success status.
-                var myObject = await request.Content.ReadFromJsonAsync<List<SoftwareItem>>();
-                return (response, myObject);
+                var softwareItems = await request.Content.ReadFromJsonAsync<List<SoftwareItem>>();
+                return (response, softwareItems);
             }
             return (request, null);
         }
@@ -44,13 +44,13 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1ChangeLogApi
         public async Task<(HttpResponseMessage Response, List<ChangeLogItem> List)> GetChangeLogsAsync(int plattformId, int? idSoftware = null)
         {
             var apiUrl = (idSoftware != null) ? $"/api/changelog/{plattformId}/{idSoftware}" : $"/api/changelog/{plattformId}";
-            var request = await bow.GetAsync(apiUrl);
+            var request = await http.GetAsync(apiUrl);
 
             if (request.IsSuccessStatusCode)
             {
                 var response = request;
-                var myObject = await request.Content.ReadFromJsonAsync<List<ChangeLogItem>>();
-                return (response, myObject);
+                var changeLogs = await request.Content.ReadFromJsonAsync<List<ChangeLogItem>>();
+                return (response, changeLogs);
             }
             return (request, null);
         }
@@ -61,7 +61,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1ChangeLogApi
         public async Task<HttpResponseMessage> PostFeedbackAsync(FeedbackItem feedbackItem)
         {
             var apiUrl = $"/api/changelog/PostFeedbackItem";
-            var request = await bow.PostAsJsonAsync(apiUrl, feedbackItem);
+            var request = await http.PostAsJsonAsync(apiUrl, feedbackItem);
 
             return (request);
 
