@@ -37,7 +37,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = DecryptProtokoll(p, "Email");
             });
 
-            ((DbContext)interessentContext).SaveChanges();
+            interessentContext.SaveChanges();
 
             return false;
         }
@@ -72,7 +72,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = DecryptProtokoll(p, "Mobil");
             });
 
-            ((DbContext)interessentContext).SaveChanges();
+            interessentContext.SaveChanges();
             return false;
         }
 
@@ -92,7 +92,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = EncryptProtokoll(p, "Email");
             });
 
-            ((DbContext)interessentContext).SaveChanges();
+            interessentContext.SaveChanges();
             
             return false;
         }
@@ -127,7 +127,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
                 p = EncryptProtokoll(p, "Mobil");
             });
 
-            ((DbContext)interessentContext).SaveChanges();
+            interessentContext.SaveChanges();
             return false;
         }
 
@@ -139,7 +139,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
             
             var interessent = interessentContext.interessent.FirstOrDefault(i=>i.INTID == intId);
             interessent.IsAnonymisiert = true;
-            ((DbContext)interessentContext).SaveChanges();
+            interessentContext.SaveChanges();
 
             return false;
         }
@@ -212,7 +212,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Interessent
             
             var interessent = interessentContext.interessent.FirstOrDefault(i=>i.INTID == intId);
             interessent.IsAnonymisiert = false;
-            ((DbContext)interessentContext).SaveChanges();
+            interessentContext.SaveChanges();
         }
 
         public int AnonymizeAllInteressenten()

@@ -390,13 +390,11 @@ namespace lorvirex.AcademyOne.Models.Core.Texte
                     }
                 }
             });
-            List<TextRessourcen> textRessourcenList = textressourcen;
             // This is the set of names already stored, including "#2" names. It decides which rows
             // count as missing.
-            List<string> keysInDb = textRessourcenList.Select(t => t.Name).ToList();
-            List<TextRessourcen> list2 = textRessourcenTemplateList;
+            List<string> keysInDb = textressourcen.Select(t => t.Name).ToList();
             // This is a separate list, so names added to it below do not change the default list.
-            List<string> keysInTemplate = list2.Select(s => s.Name).ToList();
+            List<string> keysInTemplate = textRessourcenTemplateList.Select(s => s.Name).ToList();
 
             // Campus-2 copies are only made when the setting is exactly 2. With any other value,
             // existing "#2" rows are still corrected above but no new ones are made.

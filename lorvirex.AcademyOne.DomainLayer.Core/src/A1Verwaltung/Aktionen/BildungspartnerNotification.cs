@@ -49,7 +49,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
                         lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen? akt = (from s in db.Aktionens where s.ID == aktionsId && s.AktionsTypId == 4 && s.Aktiv == true select s).FirstOrDefault();
                         if (akt != null)
                         {
-                            string template = string.IsNullOrEmpty(emailTemplatePath) ? template = bp.EmailTemplateFile ?? a1Verwaltungsrepository.Institut.EmailTemplateFile : emailTemplatePath;
+                            string template = string.IsNullOrEmpty(emailTemplatePath) ? bp.EmailTemplateFile ?? a1Verwaltungsrepository.Institut.EmailTemplateFile : emailTemplatePath;
                             Notification notification = new Notification(a1Verwaltungsrepository, a1VerwaltungContextFactory);
                             var platzhalter = GetDefaultPlatzhalter(bpId);
                             if (bpNvc != null)
@@ -114,7 +114,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
                         lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen? akt = (from s in db.Aktionens where s.ID == aktionsId && s.AktionsTypId == 4 && s.Aktiv == true select s).FirstOrDefault();
                         if (akt != null)
                         {
-                            string template = string.IsNullOrEmpty(emailTemplatePath) ? template = bp.EmailTemplateFile ?? a1Verwaltungsrepository.Institut.EmailTemplateFile : emailTemplatePath;
+                            string template = string.IsNullOrEmpty(emailTemplatePath) ? bp.EmailTemplateFile ?? a1Verwaltungsrepository.Institut.EmailTemplateFile : emailTemplatePath;
                             Notification notification = new Notification(a1Verwaltungsrepository, a1VerwaltungContextFactory);
                             var platzhalter = GetDefaultPlatzhalterBPKontakt(bpKontaktId);
                             if (bpNvc != null)

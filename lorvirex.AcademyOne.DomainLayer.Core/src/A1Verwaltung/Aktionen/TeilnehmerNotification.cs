@@ -292,11 +292,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
                     {
                         // The key is inserted into the regex pattern as is, and the value is used
                         // as a regex replacement string.
-                        mailText = System.Text.RegularExpressions.Regex.Replace(mailText, $"##{key}##", (string)nameValueCollection.Get((string)key) ?? "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                        mailText = System.Text.RegularExpressions.Regex.Replace(mailText, $"##{key}##", nameValueCollection.Get((string)key) ?? "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     }
                     if (subject.Contains($"##{key}##", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        subject = System.Text.RegularExpressions.Regex.Replace(subject, $"##{key}##", (string)nameValueCollection.Get((string)key) ?? "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                        subject = System.Text.RegularExpressions.Regex.Replace(subject, $"##{key}##", nameValueCollection.Get((string)key) ?? "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     }
                 }
             }

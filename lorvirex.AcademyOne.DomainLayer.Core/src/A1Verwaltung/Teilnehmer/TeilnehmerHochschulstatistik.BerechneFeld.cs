@@ -331,7 +331,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                             // place.
                                             if (int.TryParse(value, out int currentSem))
                                             {
-                                                wert = (currentSem + (int)(teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today))).ToString("00");
+                                                wert = (currentSem + (teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today))).ToString("00");
                                             }
                                         }
                                         else
@@ -339,7 +339,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                             // At the own university, or with no raw value, only
                                             // the current subject semester counts. A missing
                                             // contract start gives "00".
-                                            wert = ((int)(teilnehmer.VertragBeginn == null ? 0 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today))).ToString("00");
+                                            wert = (teilnehmer.VertragBeginn == null ? 0 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today)).ToString("00");
                                         }
                                     }
                                 }
@@ -400,7 +400,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             {
                                 sem1 = 5;
                             }
-                            int fachsemester = teilnehmer.VertragBeginn == null ? 1 : (int)Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
+                            int fachsemester = teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
                             // -1 means no university comparison was possible. It fails both the ">
                             // 0" and ">= 0" tests below.
                             int currentsemester = -1;
@@ -417,12 +417,12 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     {
                                         if (int.TryParse(vFS, out int currentSem))
                                         {
-                                            currentsemester = currentSem + (int)(teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today));
+                                            currentsemester = currentSem + (teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today));
                                         }
                                     }
                                     else
                                     {
-                                        currentsemester = teilnehmer.VertragBeginn == null ? 0 : (int)Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
+                                        currentsemester = teilnehmer.VertragBeginn == null ? 0 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
                                     }
                                 }
                             }
@@ -743,7 +743,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
                             // This repeats the EF028 comparison: a missing contract start counts
                             // as semester 1, and -1 means no comparison.
-                            int fache = teilnehmer.VertragBeginn == null ? 1 : (int)Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
+                            int fache = teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
                             int currents = -1;
 
                             string vFSString = hochschulstatistik.EF021Wert;
@@ -756,12 +756,12 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                     {
                                         if (int.TryParse(vFSString, out int currentSem))
                                         {
-                                            currents = currentSem + (int)(teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today));
+                                            currents = currentSem + (teilnehmer.VertragBeginn == null ? 1 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today));
                                         }
                                     }
                                     else
                                     {
-                                        currents = teilnehmer.VertragBeginn == null ? 0 : (int)Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
+                                        currents = teilnehmer.VertragBeginn == null ? 0 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
                                     }
                                 }
                             }
@@ -810,7 +810,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         case "EF070":
                             // Only a subject semester above 1 sets "1". Otherwise the start value
                             // stays.
-                            int teilsem = teilnehmer.VertragBeginn == null ? 0 : (int)Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
+                            int teilsem = teilnehmer.VertragBeginn == null ? 0 : Models.Core.Helper.CalculateSemester.GetFachsemester(teilnehmer.VertragBeginn.Value, null, DateTime.Today);
                             if (teilsem > 1)
                             {
                                 wert = "1";

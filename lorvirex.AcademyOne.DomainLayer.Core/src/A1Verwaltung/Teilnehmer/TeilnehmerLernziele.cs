@@ -386,7 +386,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             //bis auf weiteres wird _item.KriteriumWert = string.Empty nicht verwendet
                             if (_item.KriteriumWert.Length == 0)
                             {
-                                _kriterium.MindestNotenLeistung = (float)-1;
+                                _kriterium.MindestNotenLeistung = -1;
                             }
                             else
                             {
@@ -406,7 +406,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             if (_item.KriteriumWert.Length == 0)
                             {
                                 // -1 marks a module minimum grade that is not set.
-                                _kriterium.ModulMindestNote = (float)-1;
+                                _kriterium.ModulMindestNote = -1;
                             }
                             else
                             {

@@ -103,7 +103,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             { "exam_tag", $"{TestvorgangDatenID}{Testvorgang}" },
                             { "oauth_signature_method", "HMAC-SHA1" },
                             { "oauth_version", "1.0" },
-                            { "oauth_timestamp", (Convert.ToInt64(DateTime.UtcNow.Ticks - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks) / TimeSpan.TicksPerSecond).ToString().ToString()},
+                            { "oauth_timestamp", (Convert.ToInt64(DateTime.UtcNow.Ticks - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks) / TimeSpan.TicksPerSecond).ToString()},
                             { "oauth_nonce", $"{Guid.NewGuid()}" },
                         };
 

@@ -35,12 +35,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
             // The context comes from the factory, and the using block below disposes it, so each
             // call gets its own short-lived connection.
-            var contextfactory = nSurveyContextFactory.CreateDbContext();
 
 
             //OAPUEB: TemplateStudiengangPruefungId
             //OAVERLAUF, OANAP: Modulpruefung
-            using (A1NSurveyContext _dbNS = contextfactory)
+            using (A1NSurveyContext _dbNS = nSurveyContextFactory.CreateDbContext())
             {
 
                 // These results are only read and mapped, never saved, so change tracking is

@@ -85,11 +85,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 if (studiumLhmodulAktuell != null)
                 {
                     // SingleOrDefaultAsync returns null when no address matches the stored
-                    // AdressId, and reading AID from that null throws; the cast of Online to bool
-                    // also throws when Online has no value.
+                    // AdressId, and reading AID from that null throws.
                     return ((await a1VerwaltungContext.Adresses
                            .SingleOrDefaultAsync(a => a.AID == studiumLhmodulAktuell.AdressId.GetValueOrDefault(0))).AID,
-                           (bool)studiumLhmodulAktuell?.Online);
+                           studiumLhmodulAktuell.Online);
                 }
 
                 // Reached only when module deliveries exist but none has an AdressId. FirstAsync
@@ -120,7 +119,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 {
                     return ((await a1VerwaltungContext.Adresses
                            .SingleOrDefaultAsync(a => a.AID == studiumLhAktuell.AdressId.GetValueOrDefault(0))).AID,
-                           (bool)studiumLhAktuell.Online);
+                           studiumLhAktuell.Online);
                 }
 
                 return ((await a1VerwaltungContext.Adresses

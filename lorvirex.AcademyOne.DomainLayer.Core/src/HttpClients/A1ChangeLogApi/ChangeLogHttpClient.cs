@@ -28,10 +28,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1ChangeLogApi
 
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 // If the body is the JSON literal null, the list is null despite a success status.
                 var softwareItems = await request.Content.ReadFromJsonAsync<List<SoftwareItem>>();
-                return (response, softwareItems);
+                return (request, softwareItems);
             }
             return (request, null);
         }
@@ -48,9 +47,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1ChangeLogApi
 
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var changeLogs = await request.Content.ReadFromJsonAsync<List<ChangeLogItem>>();
-                return (response, changeLogs);
+                return (request, changeLogs);
             }
             return (request, null);
         }

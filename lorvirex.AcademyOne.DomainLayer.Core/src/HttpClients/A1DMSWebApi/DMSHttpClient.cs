@@ -53,9 +53,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync("api/verwaltung/checkcredential", new { userName = benutzername, password = passwort });
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var responseString = await request.Content.ReadAsStringAsync();
-                return (response, responseString);
+                return (request, responseString);
             }
             return (request, string.Empty);
         }
@@ -65,11 +64,10 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.GetAsync($"api/DMSController/GetAusbildungsnachweisPDF/{nachweisId}");
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 // The body is expected to be a JSON byte array, which System.Text.Json reads from
                 // a base64 string. A raw PDF stream would fail to deserialize here.
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -81,9 +79,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/DMSController/GetTeilnehmerModulLernzielDokumentAsPDF/{modullzdetailid}", new TeilnehmerKey { Studid = studid, KursKey = kurskey });
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -93,9 +90,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/DMSController/GetTeilnehmerModulLernzielVersuchDokumentAsPDF/{versuchId}", new TeilnehmerKey { Studid = studid, KursKey = kurskey });
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -146,9 +142,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             // excluded and the method returns null.
             if (request.IsSuccessStatusCode && request.StatusCode != System.Net.HttpStatusCode.NoContent)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -202,9 +197,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync("api/DMSController/GetTeilnehmerDokumentAsPDF", data);
             if (request.IsSuccessStatusCode && request.StatusCode != System.Net.HttpStatusCode.NoContent)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -230,9 +224,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync("api/DMSController/GetTeilnehmerDokumentAsPDF", data);
             if (request.IsSuccessStatusCode && request.StatusCode != System.Net.HttpStatusCode.NoContent)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -258,9 +251,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync("api/DMSController/GetAbschlussDokumentAsPDF", data);
             if (request.IsSuccessStatusCode && request.StatusCode != System.Net.HttpStatusCode.NoContent)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -282,9 +274,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync("api/DMSController/GetStudiengangDokumentAsPDF", data);
             if (request.IsSuccessStatusCode && request.StatusCode != System.Net.HttpStatusCode.NoContent)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -313,9 +304,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.GetAsync($"api/KlausurManagerController/GetKlausurVorschauAsPdf/{klausurId}");
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -328,9 +318,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/KlausurManagerController/GetVorschauFromFragenAsPdf", frageIds);
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -341,9 +330,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/KlausurManagerController/GetKlausurVorschauFromFragenAsPDF/{klausurId}/{vorschau}", fragen);
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -368,9 +356,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/KlausurManagerController/GetKlausurVorschauFromFragen/{klausurId}/{isVorschau}", aktuelleStruktur);
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -381,9 +368,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/KlausurManagerController/GetKlausurMusterloesungFromFragenAsPdf/{klausurId}/{isVorschau}/{isMusterloesung}", aktuelleStruktur);
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -394,9 +380,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.GetAsync($"api/KlausurManagerController/GetDeckblattForUpload/");
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var deckblattPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, deckblattPdf);
+                return (request, deckblattPdf);
             }
             return (request, null);
         }
@@ -406,9 +391,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.GetAsync($"api/KlausurManagerController/GetKlausurForOE/{klausurId}/{studentSeminarId}");
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -418,9 +402,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.GetAsync($"api/DMSController/GetAufgabenstellungStudiengangLeistung/{templLzId}");
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -430,9 +413,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.GetAsync($"api/DMSController/GetAufgabenstellungModulLeistung/{modulLzDetailId}");
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var nachweisPdf = await request.Content.ReadFromJsonAsync<byte[]>();
-                return (response, nachweisPdf);
+                return (request, nachweisPdf);
             }
             return (request, null);
         }
@@ -446,9 +428,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/KlausurManagerController/GetCalculateKlausurPunkte", modulPruefung);
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var test = await request.Content.ReadAsStringAsync();
-                return (response, test);
+                return (request, test);
             }
             return (request, null);
         }
@@ -462,10 +443,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.GetAsync($"api/KlausurManagerController/CreateKlausurFromVoter/{voterId}");
             if (request.IsSuccessStatusCode)
             {
-                var response = request;
                 var klausurIsCreated = await request.Content.ReadFromJsonAsync<bool>();
 
-                return (response, klausurIsCreated);
+                return (request, klausurIsCreated);
             }
 
             return (request, false);
