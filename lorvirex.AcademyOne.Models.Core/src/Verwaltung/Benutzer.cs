@@ -109,7 +109,7 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
             var r = recthsListe != null && recthsListe.Any() ? recthsListe.FirstOrDefault(z => z.Berechtigung == (int?)recht) : null;
 
             // A null Superadmin counts as false.
-            if ((Superadmin.HasValue && Superadmin.Value) || (recthsListe != null && recthsListe.Any(z => z.Berechtigung == 2)))
+            if ((Superadmin.HasValue && Superadmin.Value) || (recthsListe != null && recthsListe.Any(z => z.Berechtigung == (int?)Berechtigung.AcademyOneAdmin)))
                 return true;
 
             return r != null && r.HasRecht(modus);

@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 
 namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
@@ -46,7 +47,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
 
                     if (bp != null && !string.IsNullOrEmpty(bp.Email))
                     {
-                        lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen? akt = (from s in db.Aktionens where s.ID == aktionsId && s.AktionsTypId == 4 && s.Aktiv == true select s).FirstOrDefault();
+                        lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen? akt = (from s in db.Aktionens where s.ID == aktionsId && s.AktionsTypId == (int)AktionsTyp.Bildungspartner && s.Aktiv == true select s).FirstOrDefault();
                         if (akt != null)
                         {
                             string template = string.IsNullOrEmpty(emailTemplatePath) ? bp.EmailTemplateFile ?? a1Verwaltungsrepository.Institut.EmailTemplateFile : emailTemplatePath;
@@ -111,7 +112,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
 
                     if (bp != null && !string.IsNullOrEmpty(bp.Email))
                     {
-                        lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen? akt = (from s in db.Aktionens where s.ID == aktionsId && s.AktionsTypId == 4 && s.Aktiv == true select s).FirstOrDefault();
+                        lorvirex.AcademyOne.Models.Core.Verwaltung.Aktionen? akt = (from s in db.Aktionens where s.ID == aktionsId && s.AktionsTypId == (int)AktionsTyp.Bildungspartner && s.Aktiv == true select s).FirstOrDefault();
                         if (akt != null)
                         {
                             string template = string.IsNullOrEmpty(emailTemplatePath) ? bp.EmailTemplateFile ?? a1Verwaltungsrepository.Institut.EmailTemplateFile : emailTemplatePath;

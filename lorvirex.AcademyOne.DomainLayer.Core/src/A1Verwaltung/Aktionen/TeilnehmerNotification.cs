@@ -1,4 +1,5 @@
 using lorvirex.AcademyOne.Forum.Model;
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
@@ -65,7 +66,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
                     {
                         // Only active actions of type 1 are sent. The test mail path below drops
                         // the Aktiv condition so inactive actions can be tried out.
-                        var aktion = context.Aktionens.Include(x => x.AktionAnhangs).Include(s => s.AktionBausteins).Include(a => a.AktionenVariantens).ThenInclude(p => p.AktionenVariantenStudiengaenges).Where(s => s.ID == aktionsId && s.AktionsTypId == 1 && s.Aktiv == true).FirstOrDefault();
+                        var aktion = context.Aktionens.Include(x => x.AktionAnhangs).Include(s => s.AktionBausteins).Include(a => a.AktionenVariantens).ThenInclude(p => p.AktionenVariantenStudiengaenges).Where(s => s.ID == aktionsId && s.AktionsTypId == (int)AktionsTyp.Teilnehmer && s.Aktiv == true).FirstOrDefault();
                         if (aktion != null)
                         {
                             // allererst prüfen ob eine barueberschreibung esitiert.
@@ -183,7 +184,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Aktionen
 
                     if (studkurs != null && !string.IsNullOrEmpty(studkurs.Email))
                     {
-                        var aktion = context.Aktionens.Include(x => x.AktionAnhangs).Include(s => s.AktionBausteins).Include(a => a.AktionenVariantens).ThenInclude(p => p.AktionenVariantenStudiengaenges).Where(s => s.ID == aktionsId && s.AktionsTypId == 1).FirstOrDefault();
+                        var aktion = context.Aktionens.Include(x => x.AktionAnhangs).Include(s => s.AktionBausteins).Include(a => a.AktionenVariantens).ThenInclude(p => p.AktionenVariantenStudiengaenges).Where(s => s.ID == aktionsId && s.AktionsTypId == (int)AktionsTyp.Teilnehmer).FirstOrDefault();
                         if (aktion != null)
                         {
                             // allererst prüfen ob eine barueberschreibung esitiert.

@@ -22,7 +22,7 @@ public partial class TeilnehmerLernziele
         var maxDateStudLeistung = await context.StudiumLHs.Where(l => l.STUDID == studid && l.KURSKEY == kurskey).MaxAsync(l => (DateTime?)l.Versanddatum);
         if (maxDateStudLeistung.HasValue) { dates.Add(maxDateStudLeistung.Value); }
 
-        var ModulIds = context.TeilnehmerModules.Where(tm => tm.STUDID == studid && tm.KURSKEY == kurskey && tm.ModulTypId == 1).Select(m => m.ModulID).ToHashSet();
+        var ModulIds = context.TeilnehmerModules.Where(tm => tm.STUDID == studid && tm.KURSKEY == kurskey && tm.ModulTypId == (int)ModulTyp.Standardmodul).Select(m => m.ModulID).ToHashSet();
         // Without modules of type 1 the module material is not queried at all.
         if (ModulIds.Any())
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
@@ -29,13 +30,13 @@ public partial class TeilnehmerLernziele
 
         // Coursework is treated as passed when criterion 3 has value "0". A missing criterion 3
         // gives null, which is not equal to "0", so coursework is then checked.
-        var mussNichtBestandenSein = abschlusskriterien.FirstOrDefault(s => s.Kriterium == 3)?.KriteriumWert == "0";
+        var mussNichtBestandenSein = abschlusskriterien.FirstOrDefault(s => s.Kriterium == (int)AbschlussKriterium.LeistungBestanden)?.KriteriumWert == "0";
 
         var infoviewmodel = a1VerwaltungContext.TeilnehmerModules.Where(a => a.TeilnehmerModulID == teilnehmerModulId).Select(
             tn=>new {
-                Angemeldet = tn.StudiumLZModules.Any(tn=>(tn.Angemeldet==true || tn.Bewertung.HasValue) && tn.ModulLZDetail.ModulLZ.LeistungsartID==2),
+                Angemeldet = tn.StudiumLZModules.Any(tn=>(tn.Angemeldet==true || tn.Bewertung.HasValue) && tn.ModulLZDetail.ModulLZ.LeistungsartID==(int)LeistungsArten.Pruefungsleistung),
                 StudienleistungenBestanden = mussNichtBestandenSein ||
-                tn.StudiumLZModules.Where(tn=>tn.ModulLZDetail.ModulLZ.LeistungsartID==1).All(tn=>tn.Bestanden==true),
+                tn.StudiumLZModules.Where(tn=>tn.ModulLZDetail.ModulLZ.LeistungsartID==(int)LeistungsArten.Studienleistung).All(tn=>tn.Bestanden==true),
                 ModulId = tn.ModulID,
                 Studid = tn.STUDID,
                 KursKey = tn.KURSKEY,

@@ -82,7 +82,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         // Only written exams (LZForm 2) not yet taken are registered; taken exams
                         // keep their old session. If none remain, nothing is registered for this
                         // course, but the fee booked above is still saved and true is returned.
-                        var klausuren = context.StudiumLZs.Include(s => s.StudiumLZSemEinheit).Where(lz => lz.STUDID == studid && lz.Kurskey == kurskey && lz.KRLZ.LZDetail.LZ.LZForm == 2 && (lz.Teilnahme ?? false) == false).ToList();
+                        var klausuren = context.StudiumLZs.Include(s => s.StudiumLZSemEinheit).Where(lz => lz.STUDID == studid && lz.Kurskey == kurskey && lz.KRLZ.LZDetail.LZ.LZForm == (int)Lernzielform.Klausur && (lz.Teilnahme ?? false) == false).ToList();
                         if (klausuren.Any())
                         {
                             // SingleOrDefault throws if more than one grade row exists for the
@@ -229,7 +229,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             // The time text depends on how many written exams the participant has
                             // in this course in total, including already taken ones, not only
                             // those just registered: more than one gives the two-slot text.
-                            var text = context.StudiumLZs.Where(s => s.STUDID == studid && s.Kurskey == kurskey && s.KRLZ != null && s.KRLZ.LZDetail.LZ.LZForm == 2).Count() > 1 ? "Die erste Klausur beginnt um 09:45 Uhr und endet um 11:45 Uhr. Die zweite Klausur wird von 12:30 Uhr bis 14:30 Uhr geschrieben." : "Die Klausur beginnt um 09:45 Uhr und endet um 11:45 Uhr.";
+                            var text = context.StudiumLZs.Where(s => s.STUDID == studid && s.Kurskey == kurskey && s.KRLZ != null && s.KRLZ.LZDetail.LZ.LZForm == (int)Lernzielform.Klausur).Count() > 1 ? "Die erste Klausur beginnt um 09:45 Uhr und endet um 11:45 Uhr. Die zweite Klausur wird von 12:30 Uhr bis 14:30 Uhr geschrieben." : "Die Klausur beginnt um 09:45 Uhr und endet um 11:45 Uhr.";
 
                             NameValueCollection platzhalter = new()
                             {

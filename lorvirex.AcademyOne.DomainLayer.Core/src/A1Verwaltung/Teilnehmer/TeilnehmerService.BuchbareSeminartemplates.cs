@@ -71,7 +71,7 @@ public partial class TeilnehmerService
         }
         else
         {
-            query = query.Where(s => s.SeminarTemplate.SeminarformID.HasValue && s.SeminarTemplate.SeminarformID != 8);
+            query = query.Where(s => s.SeminarTemplate.SeminarformID.HasValue && s.SeminarTemplate.SeminarformID != (int)SeminarFormen.Lernzielprüfung);
         }
 
         if (teilnehmerModulId is not null)
@@ -109,9 +109,9 @@ public partial class TeilnehmerService
         return await context.StudiumSems
             .Where(ss => ss.SeminarTemplateID.HasValue && ss.SeminarTemplate!.Aktuell == true && ss.STUDID == studid && ss.KURSKEY == kursKey)
             .Where(s => !s.StudentSeminarID.HasValue && s.abgesagt != true)
-            .Where(s => s.SeminarTemplate.SeminarformID.HasValue && (formIds != null ? formIds.Contains(s.SeminarTemplate.SeminarformID.Value) : s.SeminarTemplate.SeminarformID != 8))
+            .Where(s => s.SeminarTemplate.SeminarformID.HasValue && (formIds != null ? formIds.Contains(s.SeminarTemplate.SeminarformID.Value) : s.SeminarTemplate.SeminarformID != (int)SeminarFormen.Lernzielprüfung))
             .Where(s => teilnehmerModulId == null || s.TeilnehmerModulId == teilnehmerModulId)
-            .Where(s => campusRolle != CampusRolle.Alumni || (s.TeilnehmerModul.ModulTypId == 3 || s.TeilnehmerModul.ModulTypId == 5))
+            .Where(s => campusRolle != CampusRolle.Alumni || (s.TeilnehmerModul.ModulTypId == (int)ModulTyp.Ergaenzungsmodul || s.TeilnehmerModul.ModulTypId == (int)ModulTyp.Alumnimodul))
             .Select(s => new SeminarViewModel
             {
                 SeminarId = s.SeminarTemplateID!.Value,

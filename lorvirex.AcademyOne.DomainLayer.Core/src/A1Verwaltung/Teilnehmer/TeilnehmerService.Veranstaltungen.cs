@@ -157,7 +157,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 && !verwaltungsContext.StudentKursEvaluations.Any(a => a.ForeignKey == teilnehmerSeminarEinheit.SeminarEinheitId.ToString()
                                             && a.STUDID == studid
                                             && a.KURSKEY == kurskey
-                                            && a.EvaluationsTyp == 1)
+                                            && a.EvaluationsTyp == (int)TeilnehmerEvaluationTyp.TeilnehmerFeedback)
                 )
             {
                 teilnehmerSeminarEinheit.EvaluationItems = await veranstaltungsService.GetEvaluationsFragen(LoginType.Teilnehmer);

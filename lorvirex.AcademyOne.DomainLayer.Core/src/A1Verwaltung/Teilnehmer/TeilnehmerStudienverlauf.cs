@@ -1,4 +1,5 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Studienverlauf;
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
 
@@ -186,7 +187,7 @@ public class TeilnehmerStudienverlauf
             context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
             // These ids are evaluated in memory before the main query and then passed into it as a
             // list. Modules of type 3 are left out.
-            var templateStudiengangModule = context.Kurs.Where(s => s.KURSKEY == kurskey).SelectMany(s => s.STUDGANGKEYNavigation.TemplateStudiengangModules.Where(m => m.ModulTypId != 3).Select(m => m.ModulID)).ToHashSet();            
+            var templateStudiengangModule = context.Kurs.Where(s => s.KURSKEY == kurskey).SelectMany(s => s.STUDGANGKEYNavigation.TemplateStudiengangModules.Where(m => m.ModulTypId != (int)ModulTyp.Ergaenzungsmodul).Select(m => m.ModulID)).ToHashSet();            
             // Lehrform first holds the LehrformID from the template and is replaced below with the
             // display name from this list.
             var lehrformen = context.Lehrforms.ToList();

@@ -1,5 +1,6 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
 using lorvirex.AcademyOne.Models.Core.Dokumente;
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
 using System;
@@ -147,8 +148,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             return await a1VerwaltungContext.TemplateStudiengangModules
                 .Where(ts => ts.STUDGANGKEY == studiengangKey)
                 .Where(s => modulIds == null || modulIds.Contains(s.ModulID))
-                .Where(ts => ts.ModulTypId == 3 ? !ts.StudiengangVariante.HasValue || ts.StudiengangVariante == variante : ts.StudiengangVariante == variante)
-                .Where(ts => ts.ModulTypId.HasValue && (onlyStandardmodule ? ts.ModulTypId.Value == 1 : true))
+                .Where(ts => ts.ModulTypId == (int)ModulTyp.Ergaenzungsmodul ? !ts.StudiengangVariante.HasValue || ts.StudiengangVariante == variante : ts.StudiengangVariante == variante)
+                .Where(ts => ts.ModulTypId.HasValue && (onlyStandardmodule ? ts.ModulTypId.Value == (int)ModulTyp.Standardmodul : true))
                 .Select(ts => new TemplatestudiengangModuleViewModel()
                 {
                     TemplateStudiengangModulId = ts.StudiengangModul,

@@ -1,3 +1,4 @@
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
@@ -107,7 +108,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             // The conditional inside the predicate treats exams without an LZ
                             // record as non-matching. Only exams of LZForm 2 for this student and
                             // course are marked as registered and tied to the new StudentSeminar.
-                            a1VerwaltungContext.StudiumLZs.Include(l => l.StudiumLZSemEinheit).Where(l => l.STUDID == studid && l.Kurskey == kurskey && l.KRLZ.LZDetail.LZ != null ? l.KRLZ.LZDetail.LZ.LZForm == 2 : false).ToList().ForEach(klausur =>
+                            a1VerwaltungContext.StudiumLZs.Include(l => l.StudiumLZSemEinheit).Where(l => l.STUDID == studid && l.Kurskey == kurskey && l.KRLZ.LZDetail.LZ != null ? l.KRLZ.LZDetail.LZ.LZForm == (int)Lernzielform.Klausur : false).ToList().ForEach(klausur =>
                             {
                                 klausur.angemeldet = true;
                                 // Each exam holds at most one StudiumLZSemEinheit link. An
@@ -154,7 +155,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                             // Payment form 3 always produces an invoice; otherwise
                                             // the invoice flag is copied from the template
                                             // payment.
-                                            extraZahlung.Rechnung = zahlung.ZahlformID == 3 ? true : zahlung.Rechnung;
+                                            extraZahlung.Rechnung = zahlung.ZahlformID == (int)Zahlformen.Überweisung ? true : zahlung.Rechnung;
                                             extraZahlung.SepaLastschriftArt = zahlung.SepaLastschriftArt;
                                             extraZahlung.ZahlformID = zahlung.ZahlformID;
                                         }

@@ -1,5 +1,6 @@
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Webtest;
 using lorvirex.AcademyOne.Interessent.Model.Converter;
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using lorvirex.AcademyOne.NSurvey.Model;
@@ -60,7 +61,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 var studiumData = await verwaltunsContext.StudiumLZData.Include(s => s.StudiumLZ).Where(s => s.StudiumLZID == teilnehmerWebtest.StudiumLZId).SingleOrDefaultAsync();
 
                 int kriterium = -1;
-                if(!int.TryParse(verwaltunsContext.Kurs.Where(s => s.KURSKEY == teilnehmerWebtest.KURSKEY).SelectMany(a => a.STUDGANGKEYNavigation.TemplatePruefungskriteria).Where(a => a.Kriterium == 4).Select(s => s.KriteriumWert).FirstOrDefault(), out kriterium))
+                if(!int.TryParse(verwaltunsContext.Kurs.Where(s => s.KURSKEY == teilnehmerWebtest.KURSKEY).SelectMany(a => a.STUDGANGKEYNavigation.TemplatePruefungskriteria).Where(a => a.Kriterium == (int)PruefungsKriteriumID.MindestNoteLeistung).Select(s => s.KriteriumWert).FirstOrDefault(), out kriterium))
                 {
                     kriterium = -1;
                 }

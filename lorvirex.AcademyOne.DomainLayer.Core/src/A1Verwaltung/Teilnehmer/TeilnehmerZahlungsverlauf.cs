@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Web;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Zahlungsverlauf;
+using lorvirex.AcademyOne.Models.Core.Enums;
 using lorvirex.AcademyOne.Models.Core.Repositories;
 using lorvirex.AcademyOne.Models.Core.Verwaltung;
 using Microsoft.EntityFrameworkCore;
@@ -89,7 +90,7 @@ public class TeilnehmerZahlungsverlauf
                 })
                 .SingleOrDefault();
 
-            if (bereich != null && result.Zahlform == 3)
+            if (bereich != null && result.Zahlform == (int)Zahlformen.Überweisung)
             {
                 // If the Bereich has neither bank ID, the institute's default bank with Zahlform 3
                 // is used. In that case SingleOrDefault throws if there is more than one default,
@@ -99,10 +100,10 @@ public class TeilnehmerZahlungsverlauf
                 {
                     { BereichBankID: null, BereichBankUB: null } =>
                         context.InstitutBanks
-                            .Where(i => i.IsDefault == true && i.Zahlform == 3)
+                            .Where(i => i.IsDefault == true && i.Zahlform == (int)Zahlformen.Überweisung)
                             .Select(x => x.ID)
                             .SingleOrDefault(),
-                    { BereichBankUB: not null } when result.Zahlform == 3 => bereich.BereichBankUB.Value,
+                    { BereichBankUB: not null } when result.Zahlform == (int)Zahlformen.Überweisung => bereich.BereichBankUB.Value,
                     _ => bereich.BereichBankID
                 };
 
@@ -131,7 +132,7 @@ public class TeilnehmerZahlungsverlauf
                 // Only the ampersand is escaped in the reference text.
                 result.Verwendungszweck = $"{studid}-{kurskey}".Replace("&", "&amp;") ?? string.Empty;
             }
-            else if (bereich != null && result.Zahlform == 1)
+            else if (bereich != null && result.Zahlform == (int)Zahlformen.Lastschrift)
             {
                 var e = context.StudentKurs
                     .Where(s => s.STUDID == studid && s.KURSKEY == kurskey)
