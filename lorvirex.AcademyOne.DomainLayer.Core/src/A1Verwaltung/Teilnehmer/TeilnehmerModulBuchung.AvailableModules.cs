@@ -29,7 +29,6 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             var erlaubteModule = await ValidateKursErrors(errors.CheckIfKursIsWhitelisted, a1VerwaltungContext, kurs, zeitraum, bestanden, ectsGesamt, true);
             var einstellungen = await GetSettingsForStudiengangAsync(studid, kursKey, studiengangKey, zieljahr);
             var erlaubteModuleFiltered = erlaubteModule;
-            //#19377
             if (einstellungen.StudiengangKey == Constants.StudiengangKeys.MasterWirtschaftUndRechtSpezialisierung)
                 erlaubteModuleFiltered = erlaubteModule.Where(m => m.ModulCode != "Master Spezialisierung").ToList();
 
@@ -65,12 +64,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 ModulName = einstellungen.TotalECTS.ToString("N", new CultureInfo("de-DE")) + " (neue ECTS)<br />"
                           + gesamt.ToString("N", new CultureInfo("de-DE")) + " (Gesamt)"
             });
-            //#15157
             if (einstellungen.StudiengangKey == Constants.StudiengangKeys.ParallelstudiumUBW)
             {
                 availableModules.Add(new TemplateStudiengangModulViewModel()
                 {
-                    ModulName = "Hinweis",  //#14771 ok->Hinweis
+                    ModulName = "Hinweis",
                     Bemerkung = "Bitte beachten Sie unser Anmeldeverfahren. Alle weiteren Informationen und Fristen finden Sie unter \"Lernplattform->My Studies->Im 2. Studiengang eingeschrieben\" und unter \"Lernplattform->trans-ferStudies->Bestätigung der Zulieferung\""
                 });
             }

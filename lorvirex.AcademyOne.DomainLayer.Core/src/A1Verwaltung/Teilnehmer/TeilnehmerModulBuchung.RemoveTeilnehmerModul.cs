@@ -65,7 +65,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                         a1VerwaltungContext.TeilnehmerModules.Remove(tnModul);
                         await a1VerwaltungContext.SaveChangesAsync(new List<ValueTuple<int, string, DateTime, ProtokollArt, string, string, string>>()
                         {
-                            new ValueTuple<int, string, DateTime, ProtokollArt, string, string, string>(studid, kursKey, DateTime.Now, ProtokollArt.WWWTeilnehmerwebAnpassungManuellesLoeschenVonModulen, "Online-Campus", modul.ModulName + (!string.IsNullOrWhiteSpace(modul.ModulCode) ? " | " + modul.ModulCode : string.Empty) + (!string.IsNullOrWhiteSpace(modul.Version) ? " | " + modul.Version : string.Empty), "GELÖSCHT")  //#15281 aktualisiert
+                            new ValueTuple<int, string, DateTime, ProtokollArt, string, string, string>(studid, kursKey, DateTime.Now, ProtokollArt.WWWTeilnehmerwebAnpassungManuellesLoeschenVonModulen, "Online-Campus", modul.ModulName + (!string.IsNullOrWhiteSpace(modul.ModulCode) ? " | " + modul.ModulCode : string.Empty) + (!string.IsNullOrWhiteSpace(modul.Version) ? " | " + modul.Version : string.Empty), "GELÖSCHT")
                         });
                         // The result is replaced by the synchronizer's own result, so Success and
                         // Exception now reflect the resynchronization, not the deletion alone; a
