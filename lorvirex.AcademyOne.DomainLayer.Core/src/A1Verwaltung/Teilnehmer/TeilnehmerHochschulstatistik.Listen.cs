@@ -291,67 +291,60 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             var hsstkViewModel = new HochschulstatistikTeilnehmerViewModel { STUDID = studid, KURSKEY = kurskey };
             // Any failure while reading is passed on to the caller, so a partly filled view model
             // is never returned as if it were valid.
-            try
+            using (var context = a1VerwaltungContextFactory.CreateDbContext())
             {
-                using (var context = a1VerwaltungContextFactory.CreateDbContext())
+                context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
+
+                // SingleOrDefaultAsync throws if more than one row exists for the same
+                // participant and course; that exception is passed on to the caller.
+                var hochschulstatistik = await context.Hochschulstatistiks.SingleOrDefaultAsync(s => s.STUDID == studid && s.KURSKEY == kurskey);
+
+                string isZweithoerer = await context.Students.Where(s => s.STUDID == studid).Select(x => x.Hoererstatus).SingleOrDefaultAsync();
+
+                // Cast to bool? so that a missing enrolment yields null rather than false;
+                // GetValueOrDefault below then still treats it as not enabled.
+                var HochschulstatistikFreigeschaltet = await context.StudentKurs.Where(s => s.STUDID == studid && s.KURSKEY == kurskey).Select(x => (bool?)x.KURSKEYNavigation.STUDGANGKEYNavigation.FuerHochschulstatistik).FirstOrDefaultAsync();
+
+                // Accepts the stored listener status either as a digit or as its lowercase
+                // label. Null, unknown text and "3"/"studienkollegiat" all end up distinct
+                // from 2, so only a value mapping to 2 marks a second listener.
+                int hoererstatus = isZweithoerer?.ToLower() switch
                 {
-                    context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
+                    "1" => 1,
+                    "haupthörer" => 1,
+                    "2" => 2,
+                    "zweithörer" => 2,
+                    "3" => 3,
+                    "studienkollegiat" => 3,
+                    _ => 1,
+                };
 
-                    // SingleOrDefaultAsync throws if more than one row exists for the same
-                    // participant and course; that exception is passed on to the caller.
-                    var hochschulstatistik = await context.Hochschulstatistiks.SingleOrDefaultAsync(s => s.STUDID == studid && s.KURSKEY == kurskey);
+                hsstkViewModel.IsZweithoerer = hoererstatus == 2;
 
-                    string isZweithoerer = await context.Students.Where(s => s.STUDID == studid).Select(x => x.Hoererstatus).SingleOrDefaultAsync();
+                // Null (no enrolment for this course) becomes false.
+                hsstkViewModel.HochschulstatistikFreigeschaltet = HochschulstatistikFreigeschaltet.GetValueOrDefault();
 
-                    // Cast to bool? so that a missing enrolment yields null rather than false;
-                    // GetValueOrDefault below then still treats it as not enabled.
-                    var HochschulstatistikFreigeschaltet = await context.StudentKurs.Where(s => s.STUDID == studid && s.KURSKEY == kurskey).Select(x => (bool?)x.KURSKEYNavigation.STUDGANGKEYNavigation.FuerHochschulstatistik).FirstOrDefaultAsync();
+                // With no stored entry, the view model keeps its defaults apart from the ids,
+                // listener flag and enabled flag set above.
+                if (hochschulstatistik != null)
+                {
 
-                    // Accepts the stored listener status either as a digit or as its lowercase
-                    // label. Null, unknown text and "3"/"studienkollegiat" all end up distinct
-                    // from 2, so only a value mapping to 2 marks a second listener.
-                    int hoererstatus = isZweithoerer?.ToLower() switch
+                    // Copies every entity property whose name starts with "EF" and ends with
+                    // "Wert" onto the view-model property of the same name. Entity fields with
+                    // no matching writable view-model property are skipped, so renaming one
+                    // side silently drops that value.
+                    var efs = typeof(Hochschulstatistik).GetProperties().Where(s => s.Name.StartsWith("EF") && s.Name.EndsWith("Wert")).ToList();
+                    foreach (var feld in efs)
                     {
-                        "1" => 1,
-                        "haupthörer" => 1,
-                        "2" => 2,
-                        "zweithörer" => 2,
-                        "3" => 3,
-                        "studienkollegiat" => 3,
-                        _ => 1,
-                    };
-
-                    hsstkViewModel.IsZweithoerer = hoererstatus == 2;
-
-                    // Null (no enrolment for this course) becomes false.
-                    hsstkViewModel.HochschulstatistikFreigeschaltet = HochschulstatistikFreigeschaltet.GetValueOrDefault();
-
-                    // With no stored entry, the view model keeps its defaults apart from the ids,
-                    // listener flag and enabled flag set above.
-                    if (hochschulstatistik != null)
-                    {
-
-                        // Copies every entity property whose name starts with "EF" and ends with
-                        // "Wert" onto the view-model property of the same name. Entity fields with
-                        // no matching writable view-model property are skipped, so renaming one
-                        // side silently drops that value.
-                        var efs = typeof(Hochschulstatistik).GetProperties().Where(s => s.Name.StartsWith("EF") && s.Name.EndsWith("Wert")).ToList();
-                        foreach (var feld in efs)
+                        var viewModelfeld = typeof(HochschulstatistikTeilnehmerViewModel).GetProperty(feld.Name);
+                        if (viewModelfeld != null && viewModelfeld.CanWrite)
                         {
-                            var viewModelfeld = typeof(HochschulstatistikTeilnehmerViewModel).GetProperty(feld.Name);
-                            if (viewModelfeld != null && viewModelfeld.CanWrite)
-                            {
-                                // The types of both properties must be assignable, otherwise
-                                // SetValue throws and the catch below passes the exception on.
-                                viewModelfeld.SetValue(hsstkViewModel, feld.GetValue(hochschulstatistik));
-                            }
+                            // The types of both properties must be assignable, otherwise
+                            // SetValue throws and the exception is passed on.
+                            viewModelfeld.SetValue(hsstkViewModel, feld.GetValue(hochschulstatistik));
                         }
                     }
                 }
-            }
-            catch
-            {
-                throw;
             }
 
             return hsstkViewModel;
