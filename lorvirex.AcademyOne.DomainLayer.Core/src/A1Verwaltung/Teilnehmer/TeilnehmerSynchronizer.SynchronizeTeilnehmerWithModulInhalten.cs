@@ -267,40 +267,17 @@ public partial class TeilnehmerSynchronizer
                     if (dbStudiumDokumente.Any(u => u.KursDokID != null &&
                     u.KursDokID == inhalt.KursDokId))
                     {
-                        // Content already stored is updated, not added a second time.
-                        if (!dbStudiumDokumente.Any(u => u.KursDokID == inhalt.KursDokId) &&
-                        (!stichtag.HasValue || inhalt.Von.HasValue && inhalt.Von.Value.Date <= stichtag.Value.Date))
-                        {
-                            StudiumDokumente studiumDokumente = new StudiumDokumente()
-                            {
-                                KursDokID = inhalt.KursDokId,
-                                Datei = inhalt.Datei,
-                                DatumBis = inhalt.Bis ?? inhalt.Von,
-                                DatumVon = inhalt.Von,
-                                DokumentenTyp = A1DokumentenTyp.Dokument,
-                                LernblitzKey = inhalt.LernblitzKey,
-                                LHID = inhalt.LehreinheitId,
-                                KURSKEY = teilnehmer.KursKey,
-                                STUDID = studid,
-                                Titel = inhalt.Titel,
-                                OCVisible = true
-                            };
-                            dbStudiumDokumente.Add(studiumDokumente);
-                        }
-                        else
-                        {
-                            StudiumDokumente studiumDokumente = dbStudiumDokumente.First(t => t.STUDID == studid
-                            && t.KURSKEY == kursKey && t.KursDokID == inhalt.KursDokId);
-                            studiumDokumente.Datei = inhalt.Datei;
-                            studiumDokumente.DatumVon = inhalt.Von;
-                            studiumDokumente.DatumBis = inhalt.Bis ?? inhalt.Von;
-                            // Module content is always stored as an ordinary document, whatever
-                            // type the source has.
-                            studiumDokumente.DokumentenTyp = A1DokumentenTyp.Dokument;
-                            studiumDokumente.LernblitzKey = inhalt.LernblitzKey;
-                            studiumDokumente.LHID = inhalt.LehreinheitId;
-                            studiumDokumente.Titel = inhalt.Titel;
-                        }
+                        StudiumDokumente studiumDokumente = dbStudiumDokumente.First(t => t.STUDID == studid
+                        && t.KURSKEY == kursKey && t.KursDokID == inhalt.KursDokId);
+                        studiumDokumente.Datei = inhalt.Datei;
+                        studiumDokumente.DatumVon = inhalt.Von;
+                        studiumDokumente.DatumBis = inhalt.Bis ?? inhalt.Von;
+                        // Module content is always stored as an ordinary document, whatever
+                        // type the source has.
+                        studiumDokumente.DokumentenTyp = A1DokumentenTyp.Dokument;
+                        studiumDokumente.LernblitzKey = inhalt.LernblitzKey;
+                        studiumDokumente.LHID = inhalt.LehreinheitId;
+                        studiumDokumente.Titel = inhalt.Titel;
                     }
                     else
                     {
@@ -339,37 +316,15 @@ public partial class TeilnehmerSynchronizer
                 if (dbStudiumDokumente.Any(u => u.KursDokID != null &&
                 u.KursDokID == moduleOtherInhalt.KursDokId))
                 {
-                    if (!dbStudiumDokumente.Any(u => u.KursDokID == moduleOtherInhalt.KursDokId) &&
-                    (!stichtag.HasValue || moduleOtherInhalt.Von.HasValue && moduleOtherInhalt.Von.Value.Date <= stichtag.Value.Date))
-                    {
-                        StudiumDokumente studiumDokumente = new StudiumDokumente()
-                        {
-                            KursDokID = moduleOtherInhalt.KursDokId,
-                            Datei = moduleOtherInhalt.Datei,
-                            DatumBis = moduleOtherInhalt.Bis ?? moduleOtherInhalt.Von,
-                            DatumVon = moduleOtherInhalt.Von,
-                            DokumentenTyp = A1DokumentenTyp.Dokument,
-                            LernblitzKey = moduleOtherInhalt.LernblitzKey,
-                            LHID = moduleOtherInhalt.LehreinheitId,
-                            KURSKEY = teilnehmer.KursKey,
-                            STUDID = studid,
-                            Titel = moduleOtherInhalt.Titel,
-                            OCVisible = true
-                        };
-                        dbStudiumDokumente.Add(studiumDokumente);
-                    }
-                    else
-                    {
-                        StudiumDokumente studiumDokumente = dbStudiumDokumente.First(t => t.STUDID == studid
-                        && t.KURSKEY == kursKey && t.KursDokID == moduleOtherInhalt.KursDokId);
-                        studiumDokumente.Datei = moduleOtherInhalt.Datei;
-                        studiumDokumente.DatumVon = moduleOtherInhalt.Von;
-                        studiumDokumente.DatumBis = moduleOtherInhalt.Bis ?? moduleOtherInhalt.Von;
-                        studiumDokumente.DokumentenTyp = A1DokumentenTyp.Dokument;
-                        studiumDokumente.LernblitzKey = moduleOtherInhalt.LernblitzKey;
-                        studiumDokumente.LHID = moduleOtherInhalt.LehreinheitId;
-                        studiumDokumente.Titel = moduleOtherInhalt.Titel;
-                    }
+                    StudiumDokumente studiumDokumente = dbStudiumDokumente.First(t => t.STUDID == studid
+                    && t.KURSKEY == kursKey && t.KursDokID == moduleOtherInhalt.KursDokId);
+                    studiumDokumente.Datei = moduleOtherInhalt.Datei;
+                    studiumDokumente.DatumVon = moduleOtherInhalt.Von;
+                    studiumDokumente.DatumBis = moduleOtherInhalt.Bis ?? moduleOtherInhalt.Von;
+                    studiumDokumente.DokumentenTyp = A1DokumentenTyp.Dokument;
+                    studiumDokumente.LernblitzKey = moduleOtherInhalt.LernblitzKey;
+                    studiumDokumente.LHID = moduleOtherInhalt.LehreinheitId;
+                    studiumDokumente.Titel = moduleOtherInhalt.Titel;
                 }
                 else
                 {
