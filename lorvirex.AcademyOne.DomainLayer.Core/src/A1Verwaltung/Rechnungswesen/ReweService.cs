@@ -116,7 +116,6 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Rechnungswesen
             // Same due-date switch as in the dunning query; it picks the month filter field and
             // the DatVon minimum alike.
             var useFälligkeit = verwaltungRepository.Settings.UseFaelligkeiten;
-            var verschickte = verschickteRechnung;
             // Billing window is the whole calendar month of forderungsDatum: a date of 17 March
             // gives 1 March inclusive to 1 April exclusive, so the time of day and the day itself
             // have no effect.
@@ -130,7 +129,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Rechnungswesen
             // status w, n or s are left out.
             var zahlung = await context.Zahlungs
                 .Where(z => (useFälligkeit ? (z.FaelligkeitDat >= dtVon && z.FaelligkeitDat < dtBis) : (z.ZahlDatSoll >= dtVon && z.ZahlDatSoll < dtBis))
-                    && z.RechnDat.HasValue == verschickte && (z.Rechnung ?? false) == true && z.StudentKur.StatusID != "w"
+                    && z.RechnDat.HasValue == verschickteRechnung && (z.Rechnung ?? false) == true && z.StudentKur.StatusID != "w"
                     && z.StudentKur.StatusID != "n" && z.StudentKur.StatusID != "s" && (z.BetragSoll ?? 0) > 0)
                 .Select(z => new
                 {
