@@ -258,7 +258,6 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             break;
                         case "EF019":
                             string sem = (string)feld.GetValue(hochschulstatistik);
-                            var teil = teilnehmer;
 
                             // An explicit raw semester code wins. Only when it is missing is the
                             // term derived from the contract start.
@@ -274,9 +273,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             }
 
 
-                            if (teil != null && teil.VertragBeginn != null)
+                            if (teilnehmer != null && teilnehmer.VertragBeginn != null)
                             {
-                                var aktuelleseme = teil.VertragBeginn;
+                                var aktuelleseme = teilnehmer.VertragBeginn;
                                 // The semester text for the contract start decides the term. Text
                                 // starting with "SS" gives "1", anything else gives "2".
                                 wert = Models.Core.Helper.CalculateSemester.GetAktuellesSemesterText(aktuelleseme.Value).StartsWith("SS") ? "1" : "2";
