@@ -428,8 +428,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1DMSWebApi
             var request = await http.PostAsJsonAsync($"api/KlausurManagerController/GetCalculateKlausurPunkte", modulPruefung);
             if (request.IsSuccessStatusCode)
             {
-                var test = await request.Content.ReadAsStringAsync();
-                return (request, test);
+                var responseString = await request.Content.ReadAsStringAsync();
+                return (request, responseString);
             }
             return (request, null);
         }
