@@ -57,6 +57,18 @@ public class ProtokollTests
     }
 
     [Fact]
+    public async Task A_value_set_for_the_first_time_is_written_as_a_new_entry()
+    {
+        var protokoll = Db.Create<A1_ProtokollContext>(foreignKeys: false);
+        using (var context = Db.Create<A1VerwaltungContext>(foreignKeys: false).CreateDbContext())
+            await context.SaveChangesAsync(protokoll.CreateDbContext(), new ProtokollEintrag { STUDID = 7, Kurskey = "K1", Sachbearbeiter = "Sachbearbeiter", WertVorher = "", WertNachher = "neu", ProtokollArt = ProtokollArt.Stammdaten });
+
+        using var c = protokoll.CreateDbContext();
+        var item = c.StudKursProtokoll.Single().GetWrappedTeilnehmerProtokoll()[0];
+        Assert.Equal((NewEntry, "neu"), (item.WertVorher, item.WertNachher));
+    }
+
+    [Fact]
     public async Task Kurs_protocol_puts_course_key_and_clerk_in_their_columns()
     {
         var verwaltung = Db.Create<A1VerwaltungContext>(foreignKeys: false);

@@ -194,12 +194,12 @@ namespace lorvirex.AcademyOne.Models.Core.Verwaltung
         /// </summary>
         public async Task WriteTeilnehmerProtokollChanges(A1_ProtokollContext context, string sachbearbeiter, string? oldValue, string? newValue, ProtokollArt protokollArt, int studid, string kurskey)
         {
-            // Nothing is written unless both the old and the new value hold text, so the "new
-            // entry" branch below is never reached from this method.
-            if (!string.IsNullOrWhiteSpace(oldValue) && !string.IsNullOrWhiteSpace(newValue))
+            // Nothing is written unless the new value holds text. An empty old value is written
+            // as a new entry below.
+            if (!string.IsNullOrWhiteSpace(newValue))
             {
                 // truncate newlines (\n and \r)
-                oldValue = oldValue.TrimEnd(Environment.NewLine.ToCharArray());
+                oldValue = oldValue?.TrimEnd(Environment.NewLine.ToCharArray());
                 newValue = newValue.TrimEnd(Environment.NewLine.ToCharArray());
 
                 // SingleOrDefault throws if more than one enrolment row matches the participant
