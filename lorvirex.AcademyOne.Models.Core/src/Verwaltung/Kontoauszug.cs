@@ -32,12 +32,12 @@ public partial class Kontoauszug
     public string currency { get; set; } = null!;
 
     /// <summary>
-    /// decimal(18, 0) keeps no decimal places, so a value of 12.34 is saved as 12.
+    /// decimal(18, 2) keeps the cents, so a value of 12.34 is saved as 12.34.
     /// </summary>
-    [Column(TypeName = "decimal(18, 0)")]
+    [Column(TypeName = "decimal(18, 2)")]
     public decimal startBalance { get; set; }
 
-    [Column(TypeName = "decimal(18, 0)")]
+    [Column(TypeName = "decimal(18, 2)")]
     public decimal endBalance { get; set; }
 
     /// <summary>

@@ -21,9 +21,9 @@ public partial class Kontobewegungen
     public DateTime inputDate { get; set; }
 
     /// <summary>
-    /// Same scale as the statement balances: decimal(18, 0), so 99.95 is saved as 100.
+    /// Same scale as the statement balances: decimal(18, 2), so the cents are kept.
     /// </summary>
-    [Column(TypeName = "decimal(18, 0)")]
+    [Column(TypeName = "decimal(18, 2)")]
     public decimal amount { get; set; }
 
     [Required]
