@@ -50,6 +50,21 @@ public class TeilnehmerLernzieleTests
     }
 
     [Fact]
+    public async Task J52_Working_day_deadline_counts_Monday_to_Saturday()
+    {
+        var (s, studid, _, _) = Setup(setup: tk =>
+        {
+            tk.KURSKEYNavigation.STUDGANGKEYNavigation.EinsendearbeitFristArt = (int)LZFaelligkeitBerechnungArt.WerktageWieTemplate;
+            tk.KURSKEYNavigation.STUDGANGKEYNavigation.EinsendeArbeitenFristTage = 10;
+        });
+
+        // ten working days from Saturday 3 January: Monday 5 to Saturday 10, then Monday 12 to Thursday 15
+        var hausarbeit = new TeilnehmerLeistung { LernzielformId = (int)Lernzielform.Hausarbeit, LzDatum = new DateTime(2026, 1, 3) };
+        await s.Lernziele.GetTeilnehmerLernZiele(studid, Tln.Kurs, new List<TeilnehmerLeistung> { hausarbeit });
+        Assert.Equal(new DateTime(2026, 1, 15), hausarbeit.AbgabeFrist);
+    }
+
+    [Fact]
     public async Task J53_Upload_list_and_delete_an_achievement_file()
     {
         var (s, studid, _, detail) = Setup();

@@ -39,13 +39,14 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     else if (useFrist && !(leistung.LernzielformId == (int)Lernzielform.Einsendearbeit && leistung.ModulLzDetailId != null))
                     {
                         // An art matching no case throws SwitchExpressionException. A missing
-                        // LzDatum counts from DateTime.MinValue.
+                        // LzDatum counts from DateTime.MinValue. Working days run Monday to
+                        // Saturday, so the day count skips Sundays only.
                         leistung.AbgabeFrist = teilnehmerSettings.AbgabeFristArt switch
                         {
                             (int)LZFaelligkeitBerechnungArt.NachVertragsende => teilnehmerSettings.KursEnde.Value.AddMonths(verwaltungRepository.Settings.AnzahlMonateFristLernzielKontrollnachVertragsEnde),
                             (int)LZFaelligkeitBerechnungArt.MitteFolgemonat => leistung.LzDatum.GetValueOrDefault().AddMonths(1).AddDays(14),
                             (int)LZFaelligkeitBerechnungArt.TageWieTemplate => leistung.LzDatum.GetValueOrDefault().AddDays(teilnehmerSettings.AbgabeFristTage),
-                            (int)LZFaelligkeitBerechnungArt.WerktageWieTemplate => leistung.LzDatum.GetValueOrDefault().AddDays(DateTimeFunctions.GetWerktageFromZeitraum(leistung.LzDatum.GetValueOrDefault(), leistung.LzDatum.GetValueOrDefault().AddDays(teilnehmerSettings.AbgabeFristTage), true))
+                            (int)LZFaelligkeitBerechnungArt.WerktageWieTemplate => Enumerable.Range(1, int.MaxValue).Select(tag => leistung.LzDatum.GetValueOrDefault().AddDays(tag)).Where(tag => tag.DayOfWeek != DayOfWeek.Sunday).Take(teilnehmerSettings.AbgabeFristTage).LastOrDefault(leistung.LzDatum.GetValueOrDefault())
                         };
 
                         // Moves a weekend deadline to Monday: Sunday gets one day and Saturday
