@@ -26,13 +26,14 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         /// </summary>
         public async Task<TeilnehmerSynchronizationResult> AddTeilnehmerModulToStudent(TeilnehmerModulBaseViewModel teilnehmerModul, int studid, string kursKey, bool addZahlung = false, TemplateStudiengangModulViewModel templateStudiengangModul = null, DateTime? startDate = null, bool sendAutoMail = false)
         {
+            // Without a template module the booking is built from the participant module given.
+            templateStudiengangModul ??= new TemplateStudiengangModulViewModel { ModulId = teilnehmerModul.ModulId, ModulTypId = teilnehmerModul.ModulTypId, ModulTitel = teilnehmerModul.ModulTitel, Praxisbericht = teilnehmerModul.HatPraxisBericht, PublishingDate = teilnehmerModul.ModulStartDatum };
+
             using (var context = a1VerwaltungContextFactory.CreateDbContext())
             {
                 if (addZahlung)
                 {
                     // A payment is created only for module types 3 and 5 with a price above zero.
-                    // templateStudiengangModul must not be null when addZahlung is true, and it is
-                    // read again below in every case.
                     if (templateStudiengangModul.ModulTypId == 3 || templateStudiengangModul.ModulTypId == 5)
                     {
                         if (templateStudiengangModul.ModulPreis != null)
