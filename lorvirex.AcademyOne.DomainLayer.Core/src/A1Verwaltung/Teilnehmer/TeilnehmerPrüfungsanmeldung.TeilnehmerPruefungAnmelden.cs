@@ -26,8 +26,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 {
                     // The query runs on a second context, not on the one opened in the using
                     // block, and that second context is never disposed. Because of this,
-                    // prüfInformation is not tracked by the context that later saves the exam.
-                    // Setting Angemeldet on it is therefore not written by that save.
+                    // prüfInformation is attached to the context that later saves the exam before
+                    // Angemeldet is set on it.
                     prüfInformation = a1VerwaltungContextFactory.CreateDbContext().StudiumLZModules
                             .Where(wbox => wbox.STUDID == studid & wbox.KURSKEY == kurskey & wbox.ModulLZDetailID == modulLZDetailID)
                             .Include(wbox => wbox.ModulLZDetail)
@@ -143,7 +143,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 // Gab es ein Modul?
                                 if (modulLZDetailID != null)
                                     if (prüfInformation != null)
-                                        prüfInformation.Angemeldet = true;
+                                        context.StudiumLZModules.Attach(prüfInformation).Entity.Angemeldet = true;
 
                                 await context.SaveChangesAsync();
 
