@@ -256,6 +256,18 @@ public class TeilnehmerStatistikTests
     }
 
     [Fact]
+    public async Task J63_Support_period_view_without_support_dates_or_without_a_booking()
+    {
+        var (factory, repository, studid) = Tln.Create();
+        var service = new Services(factory, repository).Teilnehmer();
+
+        var view = await service.GetBetreuungszeitenViewModel(studid, Tln.Kurs);
+        Assert.Equal((DateTime.MinValue, DateTime.MinValue), (view.BetreuungszeitStart, view.BetreuungszeitEnde));
+        Assert.NotEmpty(view.VerlaengerungsOptionen);
+        Assert.Null(await service.GetBetreuungszeitenViewModel(studid, "K2"));
+    }
+
+    [Fact]
     public void J63_Booking_period_recurs_every_year()
     {
         var service = new Services(Tln.Create().factory, Tln.Create().repository).Teilnehmer();

@@ -44,17 +44,20 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             var defaultBetreuungskostenZeitraum = (decimal) verwaltungRepository.Settings.BetreuungszeitraumStandardKosten;
 
            // FirstOrDefaultAsync yields null when the participant has no booking for this course,
-           // and the Add on the options list below then throws. In the projection,
-           // BetreuungBeginn.Value and BetreuungEnde.Value need both support dates to be set.
+           // and null is returned. A support date that is not set comes back as DateTime.MinValue.
            var result = await a1VerwaltungContextFactory.CreateDbContext().StudentKurs.Where(s=> s.STUDID == studid && s.KURSKEY ==kurskey ).Select(s => new TeilnehmerBetreuungszeitBuchenViewModel
                 {
                     STUDID = s.STUDID,
                     KURSKEY = s.KURSKEY,
-                    BetreuungszeitStart = s.BetreuungBeginn.Value,
-                    BetreuungszeitEnde = s.BetreuungEnde.Value,
+                    BetreuungszeitStart = s.BetreuungBeginn.GetValueOrDefault(),
+                    BetreuungszeitEnde = s.BetreuungEnde.GetValueOrDefault(),
                     IsAlumni = s.StatusID =="o" || s.StatusID =="m",
                     VerlaengerungsOptionen = new List<KeyValuePair<int, decimal>>()
                 }).FirstOrDefaultAsync();
+            if (result == null)
+            {
+                return null!;
+            }
             // The standard option always comes first: its key is the number of months and its
             // value is the price.
             result.VerlaengerungsOptionen.Add(new KeyValuePair<int, decimal>(defaultDauerBetreuungsZeitraumMonate, defaultBetreuungskostenZeitraum));
