@@ -144,6 +144,14 @@ public class TeilnehmerServiceTests
     }
 
     [Fact]
+    public async Task J67_GetTeilnehmerSeminarEinheit_gives_null_for_a_unit_that_is_not_booked()
+    {
+        var tn = new TeilnehmerDb(c => c.SeminarEinheits.Add(new SeminarEinheit { SemEinheitID = 10, SeminarFormID = 2, SeminarTitel = "Praxistag" }));
+
+        Assert.Null(await tn.Service.GetTeilnehmerSeminarEinheit(S, K, 10));
+    }
+
+    [Fact]
     public async Task J68_GetModulInfosAsync_lists_started_or_recognised_unblocked_modules_by_start_date()
     {
         var tn = new TeilnehmerDb(c =>

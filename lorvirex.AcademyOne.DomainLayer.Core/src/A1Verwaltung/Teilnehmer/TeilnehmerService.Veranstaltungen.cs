@@ -79,9 +79,12 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             await Task.WhenAll(seminarEinheitTask, seminarSkripteTask, seminarDetailsTask, isModulBestandenTask);
 
             // FirstOrDefaultAsync yields null when the participant has no booking for this unit or
-            // the unit has no SeminarFormID; the assignments below then throw a
-            // NullReferenceException.
+            // the unit has no SeminarFormID, and null is returned.
             var teilnehmerSeminarEinheit = seminarEinheitTask.Result;
+            if (teilnehmerSeminarEinheit == null)
+            {
+                return null!;
+            }
 
             teilnehmerSeminarEinheit.SeminarDetails = seminarDetailsTask.Result;
             teilnehmerSeminarEinheit.Skripte = seminarSkripteTask.Result;
