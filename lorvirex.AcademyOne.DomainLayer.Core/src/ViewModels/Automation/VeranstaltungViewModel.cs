@@ -84,9 +84,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Automation
 
             get {
 
-                // Unlike the tutorial check, this needs Termine.Any(): a row with no dates at all
-                // counts as a record.
-                return !(!SeminarTemplateId.HasValue && string.IsNullOrWhiteSpace(Standarddozent) && !Startdatum.HasValue && Termine.Any() && !Termine.Any(x=>x.Start.HasValue || x.Ende.HasValue || !string.IsNullOrWhiteSpace(x.Dozent)));
+                // As in the tutorial check, a row with every field empty and no dates at all
+                // counts as no record.
+                return !(!SeminarTemplateId.HasValue && string.IsNullOrWhiteSpace(Standarddozent) && !Startdatum.HasValue && !Termine.Any(x=>x.Start.HasValue || x.Ende.HasValue || !string.IsNullOrWhiteSpace(x.Dozent)));
 
             }
 
