@@ -1,5 +1,6 @@
 using lorvirex.AcademyOne.DomainLayer.Core.Constants;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels;
+using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Automation;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Interessent;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 using lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Veranstaltung;
@@ -19,6 +20,20 @@ public class CommonViewModelTests
         var namen = typeof(AutoMailNames).GetFields().Select(f => (string)f.GetRawConstantValue()).ToList();
         Assert.Contains("AnmeldebestätigungExternModulBuchung", namen);
         Assert.Equal(namen.Count, namen.Distinct().Count());
+    }
+
+    [Fact]
+    public void A_blank_import_row_without_dates_is_no_record()
+    {
+        Assert.False(new VeranstaltungViewModel().IsDatensatz);
+        Assert.True(new VeranstaltungViewModel { Standarddozent = "Muster" }.IsDatensatz);
+    }
+
+    [Fact]
+    public void Campus_participant_texts_carry_the_current_course_key()
+    {
+        var teilnehmer = new CampusTeilnehmerViewModel { Studid = 1234, Nachname = "Muster", CurrentKurs = new KursBaseViewModel { KursKey = "K1" } };
+        Assert.Equal(("1234-K1", "Muster [1234] (K1)"), (teilnehmer.StudidKurskey, teilnehmer.VNameNummer));
     }
 
     [Theory]

@@ -23,7 +23,7 @@ public class BaseTeilnehmer
 
     public string StudiengangKey { get; init; }
 
-    public string KursKey { get; init; }
+    public virtual string KursKey { get; init; }
 
     public string Nachname { get; set; }
 

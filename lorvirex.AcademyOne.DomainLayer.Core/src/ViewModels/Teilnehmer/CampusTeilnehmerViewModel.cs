@@ -1,7 +1,6 @@
 namespace lorvirex.AcademyOne.DomainLayer.Core.ViewModels.Teilnehmer;
 /// <summary>
-/// KursKey here hides the base init property, so the value seen depends on the static type of the
-/// reference.
+/// KursKey here overrides the base property, so the base texts show the current course's key too.
 /// </summary>
 public class CampusTeilnehmerViewModel : BaseTeilnehmer
 {
@@ -11,7 +10,7 @@ public class CampusTeilnehmerViewModel : BaseTeilnehmer
 
     public string Token { get; set; }
 
-    public string KursKey
+    public override string KursKey
     {
         get
         {
