@@ -336,8 +336,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
         public void SynchronizeModulDokumente(ITeilnehmerBemerkungenViewModel teilnehmer, StudiumLhModulViewModel studiumLHModul)
         {
             // Any exception, including one from a Single or First lookup or from AddMonths, is
-            // swallowed here. The sync of this unit then ends quietly, and changes already made to
-            // the context and to deleteStudiumDokumente stay in place.
+            // passed on to the caller, so a half-done sync of this unit is not saved unnoticed.
             try
             {
                 // Türfallen im Studiengang werden wieder entfernt. 
@@ -355,7 +354,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     var tnModul = teilnehmer.TeilnehmerModule.FirstOrDefault(m => m.ModulId == studiumLHModul.ModulId);
                     var studLHModul = tnModul?.ModulLehreinheiten.FirstOrDefault(m => m.ModulLehreinheitTemplateId == studiumLHModul.ModulLehreinheitTemplateID);
                     // If no module start is known, DateTime.MinValue is used. A month offset below
-                    // zero then makes AddMonths throw, and the catch below swallows that.
+                    // zero then makes AddMonths throw, and the catch below passes that on.
                     DateTime startDatum = tnModul?.StartDatum ?? DateTime.MinValue;
                     // Each template document moves the date forward by whole months from the
                     // module start, where month 1 is the start month itself. Monat 3 gives the
@@ -423,7 +422,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             }
             catch
             {
-
+                throw;
             }
         }
         #endregion
