@@ -133,6 +133,13 @@ public class TeilnehmerLernzieleTests
         Assert.True(vm.Success);
         Assert.Equal(ValueTextConverter.GetRoundendHochschulNote(ValueTextConverter.GetHochschulNoteFromPunkte(80f)), (float)vm.Note.Value);
         Assert.Null(await s.Lernziele.BerechneAktuelleDurchschnittsnote(studid, Tln.Kurs));
+
+        // only the group without final grade, passed: the module passes without a grade
+        var ohneEndnote = Berechnung(studid, teilnehmerModul, detail, 80);
+        ohneEndnote.ModulLernziele.RemoveAt(0);
+        ohneEndnote.StudiumLzModule.RemoveAt(0);
+        vm = await s.Lernziele.CalculateModulNote(ohneEndnote);
+        Assert.Equal((true, 5d, (double?)null), (vm.Success, vm.ECTS.Value, vm.Note));
     }
 
     [Fact]

@@ -267,7 +267,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 tnModulnotenBerechnung.Success = true;
                 tnModulnotenBerechnung.SuccessMessage = $"Modul \"{tnModulnotenBerechnung.Modulname}\" wurde bestanden ohne Note und Leistung. ECTS: \"{tnModulnotenBerechnung.ECTS}\"";
             }
-            else if (lernzielGruppenMitEndnote.Any() == false && alleLernzielGruppenImModulBestanden == true)
+            else if (lernzielGruppenMitEndnote.Any() == false && alleLernzielOhneEndNoteBestanden == true)
             {
                 // ##############################################################################
                 // Modul wurde ohne Note bestanden, es gibt keine Lernzielgruppe mit Finalnote
