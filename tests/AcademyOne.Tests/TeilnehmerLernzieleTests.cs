@@ -132,7 +132,17 @@ public class TeilnehmerLernzieleTests
         Assert.Null(vm.Exception);
         Assert.True(vm.Success);
         Assert.Equal(ValueTextConverter.GetRoundendHochschulNote(ValueTextConverter.GetHochschulNoteFromPunkte(80f)), (float)vm.Note.Value);
+        Assert.Equal(5d, vm.ECTS);
         Assert.Null(await s.Lernziele.BerechneAktuelleDurchschnittsnote(studid, Tln.Kurs));
+
+        // two final-grade groups of half weight: a failed goal (grade 5) before a very good one
+        // gives an average of 3.0, yet the module is not passed
+        var zweiEndnoten = Berechnung(studid, teilnehmerModul, detail, 20);
+        zweiEndnoten.ModulLernziele[0].ModulLzDetails[0].Gewichtung = 50;
+        zweiEndnoten.ModulLernziele.Add(new() { ModulLzId = 3, Endnote = true, Erforderlich = 1, ModulLzDetails = new() { new() { ModulLzDetailId = detail + 2, Gewichtung = 50 } } });
+        zweiEndnoten.StudiumLzModule.Add(new() { ModulLzId = 3, ModulLzDetailId = detail + 2, Bewertung = 100, Bestanden = true, StudiumLzModuleVersuche = new() });
+        vm = await s.Lernziele.CalculateModulNote(zweiEndnoten);
+        Assert.Equal((false, (double?)null), (vm.Success, vm.Note));
 
         // only the group without final grade, passed: the module passes without a grade
         var ohneEndnote = Berechnung(studid, teilnehmerModul, detail, 80);

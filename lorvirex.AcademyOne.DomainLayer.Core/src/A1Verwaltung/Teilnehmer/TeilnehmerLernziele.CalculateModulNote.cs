@@ -145,6 +145,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
             // Starts false and is set only inside the final-grade loop. With no final-grade groups
             // it keeps this value.
             bool alleLernzielGruppenImModulBestanden = false;
+            bool endnoteLernzielNichtBestanden = false;
             bool berechnungOk = true;
             bool alleLernzielOhneEndNoteBestanden = true;
 
@@ -228,7 +229,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                                 // to modulNote.
                                 modulNote = modulNote.GetValueOrDefault(0) + lernzielBewertung * modulLzDetailViewModel.Gewichtung / 100f;
                                 // Wenn Gruppennote mit 5 bewertet wurde, ist dieser Lernbedarf nicht erfüllt > berechnung nicht ok!
-                                alleLernzielGruppenImModulBestanden = lernzielBewertung > 4 ? false : true && alleLernzielOhneEndNoteBestanden;
+                                // A failed goal stays failed; later goals of this or another group do not undo it.
+                                endnoteLernzielNichtBestanden |= lernzielBewertung > 4;
+                                alleLernzielGruppenImModulBestanden = !endnoteLernzielNichtBestanden && alleLernzielOhneEndNoteBestanden;
                             }
                             else
                             {
@@ -296,11 +299,11 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                     // Any other scale passes on an unrounded sum above 4.
                     bool modulBestanden = tnModulnotenBerechnung.Notenschluessel == Notenschluessel.Hochschule && roundedModulNote <= 4 || tnModulnotenBerechnung.Notenschluessel != Notenschluessel.Hochschule && modulNote > 4;
 
-                    // On a pass, ECTS keeps the value it already had. ModulCreditPoints is copied
-                    // in only in the two ungraded branches.
+                    // On a pass, ECTS takes the module's credit points, as in the two ungraded
+                    // branches.
                     tnModulnotenBerechnung.ECTS = !modulBestanden
                         ? null
-                        : tnModulnotenBerechnung.ECTS;
+                        : tnModulnotenBerechnung.ModulCreditPoints;
 
                     if (modulBestanden)
                     {
@@ -324,7 +327,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 
                         tnModulnotenBerechnung.ECTS = !modulBestanden
                         ? null
-                        : tnModulnotenBerechnung.ECTS;
+                        : tnModulnotenBerechnung.ModulCreditPoints;
 
                         if (modulBestanden)
                         {
