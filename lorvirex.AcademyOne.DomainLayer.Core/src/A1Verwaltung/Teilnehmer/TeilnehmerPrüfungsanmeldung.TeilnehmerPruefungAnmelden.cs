@@ -95,8 +95,8 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                             if (addPruefungsGebuehr)
                             {
                                 // The fee is added before it is known whether an open exam attempt
-                                // exists. If none is found, the basket entry still stays and the
-                                // method returns true.
+                                // exists. If none is found, the method returns false and does not save
+                                // this context.
                                 context.AddWarenkorb(studid, kurskey, "PRÜF", prüfPreis, 1, sachbearbeiter,
                                     "AnmeldungPrüfung", prüfBemerkung, "", false, false, prüfBemerkungPLZ);
                             }
@@ -180,9 +180,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 return false;
             }
 
-            // This is also reached when the unit is an exam but no open first attempt exists, so
-            // true does not mean an exam was booked.
-            return true;
+            // Reached when the unit is an exam but no open first attempt exists: no exam was
+            // registered.
+            return false;
         }
     }
 }
