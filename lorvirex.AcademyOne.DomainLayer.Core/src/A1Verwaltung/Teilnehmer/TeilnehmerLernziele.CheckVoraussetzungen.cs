@@ -134,12 +134,13 @@ public partial class TeilnehmerLernziele
     }
 
     /// <summary>
-    /// Counts over all blocks passed in, not only those of lernzielForm. An item is passed when at
-    /// least erforderlich blocks qualify. With erforderlich 0 it is always passed. An empty block
-    /// list adds nothing.
+    /// Counts and averages only the blocks of lernzielForm. An item is passed when at least
+    /// erforderlich of them qualify. With erforderlich 0 it is always passed. A form without
+    /// blocks adds nothing.
     /// </summary>
     private TeilnehmerValidierungsResultViewModel BerechneLernzielBlock(List<LeistungsBlockItem> lernzielBloecke, Lernzielform lernzielForm, int erforderlich, int lzId, TeilnehmerValidierungsResultViewModel teilnehmerValidierungsResult)
     {
+        lernzielBloecke = lernzielBloecke.Where(lz => lz.Lernzielform == lernzielForm).ToList();
         if (lernzielBloecke.Any())
         {
             switch (lernzielForm)
