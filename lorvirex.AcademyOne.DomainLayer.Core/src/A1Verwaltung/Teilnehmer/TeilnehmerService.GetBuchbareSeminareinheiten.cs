@@ -219,6 +219,9 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
                 }
             });
 
+            // Each template carries its own sessions, with the venue, details and group set above.
+            buchbareSeminartemplates.ForEach(t => t.TeilnehmerSeminareinheiten = teilnehmerSeminareinheiten.Where(s => s.SeminarTemplateId == t.Id).ToList());
+
             var result = buchbareSeminartemplates.Where(s => s.Module == null || s.Module.ModulEindeutig == false).ToList();
 
             return result;
