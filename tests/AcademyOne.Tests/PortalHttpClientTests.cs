@@ -284,7 +284,7 @@ namespace AcademyOne.Tests
             var start = new DateTime(2026, 6, 1, 8, 0, 0, DateTimeKind.Utc);
 
             await client.ListExams(false, name_contains: "Recht I", id: 4);
-            var erstellt = await client.CreateExam(["https://exam.example/e.html"], "online", "Recht I", "K-4", 90, first_start_time: start, last_start_time: start.AddHours(2));
+            var erstellt = await client.CreateExam(["https://exam.example/e.html"], "online", "Recht I", "K-4", 90, first_start_time: start, last_start_time: start.AddHours(2), show_countdown: true, monitoring_screenshare: false, exam_information: "Taschenrechner erlaubt");
             await Assert.ThrowsAsync<HttpRequestException>(() => client.CreateStudent(5, "Ida Ill", "i@l.de", "1001"));
 
             var sent = await standIn.GetRequestsAsync();
@@ -296,6 +296,8 @@ namespace AcademyOne.Tests
             Assert.Equal((1780300800L, 1780308000L), (e.GetProperty("first_start_time").GetInt64(), e.GetProperty("last_start_time").GetInt64()));
             Assert.Equal("https://exam.example/e.html", e.GetProperty("allowed_webpages")[0].GetString());
             Assert.True(e.GetProperty("monitoring").GetProperty("webcam").GetBoolean());
+            Assert.False(e.GetProperty("monitoring").GetProperty("screenshare").GetBoolean());
+            Assert.Equal((true, "Taschenrechner erlaubt"), (e.GetProperty("show_countdown").GetBoolean(), e.GetProperty("exam_information").GetString()));
             Assert.Equal(HttpStatusCode.Created, erstellt.StatusCode);
             var students = sent.Skip(2).ToList();
             Assert.Equal(5, students.Count);

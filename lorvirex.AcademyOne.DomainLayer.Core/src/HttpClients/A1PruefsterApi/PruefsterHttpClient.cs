@@ -124,7 +124,13 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.HttpClients.A1PruefsterApi
             // students.
             FormData request = new FormData(new FormDataPruefungen[1]
             {
-                new FormDataPruefungen(exam_type, name, external_id, duration, ((DateTimeOffset?)first_start_time)?.ToUnixTimeSeconds(), ((DateTimeOffset?)last_start_time)?.ToUnixTimeSeconds(), allowed_websites, monitoring_mobilecam, new FormDataMonitoring(true, false, true, residence_permit, true))
+                new FormDataPruefungen(exam_type, name, external_id, duration, ((DateTimeOffset?)first_start_time)?.ToUnixTimeSeconds(), ((DateTimeOffset?)last_start_time)?.ToUnixTimeSeconds(), allowed_websites, monitoring_mobilecam, new FormDataMonitoring(monitoring_webcam, monitoring_mobilecam, monitoring_screenshare, residence_permit, true))
+                {
+                    show_countdown = show_countdown,
+                    save_recording = save_recording,
+                    students_upload_files = students_upload_files,
+                    exam_information = exam_information
+                }
             });
 
             var response = await http.PostAsJsonAsync("exams", request);

@@ -65,6 +65,10 @@ public class FormDataPruefungen
     public string name { get; set; }
     public string external_id { get; set; }
     public int duration { get; set; }
+    public bool show_countdown { get; set; }
+    public bool save_recording { get; set; }
+    public bool students_upload_files { get; set; }
+    public string exam_information { get; set; }
     /// <summary>
     /// Unix timestamps in seconds, like the start times of Exam.
     /// </summary>
