@@ -85,7 +85,7 @@ public class KrankenkasseTests
     [Fact]
     public void J35_Hochschulmeldung_Grund30_round_trips_through_the_file_overloads()
     {
-        var hstokv = MeldungHochschuleGenerator.CreateMeldungHochschuleEndeDesStudiums("Anna", "Müller", null, "Dr.", "W", "X000000123", new DateTime(2001, 2, 3),
+        var hstokv = MeldungHochschuleGenerator.CreateMeldungHochschuleEndeDesStudiums("Anna", "Müller", null, "Dr.", "W", "A123456789", new DateTime(2001, 2, 3),
             "Weg", "2", "Hinterhaus", "10115", "Berlin", Kasse, 9, new DateTime(2024, 9, 30), new DateTime(2024, 9, 30), Annahme, "000004");
         var xml = KrankenkasseMeldungen.SerializeHochschulmeldungToXmlDocument(hstokv);
         var folder = Db.NewFolder();
@@ -96,9 +96,13 @@ public class KrankenkasseTests
 
         Assert.Equal("000004", MeldungHochschuleParser.GetMeldungHochschuleHeader(header).SendungHeaderHSTOKV.Vorlaufsatz.Dateifolgenummer);
         var m = MeldungHochschuleParser.GetMeldungHochschule(meldung);
-        Assert.Equal(("X000000123", "Dr.", "Hinterhaus"), (m.Angaben_Student.KVNR.Text, m.Angaben_Student.Namenszusatz.Text, m.Angaben_Student.Anschrift.Adresszusatz));
+        Assert.Equal(("A123456789", "Dr.", "Hinterhaus"), (m.Angaben_Student.KVNR.Text, m.Angaben_Student.Namenszusatz.Text, m.Angaben_Student.Anschrift.Adresszusatz));
         Assert.Equal(("2024-09-30", "2024-09-30"), (m.Meldegrund_30_Ende_des_Studiums.Tag_der_Exmatrikulation, m.Meldegrund_30_Ende_des_Studiums.Ende_des_Semesters));
         Assert.Equal("Meldung_Hochschulen", MeldungHochschuleParser.GetMeldungHochschuleXMLDocument(meldung).DocumentElement!.LocalName);
+
+        // A placeholder insurance number (X000000…) is left out, as in the enrolment notice.
+        Assert.Null(MeldungHochschuleGenerator.CreateMeldungHochschuleEndeDesStudiums("A", "B", null, null, "M", "X000000123", DateTime.Today, "W", "1", null, "1", "O", Kasse, 1, DateTime.Today, DateTime.Today, Annahme, "1")
+            .Sendungs_Body.Meldung_Hochschulen[0].Angaben_Student.KVNR);
     }
 
     [Fact]

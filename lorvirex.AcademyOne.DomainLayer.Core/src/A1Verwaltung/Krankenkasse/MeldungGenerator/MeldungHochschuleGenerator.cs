@@ -146,8 +146,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.Meldung
 
 		/// <summary>
 		/// Mirrors CreateMeldungHochschule for reason 30. Only the street goes through the
-		/// ISO-8859-1 round trip, and KVNR is dropped only when it is null or empty, with no
-		/// X000000 check.
+		/// ISO-8859-1 round trip. KVNR is dropped, as there, when it is empty or starts with X000000.
 		/// </summary>
 		public static HSTOKV CreateMeldungHochschuleEndeDesStudiums(string vorname, string familienname, string vorsatzwort,
 			string namenszusatz, string geschlecht, string Krankenversichertennummer, DateTime geburtstag, string strasse,
@@ -168,7 +167,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Krankenkasse.Meldung
 				Vorname = new Vorname(),
 			};
 
-			if (string.IsNullOrEmpty(Krankenversichertennummer))
+			if (string.IsNullOrEmpty(Krankenversichertennummer) || Krankenversichertennummer.StartsWith("X000000"))
 			{
 				meldung.Angaben_Student.KVNR = null;
 			}
