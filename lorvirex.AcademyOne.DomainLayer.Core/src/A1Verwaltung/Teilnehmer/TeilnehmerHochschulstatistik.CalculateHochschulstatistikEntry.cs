@@ -352,6 +352,9 @@ public partial class TeilnehmerHochschulstatistik
                                 }
                                 break;
                             case nameof(Hochschulstatistik.EF129Wert):
+                                // "2" when the university named in this field is that of the current
+                                // first enrolment.
+                                tempHoch = this.HochschulenForCalculate.FirstOrDefault(e => e.Hochschulname == valueStr);
                                 if (tempHoch?.Key == hochschuleDerAktuellenErsteinschreibung)
                                 {
                                     s.SetValue(hochschulstatistik, "2");
