@@ -16,7 +16,7 @@ namespace lorvirex.AcademyOne.DomainLayer.Core.A1Verwaltung.Teilnehmer
 		/// null modulIds means all modules; errors during saving are returned in the result rather
 		/// than thrown.
 		/// </summary>
-		public async Task<TeilnehmerSynchronizationResult> UpdateTeilnehmerModuleAsync(int studid, int kursKey, HashSet<Guid> modulIds, DateTime? stichtag, string sachbearbeiter)
+		public async Task<TeilnehmerSynchronizationResult> UpdateTeilnehmerModuleAsync(int studid, string kursKey, HashSet<Guid> modulIds, DateTime? stichtag, string sachbearbeiter)
 		{
 			using var a1VerwaltungContext = a1VerwaltungContextFactory.CreateDbContext();
 
